@@ -1,0 +1,1268 @@
+namespace Agilent.B1500.Test.Operation
+{
+    using Agilent.B1500.Profile;
+    using Agilent.B1500.Transport.CSVExport.ServiceInterface;
+    using System;
+    using System.Drawing;
+    using System.Globalization;
+    using System.Runtime.CompilerServices;
+    using System.Windows.Forms;
+
+    public partial class ExcelSettings : Form
+    {
+        private Preference preference;
+        private CheckBox changeCheckBox;
+        private ExtendedCheckBox dataValueItem7;
+        private ExtendedCheckBox dataValueItem6;
+        private ExtendedCheckBox dataValueItem5;
+        private ExtendedCheckBox dataValueItem4;
+        private ExtendedCheckBox dataValueItem3;
+        private ExtendedCheckBox dataValueItem2;
+        private ExtendedCheckBox dataValueItem1;
+        private RadioButton columnWise;
+        private RadioButton rowWise;
+        private ExtendedCheckBox measurmentSectionItem4;
+        private ExtendedCheckBox measurmentSectionItem3;
+        private ExtendedCheckBox measurmentSectionItem2;
+        private ExtendedCheckBox measurmentSectionItem1;
+        private ExtendedCheckBox identificationSectionItem9;
+        private ExtendedCheckBox identificationSectionItem8;
+        private ExtendedCheckBox identificationSectionItem7;
+        private ExtendedCheckBox identificationSectionItem6;
+        private ExtendedCheckBox identificationSectionItem5;
+        private ExtendedCheckBox identificationSectionItem4;
+        private ExtendedCheckBox identificationSectionItem3;
+        private ExtendedCheckBox identificationSectionItem2;
+        private ExtendedCheckBox identificationSectionItem1;
+        private ExtendedCheckBox dataValueItem8;
+        private ExtendedCheckBox setupSectionItem4;
+        private ExtendedCheckBox setupSectionItem3;
+        private ExtendedCheckBox setupSectionItem2;
+        private ExtendedCheckBox setupSectionItem1;
+        private RadioButton identificationDoNotSave;
+        private RadioButton setupDataDoNotSave;
+        private RichTextBox textBoxAll;
+        private ExtendedCheckBox identificationSectionItem10;
+        private string prefixQuotation;
+        private string suffixQuotation;
+        private string[] excludeOptions;
+        private int steps1;
+        private string strDimension1;
+        private string strLastDimension1;
+        private string strAddDimension1;
+        private string strDimension2;
+        private string strLastDimension2;
+        private string strAddDimension2;
+        private string strDataNames;
+        private string strLastDataNames;
+        private string strAddDataNames;
+        private string strDataUnits;
+        private string strLastDataUnits;
+        private string strAddDataUnits;
+        private string strRowData;
+        private string[] IndentificationItem;
+        private string[] IndentificationValue;
+        private string[] TestParametersItem;
+        private string[] TestParametersValue;
+        private string[] AppTestParametersItem;
+        private string[] AppTestParametersValue;
+        private string[] DUTParametersItem;
+        private string[] DUTparamatersValue;
+        private string[] AnalysisItem;
+        private string[] AnalysisValue;
+        private string[] XYGraphName;
+        private string[] XYGraphUnit;
+        private string[] ListDisplayName;
+        private string[] ListDisplayUnit;
+        private string[] ParameterDisplayName;
+        private string[] ParameterDisplayUnit;
+        private string[] UserFunctionName;
+        private string[] UserFunctionUnit;
+        private string[] AnalysisFunctionName;
+        private string[] AnalysisFunctionUnit;
+        private string[] AnyUserFunctionName;
+        private string[] AnyUserFunctionUnit;
+        private string[] AnyAnalysisFunctionName;
+        private string[] AnyAnalysisFunctionUnit;
+        private static string delimiter;
+
+        /// <summary>
+        /// Copies the selected quotation mode into the prefix and suffix used by GetFormattedData.
+        /// Call it before building rows, or the previous marks stay in effect. For a mode not
+        /// listed below, both fields keep their old values.
+        /// </summary>
+        private void SetQuotation()
+        {
+            switch (GetCurrentQuotation())
+            {
+                case EQuotation.Single:
+                    this.prefixQuotation = "'";
+                    this.suffixQuotation = "'";
+                    return;
+
+                case EQuotation.Double:
+                    this.prefixQuotation = "\"";
+                    this.suffixQuotation = "\"";
+                    return;
+
+                case EQuotation.None:
+                    this.prefixQuotation = string.Empty;
+                    this.suffixQuotation = string.Empty;
+                    return;
+            }
+        }
+
+        /// <summary>
+        /// Returns true as soon as strVal contains any entry of excludeOptions. Entries are matched
+        /// as plain substrings with IndexOf(string), which compares using the current culture.
+        /// </summary>
+        private bool IsDelimiterOrNewLine(string strVal)
+        {
+            bool flag = false;
+            int num = this.excludeOptions.Length;
+            for (int i = 0; i < num; i++)
+            {
+                if (strVal.IndexOf(this.excludeOptions[i]) >= 0)
+                {
+                    flag = true;
+                    break;
+                }
+            }
+            return flag;
+        }
+
+        /// <summary>
+        /// Uses the invariant culture, so a decimal point parses and a comma decimal does not. Any
+        /// exception from the conversion, including one for null input, counts as non-numeric.
+        /// </summary>
+        private bool IsNumeric(string strData)
+        {
+            bool flag = true;
+            try
+            {
+                Convert.ToDouble(strData, CultureInfo.InvariantCulture);
+            }
+            catch
+            {
+                flag = false;
+            }
+            return flag;
+        }
+
+        /// <summary>
+        /// Numeric text, parsed with the invariant culture, is never quoted. When quoting is
+        /// chosen, other text is wrapped in the selected marks. When quoting is None, a value gets
+        /// double quotes only if it contains one of excludeOptions. For example, with None and a
+        /// comma among excludeOptions, a,b becomes "a,b". Trim runs after the marks are added, so
+        /// with quoting on, spaces inside the marks are kept; with None they are removed.
+        /// </summary>
+        private string GetFormattedData(string strData)
+        {
+            string str = strData;
+            if (!this.IsNumeric(strData))
+            {
+                if (this.GetCurrentQuotation() != EQuotation.None)
+                {
+                    string[] strArray2 = new string[] { this.prefixQuotation, strData, this.suffixQuotation };
+                    str = string.Concat(strArray2);
+                }
+                else if (this.IsDelimiterOrNewLine(strData))
+                {
+                    str = "\"" + strData + "\"";
+                }
+            }
+            return str.Trim();
+        }
+
+        /// <summary>
+        /// IndentificationValue is one flat list shared by every item. Each item's values run up to
+        /// an "\r\n" entry, and num3 is the cursor into that list, carried from one item to the
+        /// next. Items must therefore be visited in index order so that each one consumes its own
+        /// run of values.
+        /// </summary>
+        private void WriteFormattedIdentificationSectionData()
+        {
+            if (!this.identificationDoNotSave.Checked)
+            {
+                string str = string.Empty;
+                string stringData = string.Empty;
+                int num = this.IndentificationItem.Length;
+                bool flag = false;
+                int index = 0;
+                int num3 = 0;
+                while (index < num)
+                {
+                    switch (index)
+                    {
+                        case 0:
+                            if (this.identificationSectionItem1.CheckBox.Checked)
+                            {
+                                while (num3 < this.IndentificationValue.Length)
+                                {
+                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    {
+                                        // Each value is preceded by the delimiter, so the row
+                                        // reads name, delimiter, value. For example, with a comma
+                                        // delimiter, item Name and values A and "\r\n" give Name,A
+                                        // plus a line break.
+                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                    }
+                                    else
+                                    {
+                                        // The terminator is kept on the row so it ends the line,
+                                        // and the cursor moves past it so the next item starts on
+                                        // its own values.
+                                        stringData += this.IndentificationValue[num3];
+                                        num3++;
+                                        break;
+                                    }
+                                    num3++;
+                                }
+                                str = this.IndentificationItem[index] + stringData;
+                                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem1.CheckBox))
+                                {
+                                    // Turning the colour on before the row is added highlights the
+                                    // line of the option that was just changed. The reset after
+                                    // the add keeps the highlight from spreading to later rows.
+                                    this.setTextColor();
+                                }
+                            }
+                            else
+                            {
+                                // An unchecked item skips exactly two entries, which assumes it
+                                // holds one value followed by its terminator. An item with more
+                                // values would shift the cursor for every item after it.
+                                num3 += 2;
+                            }
+                            break;
+
+                        case 1:
+                            if (this.identificationSectionItem2.CheckBox.Checked)
+                            {
+                                while (num3 < this.IndentificationValue.Length)
+                                {
+                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    {
+                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                    }
+                                    else
+                                    {
+                                        stringData += this.IndentificationValue[num3];
+                                        num3++;
+                                        break;
+                                    }
+                                    num3++;
+                                }
+                                str = this.IndentificationItem[index] + stringData;
+                                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem2.CheckBox))
+                                {
+                                    this.setTextColor();
+                                }
+                            }
+                            else
+                            {
+                                num3 += 2;
+                            }
+                            break;
+
+                        case 2:
+                            if (this.identificationSectionItem3.CheckBox.Checked)
+                            {
+                                while (num3 < this.IndentificationValue.Length)
+                                {
+                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    {
+                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                    }
+                                    else
+                                    {
+                                        stringData += this.IndentificationValue[num3];
+                                        num3++;
+                                        break;
+                                    }
+                                    num3++;
+                                }
+                                str = this.IndentificationItem[index] + stringData;
+                                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem3.CheckBox))
+                                {
+                                    this.setTextColor();
+                                }
+                            }
+                            else
+                            {
+                                num3 += 2;
+                            }
+                            break;
+
+                        case 3:
+                            if (this.identificationSectionItem4.CheckBox.Checked)
+                            {
+                                while (num3 < this.IndentificationValue.Length)
+                                {
+                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    {
+                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                    }
+                                    else
+                                    {
+                                        stringData += this.IndentificationValue[num3];
+                                        num3++;
+                                        break;
+                                    }
+                                    num3++;
+                                }
+                                str = this.IndentificationItem[index] + stringData;
+                                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem4.CheckBox))
+                                {
+                                    this.setTextColor();
+                                }
+                            }
+                            else
+                            {
+                                num3 += 2;
+                            }
+                            break;
+
+                        case 4:
+                            if (this.identificationSectionItem5.CheckBox.Checked)
+                            {
+                                while (num3 < this.IndentificationValue.Length)
+                                {
+                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    {
+                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                    }
+                                    else
+                                    {
+                                        stringData += this.IndentificationValue[num3];
+                                        num3++;
+                                        break;
+                                    }
+                                    num3++;
+                                }
+                                str = this.IndentificationItem[index] + stringData;
+                                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem5.CheckBox))
+                                {
+                                    this.setTextColor();
+                                }
+                            }
+                            else
+                            {
+                                num3 += 2;
+                            }
+                            break;
+
+                        case 5:
+                            if (this.identificationSectionItem6.CheckBox.Checked)
+                            {
+                                while (num3 < this.IndentificationValue.Length)
+                                {
+                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    {
+                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                    }
+                                    else
+                                    {
+                                        stringData += this.IndentificationValue[num3];
+                                        num3++;
+                                        break;
+                                    }
+                                    num3++;
+                                }
+                                str = this.IndentificationItem[index] + stringData;
+                                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem6.CheckBox))
+                                {
+                                    this.setTextColor();
+                                }
+                            }
+                            else
+                            {
+                                num3 += 2;
+                            }
+                            break;
+
+                        case 6:
+                            if (this.identificationSectionItem7.CheckBox.Checked)
+                            {
+                                while (num3 < this.IndentificationValue.Length)
+                                {
+                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    {
+                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                    }
+                                    else
+                                    {
+                                        stringData += this.IndentificationValue[num3];
+                                        num3++;
+                                        break;
+                                    }
+                                    num3++;
+                                }
+                                str = this.IndentificationItem[index] + stringData;
+                                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem7.CheckBox))
+                                {
+                                    this.setTextColor();
+                                }
+                            }
+                            else
+                            {
+                                num3 += 2;
+                            }
+                            break;
+
+                        case 7:
+                            if (this.identificationSectionItem8.CheckBox.Checked)
+                            {
+                                while (num3 < this.IndentificationValue.Length)
+                                {
+                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    {
+                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                    }
+                                    else
+                                    {
+                                        stringData += this.IndentificationValue[num3];
+                                        num3++;
+                                        break;
+                                    }
+                                    num3++;
+                                }
+                                str = this.IndentificationItem[index] + stringData;
+                                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem8.CheckBox))
+                                {
+                                    this.setTextColor();
+                                }
+                            }
+                            else
+                            {
+                                num3 += 2;
+                            }
+                            break;
+
+                        case 8:
+                            if (this.identificationSectionItem9.CheckBox.Checked)
+                            {
+                                while (num3 < this.IndentificationValue.Length)
+                                {
+                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    {
+                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                    }
+                                    else
+                                    {
+                                        stringData += this.IndentificationValue[num3];
+                                        num3++;
+                                        break;
+                                    }
+                                    num3++;
+                                }
+                                str = this.IndentificationItem[index] + stringData;
+                                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem9.CheckBox))
+                                {
+                                    this.setTextColor();
+                                }
+                            }
+                            else
+                            {
+                                num3 += 2;
+                            }
+                            break;
+
+                        case 9:
+                            // The tenth item is written only when the preference is loaded and the
+                            // parameters column is visible there. Otherwise it is skipped like an
+                            // unchecked item.
+                            if (this.identificationSectionItem10.CheckBox.Checked && ((this.preference != null) && this.preference.UserPreferenceData.TestResult.Columns.Parameters.Visible))
+                            {
+                                while (num3 < this.IndentificationValue.Length)
+                                {
+                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    {
+                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                    }
+                                    else
+                                    {
+                                        stringData += this.IndentificationValue[num3];
+                                        num3++;
+                                        break;
+                                    }
+                                    num3++;
+                                }
+                                str = this.IndentificationItem[index] + stringData;
+                                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem10.CheckBox))
+                                {
+                                    this.setTextColor();
+                                }
+                            }
+                            else
+                            {
+                                num3 += 2;
+                            }
+                            break;
+                    }
+                    // Empty rows, from unchecked items, are never added. The row and value buffers
+                    // are cleared after every index so that rows never merge.
+                    if (!flag && (str.Length > 0))
+                    {
+                        this.AddTextToDataGridView(str);
+                        this.resetTextColor();
+                    }
+                    str = string.Empty;
+                    stringData = string.Empty;
+                    flag = false;
+                    index++;
+                }
+            }
+        }
+
+        /// <summary>
+        /// setupSectionItem1 is not a section of its own; it controls whether tag prefixes are
+        /// written. Items 2 to 4 select the test, DUT and analysis parameter blocks, written in
+        /// that order.
+        /// </summary>
+        private void WriteSetupDataSection()
+        {
+            if (!this.setupDataDoNotSave.Checked)
+            {
+                if (this.setupSectionItem2.CheckBox.Checked)
+                {
+                    this.WriteFormattedTestParametersData();
+                }
+                if (this.setupSectionItem3.CheckBox.Checked)
+                {
+                    this.WriteFormattedDUTParameterData();
+                }
+                if (this.setupSectionItem4.CheckBox.Checked)
+                {
+                    this.WriteFormattedAnalysisParametersData();
+                }
+            }
+        }
+
+        private void WriteFormattedTestParametersData()
+        {
+            string strTag = this.GetTestParameterTagName(false) + delimiter;
+            // The block is highlighted when its own checkbox changed, or when the tag option was
+            // just turned off, because then every tagged line loses its prefix. The colour is set
+            // again before the second call so that the application test parameters are highlighted
+            // as well.
+            if ((this.changeCheckBox != null) && ((this.changeCheckBox.Equals(this.setupSectionItem1.CheckBox) && !this.setupSectionItem1.CheckBox.Checked) || this.changeCheckBox.Equals(this.setupSectionItem2.CheckBox)))
+            {
+                this.setTextColor();
+                this.WriteFormattedParameters(this.TestParametersItem, this.TestParametersValue, strTag);
+                this.setTextColor();
+                this.WriteFormattedParameters(this.AppTestParametersItem, this.AppTestParametersValue, strTag);
+            }
+            else
+            {
+                this.WriteFormattedParameters(this.TestParametersItem, this.TestParametersValue, strTag);
+                this.WriteFormattedParameters(this.AppTestParametersItem, this.AppTestParametersValue, strTag);
+            }
+            this.resetTextColor();
+        }
+
+        private void WriteFormattedDUTParameterData()
+        {
+            if ((this.changeCheckBox != null) && ((this.changeCheckBox.Equals(this.setupSectionItem1.CheckBox) && !this.setupSectionItem1.CheckBox.Checked) || this.changeCheckBox.Equals(this.setupSectionItem3.CheckBox)))
+            {
+                this.setTextColor();
+            }
+            string strTag = this.GetDUTParameterTagName(false) + delimiter;
+            this.WriteFormattedParameters(this.DUTParametersItem, this.DUTparamatersValue, strTag);
+            this.resetTextColor();
+        }
+
+        private void WriteFormattedAnalysisParametersData()
+        {
+            if ((this.changeCheckBox != null) && ((this.changeCheckBox.Equals(this.setupSectionItem1.CheckBox) && !this.setupSectionItem1.CheckBox.Checked) || this.changeCheckBox.Equals(this.setupSectionItem4.CheckBox)))
+            {
+                this.setTextColor();
+            }
+            string strTag = this.GetAnalysisParameterTagName(false) + delimiter;
+            this.WriteFormattedParameters(this.AnalysisItem, this.AnalysisValue, strTag);
+            this.resetTextColor();
+        }
+
+        /// <summary>
+        /// item and itemParameters follow the same flat layout as the identification data, with
+        /// each row's values ending in "\r\n". All rows are joined into one string and added in a
+        /// single call, so any highlight covers the whole block.
+        /// </summary>
+        private void WriteFormattedParameters(string[] item, string[] itemParameters, string strTag)
+        {
+            string str;
+            if (this.setupSectionItem1.CheckBox.Checked)
+            {
+                str = string.Empty;
+                int num = item.Length;
+                int index = 0;
+                int num3 = 0;
+                while (index < num)
+                {
+                    // With tags on, strTag, which already ends in a delimiter, comes before each
+                    // item name. For example, a tag T and item Vd give T,Vd,value.
+                    str = str + strTag + item[index];
+                    while (num3 < itemParameters.Length)
+                    {
+                        if (!itemParameters[num3].Equals("\r\n"))
+                        {
+                            str = str + delimiter + this.GetFormattedData(itemParameters[num3]);
+                        }
+                        else
+                        {
+                            str += itemParameters[num3];
+                            num3++;
+                            break;
+                        }
+                        num3++;
+                    }
+                    index++;
+                }
+                this.AddTextToDataGridView(str);
+                // When the tag option has just been turned on, every occurrence of the tag
+                // anywhere in the preview is selected and coloured red bold. Raising the start by
+                // one after each hit moves the search past that match, so the loop ends when Find
+                // returns -1.
+                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.setupSectionItem1.CheckBox))
+                {
+                    int num4 = 0;
+                    while ((num4 = this.textBoxAll.Find(strTag, num4, RichTextBoxFinds.None)) >= 0)
+                    {
+                        this.textBoxAll.SelectionColor = Color.Red;
+                        using (Font font = new Font("Tahoma", 10f, FontStyle.Bold))
+                        {
+                            this.textBoxAll.SelectionFont = font;
+                        }
+                        num4++;
+                    }
+                }
+            }
+            else
+            {
+                str = string.Empty;
+                int num5 = item.Length;
+                int num6 = 0;
+                int num7 = 0;
+                while (num6 < num5)
+                {
+                    str = str + item[num6];
+                    while (num7 < itemParameters.Length)
+                    {
+                        if (!itemParameters[num7].Equals("\r\n"))
+                        {
+                            str = str + delimiter + this.GetFormattedData(itemParameters[num7]);
+                        }
+                        else
+                        {
+                            str += itemParameters[num7];
+                            num7++;
+                            break;
+                        }
+                        num7++;
+                    }
+                    num6++;
+                }
+                this.AddTextToDataGridView(str);
+            }
+        }
+
+        /// <summary>
+        /// Builds the measurement data section of the preview. Every name, unit and dimension
+        /// buffer is cleared first so that nothing left from the previous rebuild leaks into this
+        /// one. stepForEachRow counts the columns each data row will hold.
+        /// </summary>
+        private void WriteMeasurementdataSection()
+        {
+            int stepForEachRow = 0;
+            this.strDimension1 = string.Empty;
+            this.strLastDimension1 = string.Empty;
+            this.strAddDimension1 = string.Empty;
+            this.strDimension2 = string.Empty;
+            this.strLastDimension2 = string.Empty;
+            this.strAddDimension2 = string.Empty;
+            this.strDataNames = string.Empty;
+            this.strLastDataNames = string.Empty;
+            this.strAddDataNames = string.Empty;
+            this.strDataUnits = string.Empty;
+            this.strLastDataUnits = string.Empty;
+            this.strAddDataUnits = string.Empty;
+            this.strRowData = string.Empty;
+            if (this.dataValueItem1.CheckBox.Checked)
+            {
+                // dataValueItem1 adds two columns and every other item adds one, the same
+                // weighting vecterCheckCount and totalCount use. Keep all three in step, or the
+                // column split in Write falls out of line with the header rows.
+                stepForEachRow += 2;
+                // In row layout without dataValueItem8, each checked item writes its names and
+                // units here, in checkbox order, before Write runs. Write then prints rows built
+                // from the string buffers filled by these calls.
+                if (this.rowWise.Checked && !this.dataValueItem8.CheckBox.Checked)
+                {
+                    this.WriteRowWiseFormattedValues(this.XYGraphName, this.XYGraphUnit, stepForEachRow, this.dataValueItem1);
+                }
+            }
+            if (this.dataValueItem2.CheckBox.Checked)
+            {
+                stepForEachRow++;
+                if (this.rowWise.Checked && !this.dataValueItem8.CheckBox.Checked)
+                {
+                    this.WriteRowWiseFormattedValues(this.ListDisplayName, this.ListDisplayUnit, stepForEachRow, this.dataValueItem2);
+                }
+            }
+            if (this.dataValueItem3.CheckBox.Checked)
+            {
+                stepForEachRow++;
+                if (this.rowWise.Checked && !this.dataValueItem8.CheckBox.Checked)
+                {
+                    this.WriteRowWiseFormattedValues(this.ParameterDisplayName, this.ParameterDisplayUnit, stepForEachRow, this.dataValueItem3);
+                }
+            }
+            if (this.dataValueItem4.CheckBox.Checked)
+            {
+                stepForEachRow++;
+                if (this.rowWise.Checked && !this.dataValueItem8.CheckBox.Checked)
+                {
+                    this.WriteRowWiseFormattedValues(this.UserFunctionName, this.UserFunctionUnit, stepForEachRow, this.dataValueItem4);
+                }
+            }
+            if (this.dataValueItem5.CheckBox.Checked)
+            {
+                stepForEachRow++;
+                if (this.rowWise.Checked && !this.dataValueItem8.CheckBox.Checked)
+                {
+                    this.WriteRowWiseFormattedValues(this.AnalysisFunctionName, this.AnalysisFunctionUnit, stepForEachRow, this.dataValueItem5);
+                }
+            }
+            if (this.dataValueItem6.CheckBox.Checked)
+            {
+                stepForEachRow++;
+                if (this.rowWise.Checked && !this.dataValueItem8.CheckBox.Checked)
+                {
+                    this.WriteRowWiseFormattedValues(this.AnyUserFunctionName, this.AnyUserFunctionUnit, stepForEachRow, this.dataValueItem6);
+                }
+            }
+            if (this.dataValueItem7.CheckBox.Checked)
+            {
+                stepForEachRow++;
+                if (this.rowWise.Checked && !this.dataValueItem8.CheckBox.Checked)
+                {
+                    this.WriteRowWiseFormattedValues(this.AnyAnalysisFunctionName, this.AnyAnalysisFunctionUnit, stepForEachRow, this.dataValueItem7);
+                }
+            }
+            // With no data item checked there are no columns, so no layout writer runs and the
+            // section is left out.
+            if (stepForEachRow > 0)
+            {
+                if (this.rowWise.Checked)
+                {
+                    if (this.dataValueItem8.CheckBox.Checked)
+                    {
+                        this.WriteRowWiseFormattedValues2Dimensional();
+                    }
+                    else
+                    {
+                        this.Write();
+                    }
+                }
+                else if (this.columnWise.Checked)
+                {
+                    if (this.dataValueItem8.CheckBox.Checked)
+                    {
+                        this.WriteColumnWiseFormattedValues2Dimensional();
+                    }
+                    else
+                    {
+                        this.WriteColumnWiseFormattedValues();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Counts the data columns of all checked items, with item1 counting two. For example,
+        /// items 1, 2 and 5 give four columns.
+        /// </summary>
+        private int vecterCheckCount()
+        {
+            int num = 0;
+            if (this.dataValueItem1.CheckBox.Checked)
+            {
+                num += 2;
+            }
+            if (this.dataValueItem2.CheckBox.Checked)
+            {
+                num++;
+            }
+            if (this.dataValueItem3.CheckBox.Checked)
+            {
+                num++;
+            }
+            if (this.dataValueItem4.CheckBox.Checked)
+            {
+                num++;
+            }
+            if (this.dataValueItem5.CheckBox.Checked)
+            {
+                num++;
+            }
+            if (this.dataValueItem6.CheckBox.Checked)
+            {
+                num++;
+            }
+            if (this.dataValueItem7.CheckBox.Checked)
+            {
+                num++;
+            }
+            return num;
+        }
+
+        /// <summary>
+        /// Counts columns as vecterCheckCount does, but stops at the item that was just changed.
+        /// totalCount() - 1 is therefore the index of that item's last column. For example, with
+        /// items 1, 2 and 3 checked and item2 changed, it returns 3 while vecterCheckCount returns
+        /// 4, so column 2 is the changed one.
+        /// </summary>
+        private int totalCount()
+        {
+            int num = 0;
+            if (this.dataValueItem1.CheckBox.Checked)
+            {
+                num += 2;
+                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem1.CheckBox))
+                {
+                    return num;
+                }
+            }
+            if (this.dataValueItem2.CheckBox.Checked)
+            {
+                num++;
+                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem2.CheckBox))
+                {
+                    return num;
+                }
+            }
+            if (this.dataValueItem3.CheckBox.Checked)
+            {
+                num++;
+                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem3.CheckBox))
+                {
+                    return num;
+                }
+            }
+            if (this.dataValueItem4.CheckBox.Checked)
+            {
+                num++;
+                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem4.CheckBox))
+                {
+                    return num;
+                }
+            }
+            if (this.dataValueItem5.CheckBox.Checked)
+            {
+                num++;
+                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem5.CheckBox))
+                {
+                    return num;
+                }
+            }
+            if (this.dataValueItem6.CheckBox.Checked)
+            {
+                num++;
+                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem6.CheckBox))
+                {
+                    return num;
+                }
+            }
+            if (this.dataValueItem7.CheckBox.Checked)
+            {
+                num++;
+                if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem7.CheckBox))
+                {
+                    return num;
+                }
+            }
+            return num;
+        }
+
+        /// <summary>
+        /// True when the last change was one of the data value checkboxes. Callers check
+        /// changeCheckBox for null first, since this method dereferences it.
+        /// </summary>
+        private bool checkDataVlueItem()
+        {
+            return ((((this.changeCheckBox.Equals(this.dataValueItem1.CheckBox) || this.changeCheckBox.Equals(this.dataValueItem2.CheckBox)) || (this.changeCheckBox.Equals(this.dataValueItem3.CheckBox) || this.changeCheckBox.Equals(this.dataValueItem4.CheckBox))) || ((this.changeCheckBox.Equals(this.dataValueItem5.CheckBox) || this.changeCheckBox.Equals(this.dataValueItem6.CheckBox)) || this.changeCheckBox.Equals(this.dataValueItem7.CheckBox))) || (this.changeCheckBox.Equals(this.dataValueItem7.CheckBox) || this.changeCheckBox.Equals(this.dataValueItem7.CheckBox)));
+        }
+
+        /// <summary>
+        /// measurmentSectionItem1 controls the leading tag column, item4 the two dimension rows,
+        /// item2 the names row and item3 the units row. Each row is built as its base part, then
+        /// the Add part, then the Last part. Splitting it this way lets the Add segment, which
+        /// belongs to the changed data item, be added on its own and highlighted alone.
+        /// </summary>
+        private void Write()
+        {
+            if (this.measurmentSectionItem1.CheckBox.Checked)
+            {
+                if (this.measurmentSectionItem4.CheckBox.Checked)
+                {
+                    // When the tag option changed, only the tag cell is highlighted, and the data
+                    // that follows is added uncoloured.
+                    if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.measurmentSectionItem1.CheckBox))
+                    {
+                        this.setTextColor();
+                        this.strRowData = this.GetDimension1TagName() + delimiter;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.resetTextColor();
+                        this.strRowData = (this.strDimension1 + this.strAddDimension1) + this.strLastDimension1;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.setTextColor();
+                        this.strRowData = this.GetDimension2TagName() + delimiter;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.resetTextColor();
+                        this.strRowData = (this.strDimension2 + this.strAddDimension2) + this.strLastDimension2;
+                        this.AddTextToDataGridView(this.strRowData);
+                    }
+                    else if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.measurmentSectionItem4.CheckBox))
+                    {
+                        this.setTextColor();
+                        this.strRowData = (this.GetDimension1TagName() + delimiter) + ((this.strDimension1 + this.strAddDimension1) + this.strLastDimension1);
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.setTextColor();
+                        this.strRowData = (this.GetDimension2TagName() + delimiter) + ((this.strDimension2 + this.strAddDimension2) + this.strLastDimension2);
+                        this.AddTextToDataGridView(this.strRowData);
+                    }
+                    else if ((this.changeCheckBox != null) && this.checkDataVlueItem())
+                    {
+                        this.strRowData = this.GetDimension1TagName() + delimiter + this.strDimension1;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.setTextColor();
+                        this.AddTextToDataGridView(this.strAddDimension1);
+                        this.resetTextColor();
+                        this.strRowData = this.strLastDimension1;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.strRowData = this.GetDimension2TagName() + delimiter + this.strDimension2;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.setTextColor();
+                        this.AddTextToDataGridView(this.strAddDimension2);
+                        this.resetTextColor();
+                        this.strRowData = this.strLastDimension2;
+                        this.AddTextToDataGridView(this.strRowData);
+                    }
+                    else
+                    {
+                        this.strRowData = (this.GetDimension1TagName() + delimiter) + ((this.strDimension1 + this.strAddDimension1) + this.strLastDimension1);
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.strRowData = (this.GetDimension2TagName() + delimiter) + ((this.strDimension2 + this.strAddDimension2) + this.strLastDimension2);
+                        this.AddTextToDataGridView(this.strRowData);
+                    }
+                    this.resetTextColor();
+                }
+                if (this.measurmentSectionItem2.CheckBox.Checked)
+                {
+                    if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.measurmentSectionItem1.CheckBox))
+                    {
+                        this.setTextColor();
+                        this.strRowData = this.GetDataNamesTagName(false) + delimiter;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.resetTextColor();
+                        this.strRowData = (this.strDataNames + this.strAddDataNames) + this.strLastDataNames;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.resetTextColor();
+                    }
+                    else if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.measurmentSectionItem2.CheckBox))
+                    {
+                        this.setTextColor();
+                        this.strRowData = (this.GetDataNamesTagName(false) + delimiter) + ((this.strDataNames + this.strAddDataNames) + this.strLastDataNames);
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.resetTextColor();
+                    }
+                    else if ((this.changeCheckBox != null) && this.checkDataVlueItem())
+                    {
+                        this.strRowData = this.GetDataNamesTagName(false) + delimiter + this.strDataNames;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.setTextColor();
+                        this.AddTextToDataGridView(this.strAddDataNames);
+                        this.resetTextColor();
+                        this.strRowData = this.strLastDataNames;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.resetTextColor();
+                    }
+                    else
+                    {
+                        this.strRowData = (this.GetDataNamesTagName(false) + delimiter) + ((this.strDataNames + this.strAddDataNames) + this.strLastDataNames);
+                        this.AddTextToDataGridView(this.strRowData);
+                    }
+                }
+                if (this.measurmentSectionItem3.CheckBox.Checked)
+                {
+                    if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.measurmentSectionItem1.CheckBox))
+                    {
+                        this.setTextColor();
+                        this.strRowData = this.GetDataUnitTagName(false) + delimiter;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.resetTextColor();
+                        this.strRowData = (this.strDataUnits + this.strAddDataUnits) + this.strLastDataUnits;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.resetTextColor();
+                    }
+                    else if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.measurmentSectionItem3.CheckBox))
+                    {
+                        this.setTextColor();
+                        this.strRowData = (this.GetDataUnitTagName(false) + delimiter) + ((this.strDataUnits + this.strAddDataUnits) + this.strLastDataUnits);
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.resetTextColor();
+                    }
+                    else if ((this.changeCheckBox != null) && this.checkDataVlueItem())
+                    {
+                        this.strRowData = this.GetDataUnitTagName(false) + delimiter + this.strDataUnits;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.setTextColor();
+                        this.AddTextToDataGridView(this.strAddDataUnits);
+                        this.resetTextColor();
+                        this.strRowData = this.strLastDataUnits;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.resetTextColor();
+                    }
+                    else
+                    {
+                        this.strRowData = (this.GetDataUnitTagName(false) + delimiter) + ((this.strDataUnits + this.strAddDataUnits) + this.strLastDataUnits);
+                        this.AddTextToDataGridView(this.strRowData);
+                    }
+                }
+            }
+            else
+            {
+                // Without tags the rows start directly with data. Changing either item4 or the tag
+                // option highlights the complete dimension rows.
+                if (this.measurmentSectionItem4.CheckBox.Checked)
+                {
+                    if ((this.changeCheckBox != null) && (this.changeCheckBox.Equals(this.measurmentSectionItem4.CheckBox) || this.changeCheckBox.Equals(this.measurmentSectionItem1.CheckBox)))
+                    {
+                        this.strRowData = (this.strDimension1 + this.strAddDimension1) + this.strLastDimension1;
+                        this.setTextColor();
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.strRowData = (this.strDimension2 + this.strAddDimension2) + this.strLastDimension2;
+                        this.setTextColor();
+                        this.AddTextToDataGridView(this.strRowData);
+                    }
+                    else if ((this.changeCheckBox != null) && this.checkDataVlueItem())
+                    {
+                        this.AddTextToDataGridView(this.strDimension1);
+                        this.setTextColor();
+                        this.AddTextToDataGridView(this.strAddDimension1);
+                        this.resetTextColor();
+                        this.AddTextToDataGridView(this.strLastDimension1);
+                        this.resetTextColor();
+                        this.AddTextToDataGridView(this.strDimension2);
+                        this.setTextColor();
+                        this.AddTextToDataGridView(this.strAddDimension2);
+                        this.resetTextColor();
+                        this.AddTextToDataGridView(this.strLastDimension2);
+                    }
+                    else
+                    {
+                        this.strRowData = (this.strDimension1 + this.strAddDimension1) + this.strLastDimension1;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.strRowData = (this.strDimension2 + this.strAddDimension2) + this.strLastDimension2;
+                        this.AddTextToDataGridView(this.strRowData);
+                    }
+                    this.resetTextColor();
+                }
+                if (this.measurmentSectionItem2.CheckBox.Checked)
+                {
+                    if ((this.changeCheckBox != null) && (this.changeCheckBox.Equals(this.measurmentSectionItem2.CheckBox) || this.changeCheckBox.Equals(this.measurmentSectionItem1.CheckBox)))
+                    {
+                        this.setTextColor();
+                        // This branch stores the joined names row back into strDataNames. That is
+                        // harmless only because WriteMeasurementdataSection clears the buffer
+                        // before every rebuild.
+                        this.strDataNames = (this.strDataNames + this.strAddDataNames) + this.strLastDataNames;
+                        this.AddTextToDataGridView(this.strDataNames);
+                        this.resetTextColor();
+                    }
+                    else if ((this.changeCheckBox != null) && this.checkDataVlueItem())
+                    {
+                        this.strRowData = this.strDataNames;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.setTextColor();
+                        this.AddTextToDataGridView(this.strAddDataNames);
+                        this.resetTextColor();
+                        this.strRowData = this.strLastDataNames;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.resetTextColor();
+                    }
+                    else
+                    {
+                        this.resetTextColor();
+                        this.strRowData = (this.strDataNames + this.strAddDataNames) + this.strLastDataNames;
+                        this.AddTextToDataGridView(this.strRowData);
+                    }
+                }
+                if (this.measurmentSectionItem3.CheckBox.Checked)
+                {
+                    if ((this.changeCheckBox != null) && (this.changeCheckBox.Equals(this.measurmentSectionItem3.CheckBox) || this.changeCheckBox.Equals(this.measurmentSectionItem1.CheckBox)))
+                    {
+                        this.setTextColor();
+                        this.strDataUnits = (this.strDataUnits + this.strAddDataUnits) + this.strLastDataUnits;
+                        this.AddTextToDataGridView(this.strDataUnits);
+                        this.resetTextColor();
+                    }
+                    else if ((this.changeCheckBox != null) && this.checkDataVlueItem())
+                    {
+                        this.strRowData = this.strDataUnits;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.setTextColor();
+                        this.AddTextToDataGridView(this.strAddDataUnits);
+                        this.resetTextColor();
+                        this.strRowData = this.strLastDataUnits;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.resetTextColor();
+                    }
+                    else
+                    {
+                        this.resetTextColor();
+                        this.strRowData = (this.strDataUnits + this.strAddDataUnits) + this.strLastDataUnits;
+                        this.AddTextToDataGridView(this.strRowData);
+                    }
+                }
+            }
+            // Writes steps1 sample rows, each with one cell per data column. The value of each
+            // cell is its column index j, so the preview shows the column order rather than real
+            // data.
+            if (this.vecterCheckCount() != 0)
+            {
+                int num = this.steps1;
+                int num2 = this.vecterCheckCount() - 1;
+                for (int i = 0; i < num; i++)
+                {
+                    string str = string.Empty;
+                    string str2 = string.Empty;
+                    string str3 = string.Empty;
+                    for (int j = 0; j < this.vecterCheckCount(); j++)
+                    {
+                        double valuedata = j;
+                        string str5 = string.Empty;
+                        // A NaN or infinite value is shown as an empty cell instead of its text
+                        // form.
+                        if (this.IsNanOrInfinity(valuedata))
+                        {
+                            str5 = string.Empty;
+                        }
+                        else
+                        {
+                            str5 = valuedata.ToString(CultureInfo.InvariantCulture);
+                        }
+                        // The last column ends the row with "\r\n"; every other column is followed
+                        // by the delimiter.
+                        if (j == num2)
+                        {
+                            if (j == (this.totalCount() - 1))
+                            {
+                                if (((this.dataValueItem1.CheckBox.Checked && (this.changeCheckBox != null)) && this.changeCheckBox.Equals(this.dataValueItem1.CheckBox)) && j == 1)
+                                {
+                                    str3 = str3 + str5 + "\r\n";
+                                }
+                                else if (((this.changeCheckBox != null) && this.changeCheckBox.Checked) && (str3 == string.Empty))
+                                {
+                                    str3 = str3 + str5 + "\r\n";
+                                }
+                                else if ((str3 != string.Empty) || (str3 == string.Empty))
+                                {
+                                    str2 = str2 + str5 + "\r\n";
+                                }
+                                else
+                                {
+                                    str3 = str3 + str5 + "\r\n";
+                                }
+                            }
+                            else
+                            {
+                                str2 = str2 + str5 + "\r\n";
+                            }
+                        }
+                        else
+                        {
+                            // When item1 was the change, its two columns, 0 and 1, both go into
+                            // the highlighted segment str3.
+                            if (this.dataValueItem1.CheckBox.Checked && ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem1.CheckBox)))
+                            {
+                                if (j == 0 || j == 1)
+                                {
+                                    str3 = str3 + str5 + delimiter;
+                                    continue;
+                                }
+                            }
+                            // Columns before the changed item go into str, the changed item's last
+                            // column goes into str3, and columns after it go into str2. Writing
+                            // str, then str3, then str2 keeps the column order while letting str3
+                            // be coloured on its own.
+                            if (j == (this.totalCount() - 1))
+                            {
+                                str3 = str3 + str5 + delimiter;
+                            }
+                            else if (j > (this.totalCount() - 1))
+                            {
+                                str2 = str2 + str5 + delimiter;
+                            }
+                            else
+                            {
+                                str = str + str5 + delimiter;
+                            }
+                        }
+                    }
+                    // With tags on, each data row starts with the data value tag and a delimiter.
+                    // Highlighting follows the same rules as the header rows: the whole tag cell
+                    // when the tag option changed, and only str3 when a data item changed.
+                    if (this.measurmentSectionItem1.CheckBox.Checked)
+                    {
+                        if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.measurmentSectionItem1.CheckBox))
+                        {
+                            this.setTextColor();
+                            this.strRowData = this.GetDataValueTagName(false) + delimiter;
+                            this.AddTextToDataGridView(this.strRowData);
+                            this.resetTextColor();
+                            this.strRowData = (str + str3) + str2;
+                            this.AddTextToDataGridView(this.strRowData);
+                        }
+                        else if ((this.changeCheckBox != null) && this.checkDataVlueItem())
+                        {
+                            this.strRowData = (this.GetDataValueTagName(false) + delimiter) + str;
+                            this.AddTextToDataGridView(this.strRowData);
+                            this.setTextColor();
+                            this.AddTextToDataGridView(str3);
+                            this.resetTextColor();
+                            this.strRowData = str2;
+                            this.AddTextToDataGridView(this.strRowData);
+                        }
+                        else
+                        {
+                            this.strRowData = (this.GetDataValueTagName(false) + delimiter) + ((str + str3) + str2);
+                            this.AddTextToDataGridView(this.strRowData);
+                        }
+                    }
+                    else if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.measurmentSectionItem1.CheckBox))
+                    {
+                        this.setTextColor();
+                        this.strRowData = (str + str3) + str2;
+                        this.AddTextToDataGridView(this.strRowData);
+                    }
+                    else if ((this.changeCheckBox != null) && this.checkDataVlueItem())
+                    {
+                        this.strRowData = str;
+                        this.AddTextToDataGridView(this.strRowData);
+                        this.setTextColor();
+                        this.AddTextToDataGridView(str3);
+                        this.resetTextColor();
+                        this.strRowData = str2;
+                        this.AddTextToDataGridView(this.strRowData);
+                    }
+                    else
+                    {
+                        this.strRowData = (str + str3) + str2;
+                        this.AddTextToDataGridView(this.strRowData);
+                    }
+                }
+            }
+        }
+    }
+}
