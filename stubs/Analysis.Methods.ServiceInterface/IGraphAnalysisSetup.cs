@@ -1,0 +1,7 @@
+// Stand-in for Agilent.B1500.Analysis.Methods.ServiceInterface.IGraphAnalysisSetup, part of a library absent from this repository.
+namespace Agilent.B1500.Analysis.Methods.ServiceInterface
+{
+    public interface IGraphAnalysisSetup
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Agilent.B1500.GuiModels.Applications.XYGraphParamCollectionEditPane, part of a library absent from this repository.
+namespace Agilent.B1500.GuiModels.Applications
+{
+    public class XYGraphParamCollectionEditPane
+    {
+    }
+}

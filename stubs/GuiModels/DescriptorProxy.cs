@@ -1,0 +1,10 @@
+// Stand-in for Agilent.B1500.GuiModels.DescriptorProxy, part of a library absent from this repository.
+namespace Agilent.B1500.GuiModels
+{
+    public class DescriptorProxy
+    {
+        public delegate void EnumeratingMethod(object sender, System.EventArgs e);
+        public delegate void GetValueMethod(object sender, System.EventArgs e);
+        public delegate void SetValueMethod(object sender, System.EventArgs e);
+    }
+}

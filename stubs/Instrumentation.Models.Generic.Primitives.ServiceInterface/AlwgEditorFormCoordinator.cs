@@ -1,0 +1,7 @@
+// Stand-in for Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterface.AlwgEditorFormCoordinator, part of a library absent from this repository.
+namespace Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterface
+{
+    public class AlwgEditorFormCoordinator
+    {
+    }
+}

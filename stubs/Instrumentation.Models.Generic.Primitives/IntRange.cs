@@ -1,0 +1,7 @@
+// Stand-in for Agilent.B1500.Instrumentation.Models.Generic.Primitives.IntRange, part of a library absent from this repository.
+namespace Agilent.B1500.Instrumentation.Models.Generic.Primitives
+{
+    public class IntRange
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Agilent.B1500.Profile.LVITEM, part of a library absent from this repository.
+namespace Agilent.B1500.Profile
+{
+    public class LVITEM
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.IThermometer, part of a library absent from this repository.
+namespace Agilent.B1500.Test.Bench.ServiceInterface
+{
+    public interface IThermometer
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Agilent.B1500.Test.Methods.ServiceInterface.ThermoTrigger, part of a library absent from this repository.
+namespace Agilent.B1500.Test.Methods.ServiceInterface
+{
+    public class ThermoTrigger
+    {
+    }
+}

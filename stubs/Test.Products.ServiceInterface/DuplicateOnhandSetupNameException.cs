@@ -1,0 +1,7 @@
+// Stand-in for Agilent.B1500.Test.Products.ServiceInterface.DuplicateOnhandSetupNameException, part of a library absent from this repository.
+namespace Agilent.B1500.Test.Products.ServiceInterface
+{
+    public class DuplicateOnhandSetupNameException : System.Exception
+    {
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for Agilent.B1500.Test.Products.ServiceInterface.TestRecordBundler, part of a library absent from this repository.
+namespace Agilent.B1500.Test.Products.ServiceInterface
+{
+    public class TestRecordBundler
+    {
+        public class Scopes
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Agilent.B1500.Transport.CSVExport.ServiceInterface.ExcelDataExportSettings, part of a library absent from this repository.
+namespace Agilent.B1500.Transport.CSVExport.ServiceInterface
+{
+    public class ExcelDataExportSettings
+    {
+    }
+}
