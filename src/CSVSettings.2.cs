@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Agilent.B1500.Test.Operation.Common;
 using Agilent.B1500.Transport.CSVExport;
 using Agilent.B1500.Transport;
 

@@ -112,7 +112,7 @@ namespace Agilent.B1500.Test.Operation
             this.textBoxSeparate.SelectionColor = Color.Red;
             // The Font is disposed once the using block ends. The assignments rely on the
             // RichTextBox applying the style during the set.
-            using (Font font =  new Font("Tahoma", 10, FontStyle.Bold))
+            Font font = new Font("Tahoma", 10, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
             {
                 this.textBoxAll.SelectionFont = font;
                 this.textBoxMain.SelectionFont = font;
@@ -134,7 +134,7 @@ namespace Agilent.B1500.Test.Operation
                 this.textBoxMain.SelectionColor = Color.Black;
                 this.textBoxSeparate.SelectionColor = Color.Black;
 
-                using (Font font = new Font("Tahoma", 10, FontStyle.Regular))
+                Font font = new Font("Tahoma", 10, FontStyle.Regular); // not disposed: Mono's RichTextBox keeps using the Font it is given
                 {
                     this.textBoxAll.SelectionFont = font;
                     this.textBoxMain.SelectionFont = font;
@@ -334,7 +334,7 @@ namespace Agilent.B1500.Test.Operation
                                     {
                                         this.textBoxSeparate.SelectionColor = Color.Red;
 
-                                        using (Font font = new Font("Tahoma", 10, FontStyle.Bold))
+                                        Font font = new Font("Tahoma", 10, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
                                         {
                                             this.textBoxSeparate.SelectionFont = font;
                                         }
@@ -359,7 +359,7 @@ namespace Agilent.B1500.Test.Operation
                                     {
                                         this.textBoxMain.SelectionColor = Color.Red;
 
-                                        using (Font font = new Font("Tahoma", 10, FontStyle.Bold))
+                                        Font font = new Font("Tahoma", 10, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
                                         {
                                             this.textBoxMain.SelectionFont = font;
                                         }
@@ -383,7 +383,7 @@ namespace Agilent.B1500.Test.Operation
                                     {
                                         this.textBoxAll.SelectionColor = Color.Red;
 
-                                        using (Font font = new Font("Tahoma", 10, FontStyle.Bold))
+                                        Font font = new Font("Tahoma", 10, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
                                         {
                                             this.textBoxAll.SelectionFont = font;
                                         }
@@ -544,7 +544,7 @@ namespace Agilent.B1500.Test.Operation
 
             // Indicate to the export code whether the test result parameters column
             // is being displayed in the test result window
-            dataExportSettings.IsExportParameters = preference.UserPreferenceData.TestResult.Columns.Parameters.Visible;
+            if (preference != null) dataExportSettings.IsExportParameters = preference.UserPreferenceData.TestResult.Columns.Parameters.Visible;
             
             // SetSetupDataSaveMode also writes the TurnOn and Redirect flags and can check the
             // separate-file button.

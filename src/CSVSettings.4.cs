@@ -95,7 +95,7 @@ namespace Agilent.B1500.Test.Operation
         /// Get the name format of Data Dimension 1 for compatibility mode (15.2)
         /// </summary>
         /// <returns>name format</returns>
-        public static string GetDimension1TagName()
+        public string GetDimension1TagName()
         {
             string strName = "Dimension1";
             return strName;
@@ -106,7 +106,7 @@ namespace Agilent.B1500.Test.Operation
         /// Get the name format of Data Dimension 2 for compatibility mode(15.2)
         /// </summary>
         /// <returns>name format</returns>
-        public static string GetDimension2TagName()
+        public string GetDimension2TagName()
         {
             string strName = "Dimension2";
             return strName;
@@ -118,7 +118,7 @@ namespace Agilent.B1500.Test.Operation
         /// </summary>
         /// <param name="bCompatibilityMode">True means Compatibility Mode enabled else false. </param>
         /// <returns>name format</returns>
-        public static string GetDataNamesTagName(bool bCompatibilityMode)
+        public string GetDataNamesTagName(bool bCompatibilityMode)
         {
             string strName = string.Empty;
 
@@ -139,7 +139,7 @@ namespace Agilent.B1500.Test.Operation
         /// </summary>
         /// <param name="bCompatibilityMode">True means Compatibility Mode enabled else false. </param>
         /// <returns>name format</returns>
-        public static string GetDataUnitTagName(bool bCompatibilityMode)
+        public string GetDataUnitTagName(bool bCompatibilityMode)
         {
             string strName = string.Empty;
             if (bCompatibilityMode)
@@ -159,7 +159,7 @@ namespace Agilent.B1500.Test.Operation
         /// </summary>
         /// <param name="bCompatibilityMode">True means Compatibility Mode enabled else false. </param>
         /// <returns>name format</returns>
-        public static string GetDataValueTagName(bool bCompatibilityMode)
+        public string GetDataValueTagName(bool bCompatibilityMode)
         {
             string strName = string.Empty;
             if (bCompatibilityMode)
@@ -1178,7 +1178,7 @@ namespace Agilent.B1500.Test.Operation
 
                                 // The font is assigned to the selection and then disposed when the
                                 // using block ends.
-                                using (Font cb = new Font("Tahoma", 10, FontStyle.Bold))
+                                Font cb = new Font("Tahoma", 10, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
                                 {
                                     textBoxSeparate.SelectionFont = cb;
                                 }
@@ -1201,7 +1201,7 @@ namespace Agilent.B1500.Test.Operation
                                 }
                                 textBoxMain.SelectionColor = Color.Red;
 
-                                using (Font cb = new Font("Tahoma", 10, FontStyle.Bold))
+                                Font cb = new Font("Tahoma", 10, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
                                 {
                                     textBoxMain.SelectionFont = cb;
                                 }
@@ -1222,7 +1222,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             textBoxAll.SelectionColor = Color.Red;
 
-                            using (Font cb = new Font("Tahoma", 10, FontStyle.Bold))
+                            Font cb = new Font("Tahoma", 10, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
                             {
                                 textBoxAll.SelectionFont = cb;
                             }

@@ -4,6 +4,7 @@ namespace Agilent.B1500.Test.Operation
     using System;
     using System.Globalization;
     using System.Windows.Forms;
+    using Agilent.B1500.Test.Operation.Common;
 
     public partial class CSVSettings : Form
     {

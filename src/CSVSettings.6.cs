@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Globalization;
+using Agilent.B1500.Test.Operation.Common;
 
 using Agilent.B1500.DataModels;
 using Agilent.B1500.GuiModels;

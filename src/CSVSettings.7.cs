@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Agilent.B1500.Test.Operation.Common;
 
 using Agilent.B1500.Test.Products.ServiceInterface;
 using Agilent.B1500.DataModels;

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using System.ComponentModel;
+using Agilent.B1500.Test.Operation.Common;
 using Agilent.B1500.Profile;
 using Agilent.B1500.Test.Operation;
 using Agilent.B1500.Transport.CSVExport.ServiceInterface;

@@ -289,7 +289,7 @@ namespace Agilent.B1500.Test.Operation
 			// Stays empty for a delimiter other than the three handled cases.
 			string filter = string.Empty;
 
-			EDelimiter delimeter = EDelimiter.CSV;
+			EDelimiter delimeter = EDelimiter.Comma;
 			//WR_CSV_DMB Saving CSV data fails in version 3.03 Display CSV file format as per selected delimiter.
 			CSVDataExportSettings settings = recordSettings.CSVSettings;
 			if (null != settings)
@@ -299,7 +299,7 @@ namespace Agilent.B1500.Test.Operation
 
 			switch (delimeter)
 			{
-				case EDelimiter.CSV:
+				case EDelimiter.Comma:
 					filter = "CSV(Comma delimited)|*.csv";
 					break;
 
@@ -320,7 +320,7 @@ namespace Agilent.B1500.Test.Operation
 			// Extension follows the delimiter: comma gives ".csv", space ".PRN", tab ".Txt".
 			string extension = string.Empty;
 
-			EDelimiter delimeter = EDelimiter.CSV;
+			EDelimiter delimeter = EDelimiter.Comma;
 			//WR_CSV_DMB Saving CSV data fails in version 3.03 
 			CSVDataExportSettings settings = recordSettings.CSVSettings;
 			if (null != settings)
@@ -330,7 +330,7 @@ namespace Agilent.B1500.Test.Operation
 
 			switch (delimeter)
 			{
-				case EDelimiter.CSV:
+				case EDelimiter.Comma:
 					extension = ".csv";
 					break;
 

@@ -57,15 +57,15 @@ namespace Agilent.B1500.Test.Operation
 			// same as an explicit row choice.
 			if (rowWise.Checked)
 			{
-				dataExportSettings.DataValueOrientation = EOrientation.rower;
+				dataExportSettings.DataValueOrientation = EOrientation.RowInMeasNo;
 			}
 			else if (columnWise.Checked)
 			{
-				dataExportSettings.DataValueOrientation = EOrientation.coulumn;
+				dataExportSettings.DataValueOrientation = EOrientation.ColumnInMeasNo;
 			}
 			else
 			{
-				dataExportSettings.DataValueOrientation = EOrientation.rower;
+				dataExportSettings.DataValueOrientation = EOrientation.RowInMeasNo;
 			}
 		
 			// --------------General Settings---------------
@@ -107,14 +107,14 @@ namespace Agilent.B1500.Test.Operation
 			
 			switch(saveMode)
 			{
-				case ESaveMode.doesnotSave:
+				case ESaveMode.DoNotSave:
 					setupDataDoNotSave.Checked = true;
 					dataExportSettings.SetupDataSectionTurnOn = false;
 					dataExportSettings.SetupDataSectionRedirect = false;
 					break;
 
 
-				case ESaveMode.save:
+				case ESaveMode.SaveWithMeasurementData:
 					setupDataSaveWith.Checked = true;
 					dataExportSettings.SetupDataSectionTurnOn = true;
 					dataExportSettings.SetupDataSectionRedirect = false;
@@ -133,18 +133,18 @@ namespace Agilent.B1500.Test.Operation
 		/// </summary>
 		private ESaveMode SetSetupDataSaveMode()
 		{
-			ESaveMode retVal = ESaveMode.save;
+			ESaveMode retVal = ESaveMode.SaveWithMeasurementData;
 			if(setupDataSaveWith.Checked)
 			{
 				dataExportSettings.SetupDataSectionTurnOn = true;
 				dataExportSettings.SetupDataSectionRedirect = false;
-				retVal = ESaveMode.save;
+				retVal = ESaveMode.SaveWithMeasurementData;
 			}
 			else if(setupDataDoNotSave.Checked)
 			{
 				dataExportSettings.SetupDataSectionTurnOn = false;
 				dataExportSettings.SetupDataSectionRedirect = false;
-				retVal = ESaveMode.doesnotSave;
+				retVal = ESaveMode.DoNotSave;
 			}
 			return retVal;
 		}
@@ -160,13 +160,13 @@ namespace Agilent.B1500.Test.Operation
 			
 			switch(saveMode)
 			{
-				case ESaveMode.doesnotSave:
+				case ESaveMode.DoNotSave:
 					this.identificationDoNotSave.Checked = true;
 					dataExportSettings.IdentificationSectionTurnOn = false;
 					dataExportSettings.IdentificationRedirectData = false;
 					break;	
 			
-				case ESaveMode.save:
+				case ESaveMode.SaveWithMeasurementData:
 					this.identificationSaveWith.Checked = true;
 					dataExportSettings.IdentificationSectionTurnOn = true;
 					dataExportSettings.IdentificationRedirectData = false;
@@ -186,24 +186,24 @@ namespace Agilent.B1500.Test.Operation
 		/// </summary>
 		private ESaveMode SetIdentificationSaveMode()
 		{
-			ESaveMode retVal = ESaveMode.save;
+			ESaveMode retVal = ESaveMode.SaveWithMeasurementData;
 			if(identificationSaveWith.Checked)
 			{
 				dataExportSettings.IdentificationSectionTurnOn = true;
 				dataExportSettings.IdentificationRedirectData = false;
-				retVal = ESaveMode.save;
+				retVal = ESaveMode.SaveWithMeasurementData;
 			}
 			else if(identificationDoNotSave.Checked)
 			{
 				dataExportSettings.IdentificationSectionTurnOn = false;
 				dataExportSettings.IdentificationRedirectData = false;
-				retVal = ESaveMode.doesnotSave;
+				retVal = ESaveMode.DoNotSave;
 			}
 			else
 			{
 				dataExportSettings.IdentificationSectionTurnOn = true;
 				dataExportSettings.IdentificationRedirectData = true;
-				retVal = ESaveMode.redirect;
+				retVal = ESaveMode.SaveSetupDataAsSeparate;
 			}
 			
 			return retVal;
@@ -214,13 +214,13 @@ namespace Agilent.B1500.Test.Operation
 		/// </summary>
 		private EDelimiter GetCurrentDelimiter()
 		{
-			EDelimiter currentDelimiter = EDelimiter.comma;
+			EDelimiter currentDelimiter = EDelimiter.Comma;
 			if (commaDelimiter.Checked)
-				currentDelimiter = EDelimiter.comma;
+				currentDelimiter = EDelimiter.Comma;
 			else if (tabDelimiter.Checked)
-				currentDelimiter = EDelimiter.tab;
+				currentDelimiter = EDelimiter.Tab;
 			else if (spaceDelimiter.Checked)
-				currentDelimiter = EDelimiter.space;
+				currentDelimiter = EDelimiter.Space;
 			return currentDelimiter;
 		}
 
@@ -231,14 +231,14 @@ namespace Agilent.B1500.Test.Operation
 		{
 			switch(delimiter)
 			{
-				case EDelimiter.comma:
+				case EDelimiter.Comma:
 					commaDelimiter.Checked =true;
 					break;
-				case EDelimiter.space:
+				case EDelimiter.Space:
 					spaceDelimiter.Checked =true;
 					break;
 
-				case EDelimiter.tab:
+				case EDelimiter.Tab:
 					tabDelimiter.Checked =true;
 					break;
 
@@ -255,13 +255,13 @@ namespace Agilent.B1500.Test.Operation
 		/// </summary>
 		private EQuotation GetCurrentQuotation()
 		{
-			EQuotation quote = EQuotation.none;
+			EQuotation quote = EQuotation.NoQuote;
 			if (singleQuote.Checked)
-				quote = EQuotation.single;
+				quote = EQuotation.SingleQuote;
 			else if (doubleQuote.Checked)
-				quote = EQuotation.doubled;
+				quote = EQuotation.DoubleQuote;
 			else if (noQuote.Checked)
-				quote = EQuotation.none;
+				quote = EQuotation.NoQuote;
 			return quote;
 		}
 
@@ -272,14 +272,14 @@ namespace Agilent.B1500.Test.Operation
 		{
 			switch(quote)
 			{
-				case EQuotation.doubled:
+				case EQuotation.DoubleQuote:
 					doubleQuote.Checked =true;
 					break;
-				case EQuotation.single:
+				case EQuotation.SingleQuote:
 					singleQuote.Checked =true;
 					break;
 
-				case EQuotation.none:
+				case EQuotation.NoQuote:
 					noQuote.Checked =true;
 					break;
 
@@ -297,11 +297,11 @@ namespace Agilent.B1500.Test.Operation
 		{
 			switch(orient)
 			{
-				case EOrientation.rower:
+				case EOrientation.RowInMeasNo:
 					rowWise.Checked = true;
 					break;
 
-				case EOrientation.coulumn:
+				case EOrientation.ColumnInMeasNo:
 					columnWise.Checked = true;
 					break;
 			}
@@ -529,7 +529,7 @@ namespace Agilent.B1500.Test.Operation
 		/// In compatibility mode the tag has no space. For example, true gives "DUTParameter" and
 		/// false gives "DUT Parameter". The other tag getters below follow the same rule.
 		/// </summary>
-		public static string GetDUTParameterTagName(bool bCompatibilityMode)
+		public string GetDUTParameterTagName(bool bCompatibilityMode)
 		{
 			string tagName = string.Empty;
 			if (bCompatibilityMode)
@@ -543,7 +543,7 @@ namespace Agilent.B1500.Test.Operation
 			return tagName;
 		}
 
-		public static string GetTestParameterTagName(bool bCompatibilityMode)
+		public string GetTestParameterTagName(bool bCompatibilityMode)
 		{
 			string tagName = string.Empty;
 			if (bCompatibilityMode)
@@ -557,7 +557,7 @@ namespace Agilent.B1500.Test.Operation
 			return tagName;	
 		}
 
-		public static string GetAnalysisParameterTagName(bool bCompatibilityMode)
+		public string GetAnalysisParameterTagName(bool bCompatibilityMode)
 		{
 			string tagName = string.Empty;
 			if (bCompatibilityMode)
@@ -574,19 +574,19 @@ namespace Agilent.B1500.Test.Operation
 		/// <summary>
 		/// The dimension tags are the same in both modes, so they take no compatibility flag.
 		/// </summary>
-		public static string GetDimension1TagName()
+		public string GetDimension1TagName()
 		{
 			string tagName = "Dimension1";
 			return tagName;	
 		}
 
-		public static string GetDimension2TagName()
+		public string GetDimension2TagName()
 		{
 			string tagName = "Dimension2";
 			return tagName;	
 		}
 
-		public static string GetDataNamesTagName(bool bCompatibilityMode)
+		public string GetDataNamesTagName(bool bCompatibilityMode)
 		{
 			string tagName = string.Empty;
 			if (bCompatibilityMode)
@@ -600,7 +600,7 @@ namespace Agilent.B1500.Test.Operation
 			return tagName;	
 		}
 
-		public static string GetDataUnitTagName(bool bCompatibilityMode)
+		public string GetDataUnitTagName(bool bCompatibilityMode)
 		{
 			string tagName = string.Empty;
 			if (bCompatibilityMode)
@@ -614,7 +614,7 @@ namespace Agilent.B1500.Test.Operation
 			return tagName;	
 		}
 
-		public static string GetDataValueTagName(bool bCompatibilityMode)
+		public string GetDataValueTagName(bool bCompatibilityMode)
 		{
 			string tagName = string.Empty;
 			if (bCompatibilityMode)
@@ -637,19 +637,19 @@ namespace Agilent.B1500.Test.Operation
             EDelimiter delimiter = GetCurrentDelimiter();
             switch (delimiter)
             {
-                case EDelimiter.comma:
-                    this.delimiter = ",";
+                case EDelimiter.Comma:
+                    ExcelSettings.delimiter = ",";
                     break;
-                case EDelimiter.space:
-                    this.delimiter = " ";
+                case EDelimiter.Space:
+                    ExcelSettings.delimiter = " ";
                     break;
 
-                case EDelimiter.tab:
-                    this.delimiter = "\t";
+                case EDelimiter.Tab:
+                    ExcelSettings.delimiter = "\t";
                     break;
 
                 default:
-                    this.delimiter = ",";
+                    ExcelSettings.delimiter = ",";
                     break;
 
             }

@@ -7,6 +7,7 @@ namespace Agilent.B1500.Test.Operation
     using System.Globalization;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using Agilent.B1500.Test.Operation.Common;
 
     public partial class ExcelSettings : Form
     {
@@ -84,7 +85,6 @@ namespace Agilent.B1500.Test.Operation
         private string[] AnyUserFunctionUnit;
         private string[] AnyAnalysisFunctionName;
         private string[] AnyAnalysisFunctionUnit;
-        private static string delimiter;
 
         /// <summary>
         /// Copies the selected quotation mode into the prefix and suffix used by GetFormattedData.
@@ -95,17 +95,17 @@ namespace Agilent.B1500.Test.Operation
         {
             switch (GetCurrentQuotation())
             {
-                case EQuotation.Single:
+                case EQuotation.SingleQuote:
                     this.prefixQuotation = "'";
                     this.suffixQuotation = "'";
                     return;
 
-                case EQuotation.Double:
+                case EQuotation.DoubleQuote:
                     this.prefixQuotation = "\"";
                     this.suffixQuotation = "\"";
                     return;
 
-                case EQuotation.None:
+                case EQuotation.NoQuote:
                     this.prefixQuotation = string.Empty;
                     this.suffixQuotation = string.Empty;
                     return;
@@ -161,7 +161,7 @@ namespace Agilent.B1500.Test.Operation
             string str = strData;
             if (!this.IsNumeric(strData))
             {
-                if (this.GetCurrentQuotation() != EQuotation.None)
+                if (this.GetCurrentQuotation() != EQuotation.NoQuote)
                 {
                     string[] strArray2 = new string[] { this.prefixQuotation, strData, this.suffixQuotation };
                     str = string.Concat(strArray2);
@@ -629,7 +629,7 @@ namespace Agilent.B1500.Test.Operation
                     while ((num4 = this.textBoxAll.Find(strTag, num4, RichTextBoxFinds.None)) >= 0)
                     {
                         this.textBoxAll.SelectionColor = Color.Red;
-                        using (Font font = new Font("Tahoma", 10f, FontStyle.Bold))
+                        Font font = new Font("Tahoma", 10f, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
                         {
                             this.textBoxAll.SelectionFont = font;
                         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
+using Agilent.B1500.Test.Operation.Common;
 
 using Agilent.B1500.Compression;
 using Agilent.B1500.FileSystemSupport;

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Diagnostics;
 using System.Collections.Generic;
+using Agilent.B1500.Test.Operation.Common;
 namespace Agilent.B1500.Test.Operation
 {
 	public partial class ExcelSettings : System.Windows.Forms.Form
@@ -15,7 +16,6 @@ namespace Agilent.B1500.Test.Operation
 		/// one character before AddTextToDataGridView runs, because only its first character is
 		/// used to split.
 		/// </summary>
-		private static String delimiter;
 		#endregion
 
 		#region open/close

@@ -13,6 +13,5 @@ namespace Agilent.B1500.Test.Operation
         /// <summary>
         /// Shared across all dialog instances; starts empty until a delimiter is chosen.
         /// </summary>
-        private static string delimiter = string.Empty;
     }
 }

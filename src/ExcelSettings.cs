@@ -14,14 +14,13 @@ using Agilent.B1500.Models.Gui;
 using Agilent.B1500.Nls;
 using Agilent.B1500.DataModels;
 
-using Settings = Agilent.B1500.Transport.CSVExport.Operation.Settings;
-using PXL_DataParameter = Agilent.B1500.DataModels.DataParameter;
+// using Settings = Agilent.B1500.Transport.CSVExport.Operation.Settings;
+// using PXL_DataParameter = Agilent.B1500.DataModels.DataParameter;
 
 
 namespace Agilent.B1500.Test.Operation {
 	public partial class ExcelSettings : Form {
 
-		private static readonly string[] extensionCandidates;
 
 		private void initTextBox() {
 			//在SEPARATE FILE分页下，设置textbox关于字体，位置，关键属性的初始化配置
@@ -379,7 +378,7 @@ namespace Agilent.B1500.Test.Operation {
 			this.textBoxMain.SelectionColor = Color.Red;
 			this.textBoxSeparate.SelectionColor = Color.Red;
 
-			using (var bold = new Font("Tahoma", 10f, FontStyle.Bold)) {
+			Font bold = new Font("Tahoma", 10f, FontStyle.Bold); { // not disposed: Mono's RichTextBox keeps using the Font it is given
 				this.textBoxAll.SelectionFont = bold;
 				this.textBoxMain.SelectionFont = bold;
 				this.textBoxSeparate.SelectionFont = bold;
@@ -397,7 +396,7 @@ namespace Agilent.B1500.Test.Operation {
 				this.textBoxSeparate.SelectionColor = Color.Black;
 
 
-				using (var normal = new Font("Tahoma", 10f, FontStyle.Regular)) {
+				Font normal = new Font("Tahoma", 10f, FontStyle.Regular); { // not disposed: Mono's RichTextBox keeps using the Font it is given
 					this.textBoxAll.SelectionFont = normal;
 					this.textBoxMain.SelectionFont = normal;
 					this.textBoxSeparate.SelectionFont = normal;
@@ -561,7 +560,7 @@ namespace Agilent.B1500.Test.Operation {
 								// apply to that occurrence only.
 								this.textBoxAll.SelectionColor = Color.Red;
 
-								using (var bold = new Font("Tahoma", 10f, FontStyle.Bold))
+								Font bold = new Font("Tahoma", 10f, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
 									this.textBoxAll.SelectionFont = bold;
 
 								// Moving one past the match start keeps Find from returning the

@@ -1,7 +1,13 @@
-// Stand-in for Agilent.B1500.Transport.CSVExport.ServiceInterface.ESaveMode, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.Transport.CSVExport.ServiceInterface.ESaveMode: where an export writes a section (identification, setup data).
 namespace Agilent.B1500.Transport.CSVExport.ServiceInterface
 {
-    public enum ESaveMode
-    {
-    }
+	/// <summary>
+	/// What an export does with a section: write it with the measurement data, leave it out, or write it to a separate file.
+	/// </summary>
+	public enum ESaveMode
+	{
+		SaveWithMeasurementData,
+		DoNotSave,
+		SaveSetupDataAsSeparate
+	}
 }
