@@ -1,7 +1,13 @@
-// Stand-in for Agilent.B1500.DataModels.IDescriptorSet, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.DataModels.IDescriptorSet: an indexed read-only set of descriptors (the candidates of a descriptor field).
 namespace Agilent.B1500.DataModels
 {
-    public interface IDescriptorSet
-    {
-    }
+	/// <summary>
+	/// The candidates a descriptor proxy enumerates. Each member is held once.
+	/// </summary>
+	public interface IDescriptorSet
+	{
+		int Count { get; }
+
+		IDescriptor this[int index] { get; }
+	}
 }

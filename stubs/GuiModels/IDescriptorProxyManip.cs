@@ -1,7 +1,12 @@
-// Stand-in for Agilent.B1500.GuiModels.IDescriptorProxyManip, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.IDescriptorProxyManip: the redraw requests an owner makes on a descriptor proxy.
 namespace Agilent.B1500.GuiModels
 {
-    public interface IDescriptorProxyManip
-    {
-    }
+	public interface IDescriptorProxyManip
+	{
+		/// <summary>The candidate set changed: the fields reload their list.</summary>
+		void AssertCandidatesChange();
+
+		/// <summary>The selected item changed: the fields redraw their selection.</summary>
+		void AssertValueChange();
+	}
 }

@@ -1,7 +1,9 @@
-// Stand-in for Agilent.B1500.GuiModels.INumericProxyManip, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.INumericProxyManip: a numeric proxy's redraw request, which its owner calls after changing the value behind it.
 namespace Agilent.B1500.GuiModels
 {
-    public interface INumericProxyManip
-    {
-    }
+	public interface INumericProxyManip
+	{
+		/// <summary>Tells the fields showing the proxy that the owner's value changed; they redraw.</summary>
+		void AssertValueChange();
+	}
 }
