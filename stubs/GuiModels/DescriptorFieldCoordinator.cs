@@ -109,7 +109,8 @@ namespace Agilent.B1500.GuiModels
 			}
 			if (index < 0)
 			{
-				throw new FormatException(string.Format(CultureInfo.InvariantCulture, "\"{0}\" is not one of the choices.", text.Trim()));
+				// Not a number format error: the field goes back to the selected item.
+				throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "\"{0}\" is not one of the choices.", text.Trim()));
 			}
 			this.proxy.SetValue(this.candidates[index]);
 		}
