@@ -1,7 +1,13 @@
-// Stand-in for Agilent.B1500.GuiModels.IFileNewOpenMenu, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.IFileNewOpenMenu: the File > New and Open commands of a test page.
 namespace Agilent.B1500.GuiModels
 {
-    public interface IFileNewOpenMenu
-    {
-    }
+	/// <summary>
+	/// The target of the host's File > New / Open items (indices in <see cref="MenuStateList.NewOpenItem"/>).
+	/// </summary>
+	public interface IFileNewOpenMenu
+	{
+		void New();
+
+		void Open();
+	}
 }

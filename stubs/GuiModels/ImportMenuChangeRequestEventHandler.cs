@@ -1,5 +1,9 @@
-// Stand-in for Agilent.B1500.GuiModels.ImportMenuChangeRequestEventHandler, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.ImportMenuChangeRequestEventHandler: a part of the window asks the host to set its menu.
 namespace Agilent.B1500.GuiModels
 {
-    public delegate void ImportMenuChangeRequestEventHandler(object sender, System.EventArgs e);
+	/// <summary>
+	/// Sets the host's menu from <paramref name="list"/> (one MenuStateList value per item) and makes
+	/// <paramref name="menu"/> the target of its commands.
+	/// </summary>
+	public delegate void ImportMenuChangeRequestEventHandler(int[] list, IImportMenu menu);
 }
