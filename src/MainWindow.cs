@@ -1,34 +1,285 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Agilent.B1500.GuiModels;
 
 namespace Agilent.B1500.Test.Operation
 {
-    /// <summary>
-    /// The main window of the program: it hosts the test operation module.
-    /// </summary>
-    public class MainWindow : Form, IMainWindow
-    {
-        private readonly MenuStrip menuStrip;
-        private readonly StatusStrip statusStrip;
+	/// <summary>
+	/// The main window of the program: it hosts the test operation module and carries its menu.
+	/// The module drives the menu items through IMenuItems and the menu change requests, and the
+	/// Edit, Favorites, Export, Import and Run items call the targets those requests hand over.
+	/// </summary>
+	public class MainWindow : Form, IMainWindow, IMenuItems
+	{
+		private readonly MainMenu mainMenu = new MainMenu();
+		private readonly StatusStrip statusStrip = new StatusStrip();
 
-        public MainWindow()
-        {
-            Text = "Test Operation";
-            Size = new Size(1280, 900);
-            menuStrip = new MenuStrip();
-            statusStrip = new StatusStrip();
-            MainMenuStrip = menuStrip;
-            Controls.Add(statusStrip);
-            Controls.Add(menuStrip);
-        }
+		private readonly MenuItem fileMenu = new MenuItem("&File");
+		private readonly MenuItem saveItem;
+		private readonly MenuItem recallItem;
+		private readonly MenuItem importSetupItem;
+		private readonly MenuItem exportSetupItem;
 
-        /// <summary>
-        /// The working area of the screen the window is on.
-        /// </summary>
-        public Rectangle GetWorkingArea()
-        {
-            return Screen.GetWorkingArea(this);
-        }
-    }
+		private readonly MenuItem measurementMenu = new MenuItem("&Measurement");
+		private readonly MenuItem singleItem;
+		private readonly MenuItem appendItem;
+		private readonly MenuItem stopItem;
+		private readonly MenuItem repeatItem;
+		private readonly MenuItem runOptionItem;
+
+		private readonly MenuItem viewMenu = new MenuItem("&View");
+		private readonly MenuItem appTestItem;
+		private readonly MenuItem classicTestItem;
+		private readonly MenuItem quickTestItem;
+		private readonly MenuItem tracerTestItem;
+
+		private readonly MenuItem optionMenu = new MenuItem("&Options");
+
+		private readonly MenuItem[] editItems;
+		private readonly MenuItem[] favoriteItems;
+		private readonly MenuItem[] exportItems;
+		private readonly MenuItem[] importItems;
+		private readonly MenuItem[] runItems;
+		private readonly MenuItem[] newOpenItems;
+
+		private IEditMenu editTarget;
+		private IFavoritesMenu favoriteTarget;
+		private IExportMenu exportDefinitionTarget;
+		private IExportMenu exportDataTarget;
+		private IImportMenu importTarget;
+		private IRunMenu runTarget;
+		private IFileNewOpenMenu newOpenTarget;
+
+		public event EventHandler SingleSelected;
+		public event EventHandler AppendSelected;
+		public event EventHandler RepeatSelected;
+		public event EventHandler StopSelected;
+		public event EventHandler RunOptionSelected;
+		public event EventHandler SaveSelected;
+		public event EventHandler RecallSelected;
+		public event EventHandler AppTestSelected;
+		public event EventHandler ClassicTestSelected;
+		public event EventHandler QuickSelected;
+		public event EventHandler TracerTestSelected;
+		public event EventHandler DataPropertiesSelected;
+		public event EventHandler TextExportSettingSelected;
+		public event EventHandler ExcelExportSettingSelected;
+
+		/// <summary>File > Import Setup... chose a file: the working setup is to be read from it.</summary>
+		public event EventHandler<PathEventArgs> ImportSetupRequested;
+
+		/// <summary>File > Export Setup... chose a file: the working setup is to be written to it.</summary>
+		public event EventHandler<PathEventArgs> ExportSetupRequested;
+
+		public MainWindow()
+		{
+			Text = "Test Operation";
+			Size = new Size(1280, 900);
+			Menu = mainMenu;
+			Controls.Add(statusStrip);
+
+			saveItem = Item(fileMenu, "&Save Setup to My Favorite", delegate { Raise(SaveSelected); });
+			recallItem = Item(fileMenu, "&Recall Setup from My Favorite", delegate { Raise(RecallSelected); });
+			fileMenu.MenuItems.Add("-");
+			newOpenItems = new MenuItem[] {
+				Item(fileMenu, "&New", delegate { if (newOpenTarget != null) newOpenTarget.New(); }),
+				Item(fileMenu, "&Open", delegate { if (newOpenTarget != null) newOpenTarget.Open(); }) };
+			importSetupItem = Item(fileMenu, "&Import Setup...", delegate { AskPath(new OpenFileDialog(), ImportSetupRequested); });
+			exportSetupItem = Item(fileMenu, "&Export Setup...", delegate { AskPath(new SaveFileDialog(), ExportSetupRequested); });
+			fileMenu.MenuItems.Add("-");
+			Item(fileMenu, "E&xit", delegate { Close(); });
+
+			MenuItem editMenu = new MenuItem("&Edit");
+			editItems = new MenuItem[] {
+				Item(editMenu, "Cu&t", delegate { if (editTarget != null) editTarget.Cut(); }),
+				Item(editMenu, "&Copy", delegate { if (editTarget != null) editTarget.Copy(); }),
+				Item(editMenu, "&Paste", delegate { if (editTarget != null) editTarget.Paste(); }),
+				Item(editMenu, "Re&name", delegate { if (editTarget != null) editTarget.Rename(); }),
+				Item(editMenu, "&Delete", delegate { if (editTarget != null) editTarget.Delete(); }),
+				Item(editMenu, "Delete A&ll", delegate { if (editTarget != null) editTarget.DeleteAll(); }),
+				Item(editMenu, "S&elect", delegate { if (editTarget != null) editTarget.Select(); }),
+				Item(editMenu, "Select &All", delegate { if (editTarget != null) editTarget.SelectAll(); }),
+				Item(editMenu, "&Unselect All", delegate { if (editTarget != null) editTarget.UnSelectAll(); }),
+				Item(editMenu, "E&xtended", delegate { if (editTarget != null) editTarget.Extended(); }),
+				Item(editMenu, "&Flag && Remarks...", delegate { if (editTarget != null) editTarget.RemarkFlag(); }) };
+
+			MenuItem favoriteMenu = new MenuItem("F&avorites");
+			favoriteItems = new MenuItem[] {
+				Item(favoriteMenu, "&Save", delegate { if (favoriteTarget != null) favoriteTarget.Save(); }),
+				Item(favoriteMenu, "&Recall", delegate { if (favoriteTarget != null) favoriteTarget.Recall(); }),
+				Item(favoriteMenu, "&Duplicate", delegate { if (favoriteTarget != null) favoriteTarget.Duplicate(); }),
+				Item(favoriteMenu, "&Import...", delegate { if (favoriteTarget != null) favoriteTarget.Import(); }),
+				Item(favoriteMenu, "&Export...", delegate { if (favoriteTarget != null) favoriteTarget.Export(); }),
+				Item(favoriteMenu, "Preset Group &New...", delegate { if (favoriteTarget != null) favoriteTarget.GroupNew(); }),
+				Item(favoriteMenu, "Preset Group Re&name...", delegate { if (favoriteTarget != null) favoriteTarget.GroupRename(); }),
+				Item(favoriteMenu, "Preset Group D&uplicate...", delegate { if (favoriteTarget != null) favoriteTarget.GroupDuplicate(); }),
+				Item(favoriteMenu, "Preset Group De&lete", delegate { if (favoriteTarget != null) favoriteTarget.GroupDelete(); }),
+				Item(favoriteMenu, "Preset Group Im&port...", delegate { if (favoriteTarget != null) favoriteTarget.GroupImport(); }),
+				Item(favoriteMenu, "Preset Group Ex&port...", delegate { if (favoriteTarget != null) favoriteTarget.GroupExport(); }),
+				Item(favoriteMenu, "&Organize...", delegate { if (favoriteTarget != null) favoriteTarget.GroupOrganize(); }) };
+
+			MenuItem exportMenu = new MenuItem("E&xport");
+			exportItems = new MenuItem[] {
+				Item(exportMenu, "Test &Setup...", delegate { if (exportDefinitionTarget != null) exportDefinitionTarget.TestSetup(); }),
+				Item(exportMenu, "Test &Definition...", delegate { if (exportDefinitionTarget != null) exportDefinitionTarget.TestDifinition(); }),
+				Item(exportMenu, "As &Test Result...", delegate { if (exportDataTarget != null) exportDataTarget.TestResult(); }),
+				Item(exportMenu, "As &Compressed Test Result...", delegate { if (exportDataTarget != null) exportDataTarget.CompressedTestResult(); }),
+				Item(exportMenu, "As C&SV...", delegate { if (exportDataTarget != null) exportDataTarget.CSV(); }),
+				Item(exportMenu, "As &XML Spread Sheet...", delegate { if (exportDataTarget != null) exportDataTarget.XMLSpreadSheet(); }),
+				Item(exportMenu, "In &My Format...", delegate { if (exportDataTarget != null) exportDataTarget.MyFormat(); }),
+				Item(exportMenu, "As Te&xt File...", delegate { if (exportDataTarget != null) exportDataTarget.Text(); }),
+				Item(exportMenu, "To &Folder...", delegate { if (exportDataTarget != null) exportDataTarget.Folder(); }),
+				Item(exportMenu, "&Options...", delegate { if (exportDataTarget != null) exportDataTarget.Options(); }) };
+
+			MenuItem importMenu = new MenuItem("&Import");
+			importItems = new MenuItem[] {
+				Item(importMenu, "Test &Setup...", delegate { if (importTarget != null) importTarget.ImportTestSetup(); }),
+				Item(importMenu, "Test &Definition...", delegate { if (importTarget != null) importTarget.ImportTestDifinition(); }),
+				Item(importMenu, "&Data...", delegate { if (importTarget != null) importTarget.Data(); }) };
+
+			singleItem = Item(measurementMenu, "&Single", delegate { Raise(SingleSelected); });
+			appendItem = Item(measurementMenu, "&Append", delegate { Raise(AppendSelected); });
+			repeatItem = Item(measurementMenu, "&Repeat", delegate { Raise(RepeatSelected); });
+			stopItem = Item(measurementMenu, "S&top", delegate { Raise(StopSelected); });
+			runOptionItem = Item(measurementMenu, "Run &Option...", delegate { Raise(RunOptionSelected); });
+			measurementMenu.MenuItems.Add("-");
+			runItems = new MenuItem[] {
+				Item(measurementMenu, "&Data Recall", delegate { if (runTarget != null) runTarget.DataRecall(); }) };
+
+			appTestItem = Item(viewMenu, "&Application Test", delegate { Raise(AppTestSelected); });
+			classicTestItem = Item(viewMenu, "&Classic Test", delegate { Raise(ClassicTestSelected); });
+			quickTestItem = Item(viewMenu, "&Quick Test", delegate { Raise(QuickSelected); });
+			tracerTestItem = Item(viewMenu, "&Tracer Test", delegate { Raise(TracerTestSelected); });
+			viewMenu.MenuItems.Add("-");
+			Item(viewMenu, "Test Result &Properties...", delegate { Raise(DataPropertiesSelected); });
+
+			Item(optionMenu, "&Text Export Settings...", delegate { Raise(TextExportSettingSelected); });
+			Item(optionMenu, "&Excel Export Settings...", delegate { Raise(ExcelExportSettingSelected); });
+
+			mainMenu.MenuItems.AddRange(new MenuItem[] { fileMenu, editMenu, viewMenu, measurementMenu, favoriteMenu, exportMenu, importMenu, optionMenu });
+		}
+
+		/// <summary>The Options menu, which the module's setup pages extend.</summary>
+		public MenuItem OptionMenu
+		{
+			get { return optionMenu; }
+		}
+
+		/// <summary>The status strip, where the module's indicators are shown.</summary>
+		public StatusStrip StatusStrip
+		{
+			get { return statusStrip; }
+		}
+
+		/// <summary>
+		/// The working area of the screen the window is on.
+		/// </summary>
+		public Rectangle GetWorkingArea()
+		{
+			return Screen.GetWorkingArea(this);
+		}
+
+		#region IMenuItems
+
+		public bool SingleEnabled { get { return singleItem.Enabled; } set { singleItem.Enabled = value; } }
+		public bool AppendEnabled { get { return appendItem.Enabled; } set { appendItem.Enabled = value; } }
+		public bool RepeatEnabled { get { return repeatItem.Enabled; } set { repeatItem.Enabled = value; } }
+		public bool AbortEnabled { get { return stopItem.Enabled; } set { stopItem.Enabled = value; } }
+		public bool RunOptionEnabled { get { return runOptionItem.Enabled; } set { runOptionItem.Enabled = value; } }
+		public bool FavoriteSaveEnabled { get { return saveItem.Enabled; } set { saveItem.Enabled = value; } }
+		public bool FavoriteRecallEnabled { get { return recallItem.Enabled; } set { recallItem.Enabled = value; } }
+		public bool AppTestChecked { get { return appTestItem.Checked; } set { appTestItem.Checked = value; } }
+		public bool ClassicTestChecked { get { return classicTestItem.Checked; } set { classicTestItem.Checked = value; } }
+		public bool QuickTestChecked { get { return quickTestItem.Checked; } set { quickTestItem.Checked = value; } }
+		public bool TracerTestChecked { get { return tracerTestItem.Checked; } set { tracerTestItem.Checked = value; } }
+
+		#endregion
+
+		#region Menu change requests
+
+		public void ChangeEditMenu(int[] list, IEditMenu menu)
+		{
+			editTarget = menu;
+			MenuStateList.Apply(list, editItems);
+		}
+
+		public void ChangeFavoriteMenu(int[] list, IFavoritesMenu menu)
+		{
+			favoriteTarget = menu;
+			MenuStateList.Apply(list, favoriteItems);
+		}
+
+		public void ChangeExportDefinitionMenu(int[] list, IExportMenu menu)
+		{
+			exportDefinitionTarget = menu;
+			MenuStateList.Apply(list, exportItems);
+		}
+
+		public void ChangeExportDataMenu(int[] list, IExportMenu menu)
+		{
+			exportDataTarget = menu;
+			MenuStateList.Apply(list, exportItems);
+		}
+
+		public void ChangeImportMenu(int[] list, IImportMenu menu)
+		{
+			importTarget = menu;
+			MenuStateList.Apply(list, importItems);
+		}
+
+		public void ChangeRunMenu(int[] list, IRunMenu menu)
+		{
+			runTarget = menu;
+			MenuStateList.Apply(list, runItems);
+		}
+
+		public void ChangeNewOpenMenu(int[] list, IFileNewOpenMenu menu)
+		{
+			newOpenTarget = menu;
+			MenuStateList.Apply(list, newOpenItems);
+		}
+
+		public void ChangeViewMenu(int[] list)
+		{
+			MenuStateList.Apply(list, appTestItem, classicTestItem, quickTestItem, tracerTestItem);
+		}
+
+		#endregion
+
+		private static MenuItem Item(MenuItem parent, string text, EventHandler click)
+		{
+			MenuItem item = new MenuItem(text, click);
+			parent.MenuItems.Add(item);
+			return item;
+		}
+
+		private void Raise(EventHandler handler)
+		{
+			if (handler != null)
+				handler(this, EventArgs.Empty);
+		}
+
+		private void AskPath(FileDialog dialog, EventHandler<PathEventArgs> handler)
+		{
+			using (dialog)
+			{
+				if (dialog.ShowDialog(this) == DialogResult.OK && handler != null)
+					handler(this, new PathEventArgs(dialog.FileName));
+			}
+		}
+	}
+
+	/// <summary>
+	/// A file path chosen in the main window.
+	/// </summary>
+	public class PathEventArgs : EventArgs
+	{
+		public PathEventArgs(string path)
+		{
+			Path = path;
+		}
+
+		public string Path { get; private set; }
+	}
 }
