@@ -1,5 +1,5 @@
-// Stand-in for Agilent.B1500.GuiModels.Applications.FileOp.EventHandler, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.Applications.FileOp.EventHandler: handler of a file operation event.
 namespace Agilent.B1500.GuiModels.Applications.FileOp
 {
-    public delegate void EventHandler(object sender, System.EventArgs e);
+	public delegate void EventHandler(object sender, EventArgs args);
 }

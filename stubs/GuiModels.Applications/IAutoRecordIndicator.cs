@@ -1,7 +1,9 @@
-// Stand-in for Agilent.B1500.GuiModels.Applications.IAutoRecordIndicator, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.Applications.IAutoRecordIndicator: a status indicator of the main window, lit while automatic recording is on.
 namespace Agilent.B1500.GuiModels.Applications
 {
-    public interface IAutoRecordIndicator
-    {
-    }
+	public interface IAutoRecordIndicator
+	{
+		/// <summary>True: the indicator is lit.</summary>
+		bool Applied { get; set; }
+	}
 }

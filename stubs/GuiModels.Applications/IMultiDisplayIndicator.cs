@@ -1,7 +1,9 @@
-// Stand-in for Agilent.B1500.GuiModels.Applications.IMultiDisplayIndicator, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.Applications.IMultiDisplayIndicator: a status indicator of the main window, lit while each measurement gets its own data display.
 namespace Agilent.B1500.GuiModels.Applications
 {
-    public interface IMultiDisplayIndicator
-    {
-    }
+	public interface IMultiDisplayIndicator
+	{
+		/// <summary>True: the indicator is lit.</summary>
+		bool Applied { get; set; }
+	}
 }

@@ -1,7 +1,19 @@
-// Stand-in for Agilent.B1500.GuiModels.Applications.PhysicalUnitTemperatureInCelsius, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.Applications.PhysicalUnitTemperatureInCelsius: the unit symbol of temperatures (degree Celsius).
 namespace Agilent.B1500.GuiModels.Applications
 {
-    public class PhysicalUnitTemperatureInCelsius
-    {
-    }
+	/// <summary>
+	/// The temperature unit; its text is the symbol shown after a value.
+	/// </summary>
+	public class PhysicalUnitTemperatureInCelsius
+	{
+		public string Symbol
+		{
+			get { return "\u00B0C"; }
+		}
+
+		public override string ToString()
+		{
+			return this.Symbol;
+		}
+	}
 }

@@ -1,7 +1,9 @@
-// Stand-in for Agilent.B1500.GuiModels.Composition.IParamEditorCollectionUI, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.Composition.IParamEditorCollectionUI: a list of parameter editor rows.
 namespace Agilent.B1500.GuiModels.Composition
 {
-    public interface IParamEditorCollectionUI
-    {
-    }
+	public interface IParamEditorCollectionUI
+	{
+		/// <summary>Number of editor rows.</summary>
+		int Count { get; }
+	}
 }

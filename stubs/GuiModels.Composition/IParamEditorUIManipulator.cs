@@ -1,7 +1,9 @@
-// Stand-in for Agilent.B1500.GuiModels.Composition.IParamEditorUIManipulator, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.Composition.IParamEditorUIManipulator: state of a parameter editor row.
 namespace Agilent.B1500.GuiModels.Composition
 {
-    public interface IParamEditorUIManipulator
-    {
-    }
+	public interface IParamEditorUIManipulator
+	{
+		/// <summary>True when the row is the selected one.</summary>
+		bool Selected { get; set; }
+	}
 }

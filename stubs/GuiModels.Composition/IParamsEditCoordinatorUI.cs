@@ -1,7 +1,7 @@
-// Stand-in for Agilent.B1500.GuiModels.Composition.IParamsEditCoordinatorUI, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.Composition.IParamsEditCoordinatorUI: marks a pane that edits a list of parameters (src reads no member of it).
 namespace Agilent.B1500.GuiModels.Composition
 {
-    public interface IParamsEditCoordinatorUI
-    {
-    }
+	public interface IParamsEditCoordinatorUI
+	{
+	}
 }

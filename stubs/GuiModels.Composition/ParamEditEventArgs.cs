@@ -1,7 +1,13 @@
-// Stand-in for Agilent.B1500.GuiModels.Composition.ParamEditEventArgs, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.Composition.ParamEditEventArgs: names the parameter editor an event comes from.
 namespace Agilent.B1500.GuiModels.Composition
 {
-    public class ParamEditEventArgs
-    {
-    }
+	public class ParamEditEventArgs : System.EventArgs
+	{
+		public ParamEditEventArgs(ParamEditor editor)
+		{
+			this.Editor = editor;
+		}
+
+		public ParamEditor Editor { get; private set; }
+	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for Agilent.B1500.GuiModels.Composition.ParamEditEventHandler, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.Composition.ParamEditEventHandler: handler of a parameter editor event.
 namespace Agilent.B1500.GuiModels.Composition
 {
-    public delegate void ParamEditEventHandler(object sender, System.EventArgs e);
+	public delegate void ParamEditEventHandler(object sender, ParamEditEventArgs e);
 }
