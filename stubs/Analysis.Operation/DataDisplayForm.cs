@@ -41,6 +41,9 @@ namespace Agilent.B1500.Analysis.Operation
 				new MenuItem("&File", new MenuItem[] { saveImage, export, new MenuItem("-"), close }),
 				new MenuItem("&Data", new MenuItem[] { this.appendHere, setup, new MenuItem("-"), store, remove }),
 			});
+			// The handle exists from the start, so that a measurement's read completes after the
+			// caller's work on the UI thread (see DataDisplay.Start).
+			this.CreateHandle();
 		}
 
 		/// <summary>The caption: setup name and number of layers.</summary>

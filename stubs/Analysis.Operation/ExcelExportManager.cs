@@ -21,7 +21,7 @@ namespace Agilent.B1500.Analysis.Operation
 	{
 		private static int processCount;
 		private static readonly object sameBookLock = new object();
-		private static readonly List<string> sameBookSheets = new List<string>();
+		private static readonly List<KeyValuePair<string, List<string[]>>> sameBookSheets = new List<KeyValuePair<string, List<string[]>>>();
 
 		public ExcelExportManager()
 		{
@@ -85,7 +85,7 @@ namespace Agilent.B1500.Analysis.Operation
 			{
 				format = "." + format;
 			}
-			List<string> sheets = this.BuildSheets(parameters);
+			List<KeyValuePair<string, List<string[]>>> sheets = this.BuildSheets(parameters);
 			string path;
 			if (this.SaveAsEnabled && !string.IsNullOrEmpty(this.SaveFullPath))
 			{
@@ -100,7 +100,7 @@ namespace Agilent.B1500.Analysis.Operation
 					lock (sameBookLock)
 					{
 						sameBookSheets.AddRange(sheets);
-						sheets = new List<string>(sameBookSheets);
+						sheets = new List<KeyValuePair<string, List<string[]>>>(sameBookSheets);
 					}
 					path = Path.Combine(folder, "Book" + format);
 				}
@@ -116,37 +116,45 @@ namespace Agilent.B1500.Analysis.Operation
 			}
 			if (format.Equals(".csv", StringComparison.OrdinalIgnoreCase) || format.Equals(".txt", StringComparison.OrdinalIgnoreCase))
 			{
-				File.WriteAllText(path, ListText(parameters), Encoding.UTF8);
+				File.WriteAllText(path, ListText(parameters), new UTF8Encoding(false));
 			}
 			else
 			{
-				File.WriteAllText(path, Book(sheets), Encoding.UTF8);
+				File.WriteAllText(path, Book(sheets), new UTF8Encoding(false));
+			}
+			if (this.GraphEnabled && parameters.GraphImage != null)
+			{
+				string image = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(path)), Path.GetFileNameWithoutExtension(path) + " Graph.png");
+				lock (parameters.GraphImage)
+				{
+					parameters.GraphImage.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+				}
 			}
 			this.LastWrittenPath = path;
 		}
 
-		private List<string> BuildSheets(ExcelExportParameters parameters)
+		private List<KeyValuePair<string, List<string[]>>> BuildSheets(ExcelExportParameters parameters)
 		{
-			List<string> sheets = new List<string>();
+			List<KeyValuePair<string, List<string[]>>> sheets = new List<KeyValuePair<string, List<string[]>>>();
 			string suffix = parameters.Count > 0 ? " (" + parameters.Count + ")" : string.Empty;
 			List<string[]> info = new List<string[]>();
 			info.Add(new string[] { "Setup Name", parameters.SetupName ?? string.Empty });
 			info.Add(new string[] { "Record Time", parameters.RecordTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) });
 			info.Add(new string[] { "Count", parameters.Count.ToString(CultureInfo.InvariantCulture) });
-			sheets.Add(Sheet("Info" + suffix, info));
+			sheets.Add(new KeyValuePair<string, List<string[]>>("Info" + suffix, info));
 			if (this.ListEnabled || !this.GraphEnabled && !this.CustomizedListEnabled)
 			{
-				sheets.Add(Sheet("List" + suffix, ListRows(parameters)));
+				sheets.Add(new KeyValuePair<string, List<string[]>>("List" + suffix, ListRows(parameters)));
 			}
 			if (this.GraphEnabled)
 			{
 				List<string[]> graph = new List<string[]>();
-				graph.Add(new string[] { "Y axes" });
+				graph.Add(new string[] { "Y axes (the graph image is saved beside the book)" });
 				foreach (string name in parameters.YNames ?? new List<string>())
 				{
 					graph.Add(new string[] { name });
 				}
-				sheets.Add(Sheet("Graph" + suffix, graph));
+				sheets.Add(new KeyValuePair<string, List<string[]>>("Graph" + suffix, graph));
 			}
 			if (this.CustomizedListEnabled && parameters.TsvTexts != null)
 			{
@@ -161,7 +169,7 @@ namespace Agilent.B1500.Analysis.Operation
 						}
 					}
 				}
-				sheets.Add(Sheet("Customized List" + suffix, rows));
+				sheets.Add(new KeyValuePair<string, List<string[]>>("Customized List" + suffix, rows));
 			}
 			return sheets;
 		}
@@ -201,14 +209,20 @@ namespace Agilent.B1500.Analysis.Operation
 			return text.ToString();
 		}
 
-		private static string Sheet(string name, List<string[]> rows)
+		private static string Sheet(string name, List<string[]> rows, HashSet<string> used)
 		{
 			StringBuilder xml = new StringBuilder();
 			string safe = name.Replace("/", "_").Replace("\\", "_").Replace("?", "_").Replace("*", "_").Replace("[", "(").Replace("]", ")").Replace(":", "_");
-			if (safe.Length > 31)
+			if (safe.Length > 27)
 			{
-				safe = safe.Substring(0, 31);
+				safe = safe.Substring(0, 27);
 			}
+			string unique = safe;
+			for (int n = 2; !used.Add(unique.ToUpperInvariant()); n++)
+			{
+				unique = safe + " " + n;
+			}
+			safe = unique;
 			xml.Append(" <Worksheet ss:Name=\"").Append(SecurityElement.Escape(safe)).Append("\">\n  <Table>\n");
 			foreach (string[] row in rows)
 			{
@@ -226,15 +240,15 @@ namespace Agilent.B1500.Analysis.Operation
 			return xml.ToString();
 		}
 
-		private static string Book(List<string> sheets)
+		private static string Book(List<KeyValuePair<string, List<string[]>>> sheets)
 		{
 			StringBuilder xml = new StringBuilder();
 			xml.Append("<?xml version=\"1.0\"?>\n<?mso-application progid=\"Excel.Sheet\"?>\n");
 			xml.Append("<Workbook xmlns=\"urn:schemas-microsoft-com:office:spreadsheet\" xmlns:ss=\"urn:schemas-microsoft-com:office:spreadsheet\">\n");
 			HashSet<string> used = new HashSet<string>();
-			foreach (string sheet in sheets)
+			foreach (KeyValuePair<string, List<string[]>> sheet in sheets)
 			{
-				xml.Append(sheet);
+				xml.Append(Sheet(sheet.Key, sheet.Value, used));
 			}
 			xml.Append("</Workbook>\n");
 			return xml.ToString();
@@ -287,6 +301,9 @@ namespace Agilent.B1500.Analysis.Operation
 
 			/// <summary>The data list: name and values per column.</summary>
 			public IList<KeyValuePair<string, double[]>> ListValues { get; set; }
+
+			/// <summary>The graph as drawn, saved beside the book when the graph sheet is on.</summary>
+			public System.Drawing.Image GraphImage { get; set; }
 
 			/// <summary>The names of the graph's Y axes.</summary>
 			public List<string> YNames { get; set; }

@@ -89,6 +89,7 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 			ExcelExportManager.ExcelExportParameters parameters = new ExcelExportManager.ExcelExportParameters(suite);
 			parameters.ListValues = AnalysisCoordinator.Query(suite);
 			parameters.YNames = this.Canvas.YNames;
+			parameters.GraphImage = this.Canvas.GetCapturedImage();
 			parameters.SetupName = this.Canvas.Renders.Texts.SetupNameText;
 			parameters.RecordTime = DateTime.Now;
 			Func<IAnalysisSuite, ExcelExportManager.ExcelExportParameters, ExcelExportManager.ExcelExportParameters> export = this.Export;
