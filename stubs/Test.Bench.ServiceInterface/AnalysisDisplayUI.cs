@@ -1,4 +1,6 @@
 // Stand-in for the content control of a data display: the graph canvas above the data list.
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Agilent.B1500.Test.Bench.ServiceInterface
@@ -30,5 +32,53 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 		public GraphCanvas GraphCanvas { get; private set; }
 
 		public ListView DataList { get; private set; }
+
+		/// <summary>
+		/// Draws the display (graph above, the first rows of the list below) into a new bitmap of
+		/// the control's size; the caller owns it. Works where window capture is not available.
+		/// </summary>
+		public Bitmap CaptureImage()
+		{
+			int width = Math.Max(this.Width, 320);
+			int height = Math.Max(this.Height, 320);
+			Bitmap image = new Bitmap(width, height);
+			using (Graphics g = Graphics.FromImage(image))
+			using (Font font = new Font(FontFamily.GenericSansSerif, 8f))
+			{
+				g.Clear(Color.White);
+				int graphHeight = Math.Max(200, this.GraphCanvas.Height);
+				graphHeight = Math.Min(graphHeight, height - 60);
+				using (Bitmap graph = this.GraphCanvas.GetCapturedImage())
+				{
+					g.DrawImage(graph, new Rectangle(0, 0, width, graphHeight));
+				}
+				int y = graphHeight + 4;
+				int columns = this.DataList.Columns.Count;
+				if (columns == 0)
+				{
+					return image;
+				}
+				int cell = Math.Max(40, width / columns);
+				for (int c = 0; c < columns; c++)
+				{
+					g.DrawString(this.DataList.Columns[c].Text, font, Brushes.Black, c * cell + 2, y);
+				}
+				g.DrawLine(Pens.Gray, 0, y + 14, width, y + 14);
+				y += 16;
+				foreach (ListViewItem item in this.DataList.Items)
+				{
+					if (y + 14 > height)
+					{
+						break;
+					}
+					for (int c = 0; c < item.SubItems.Count && c < columns; c++)
+					{
+						g.DrawString(item.SubItems[c].Text, font, Brushes.Black, c * cell + 2, y);
+					}
+					y += 14;
+				}
+			}
+			return image;
+		}
 	}
 }
