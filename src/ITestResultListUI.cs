@@ -4,7 +4,7 @@ namespace Agilent.B1500.Test.Operation
 	using System.Drawing;
 	using System.Windows.Forms;
 	using Agilent.B1500.GuiModels;
-	using Agilent.B1500.GuiModels.Applications.FileOp;
+	using static Agilent.B1500.GuiModels.Applications.FileOp;
 	using Agilent.B1500.Test.Products.ServiceInterface;
 	using ColumnClickEventHandler = System.Windows.Forms.ColumnClickEventHandler;
 	using LabelEditEventHandler = System.Windows.Forms.LabelEditEventHandler;

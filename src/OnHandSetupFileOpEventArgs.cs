@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
-using Agilent.B1500.GuiModels.Applications.FileOp;
+using static Agilent.B1500.GuiModels.Applications.FileOp;
 
 namespace Agilent.B1500.Test.Operation
 {

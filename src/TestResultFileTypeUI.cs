@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Agilent.B1500.GuiModels;
-using Agilent.B1500.GuiModels.Applications.FileOp.Hints;
+using static Agilent.B1500.GuiModels.Applications.FileOp.Hints;
 using Agilent.B1500.Nls;
 
 namespace Agilent.B1500.Test.Operation

@@ -7,7 +7,7 @@ using System.Security;
 using System.Text;
 using System.Threading;
 using Agilent.B1500.Analysis.Methods.ServiceInterface;
-using Agilent.B1500.GuiModels.Applications.FileOp.Hints;
+using static Agilent.B1500.GuiModels.Applications.FileOp.Hints;
 using Agilent.B1500.Test.Bench.ServiceInterface;
 
 namespace Agilent.B1500.Analysis.Operation

@@ -3,50 +3,56 @@
 using System;
 using System.IO;
 
-namespace Agilent.B1500.GuiModels.Applications.FileOp.Hints
+namespace Agilent.B1500.GuiModels.Applications
 {
-	public static class UserDataDirectory
+	public static partial class FileOp
 	{
-		/// <summary>
-		/// The environment variable that points the data folder elsewhere (tests point it at a temporary folder).
-		/// </summary>
-		public const string Variable = "TEST_OPERATION_DATA";
-
-		/// <summary>
-		/// The data folder: $TEST_OPERATION_DATA, or TestOperationData under the user's home.
-		/// </summary>
-		public static string FullPath
+		public static partial class Hints
 		{
-			get
+			public static class UserDataDirectory
 			{
-				string path = Environment.GetEnvironmentVariable(Variable);
-				if (string.IsNullOrEmpty(path))
-				{
-					path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "TestOperationData");
-				}
-				return path;
-			}
-		}
+				/// <summary>
+				/// The environment variable that points the data folder elsewhere (tests point it at a temporary folder).
+				/// </summary>
+				public const string Variable = "TEST_OPERATION_DATA";
 
-		/// <summary>
-		/// True when the data folder exists or could be made.
-		/// </summary>
-		public static bool Available
-		{
-			get
-			{
-				try
+				/// <summary>
+				/// The data folder: $TEST_OPERATION_DATA, or TestOperationData under the user's home.
+				/// </summary>
+				public static string FullPath
 				{
-					Directory.CreateDirectory(FullPath);
-					return true;
+					get
+					{
+						string path = Environment.GetEnvironmentVariable(Variable);
+						if (string.IsNullOrEmpty(path))
+						{
+							path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "TestOperationData");
+						}
+						return path;
+					}
 				}
-				catch (IOException)
+
+				/// <summary>
+				/// True when the data folder exists or could be made.
+				/// </summary>
+				public static bool Available
 				{
-					return false;
-				}
-				catch (UnauthorizedAccessException)
-				{
-					return false;
+					get
+					{
+						try
+						{
+							Directory.CreateDirectory(FullPath);
+							return true;
+						}
+						catch (IOException)
+						{
+							return false;
+						}
+						catch (UnauthorizedAccessException)
+						{
+							return false;
+						}
+					}
 				}
 			}
 		}

@@ -1,55 +1,61 @@
 // Stand-in for Agilent.B1500.GuiModels.Applications.FileOp.Hints.Xslt: where the user's XSLT style sheets are kept (Xslt under the data folder) and the default one.
 using System.IO;
 
-namespace Agilent.B1500.GuiModels.Applications.FileOp.Hints
+namespace Agilent.B1500.GuiModels.Applications
 {
-	public static class Xslt
+	public static partial class FileOp
 	{
-		/// <summary>The folder of style sheets: Xslt under the data folder.</summary>
-		public static readonly Hint Directory = new Hint(() => Path.Combine(UserDataDirectory.FullPath, "Xslt"), true);
-
-		/// <summary>The default style sheet: Default.xsl in that folder.</summary>
-		public static readonly Hint Default = new Hint(() => Path.Combine(Path.Combine(UserDataDirectory.FullPath, "Xslt"), "Default.xsl"), false);
-
-		/// <summary>
-		/// A path hint: FullPath, and Available when the folder exists (or can be made) or the file exists.
-		/// </summary>
-		public sealed class Hint
+		public static partial class Hints
 		{
-			private readonly System.Func<string> path;
-			private readonly bool folder;
-
-			internal Hint(System.Func<string> path, bool folder)
+			public static class Xslt
 			{
-				this.path = path;
-				this.folder = folder;
-			}
+				/// <summary>The folder of style sheets: Xslt under the data folder.</summary>
+				public static readonly Hint Directory = new Hint(() => Path.Combine(UserDataDirectory.FullPath, "Xslt"), true);
 
-			public string FullPath
-			{
-				get { return this.path(); }
-			}
+				/// <summary>The default style sheet: Default.xsl in that folder.</summary>
+				public static readonly Hint Default = new Hint(() => Path.Combine(Path.Combine(UserDataDirectory.FullPath, "Xslt"), "Default.xsl"), false);
 
-			public bool Available
-			{
-				get
+				/// <summary>
+				/// A path hint: FullPath, and Available when the folder exists (or can be made) or the file exists.
+				/// </summary>
+				public sealed class Hint
 				{
-					if (!this.folder)
+					private readonly System.Func<string> path;
+					private readonly bool folder;
+
+					internal Hint(System.Func<string> path, bool folder)
 					{
-						return File.Exists(this.FullPath);
+						this.path = path;
+						this.folder = folder;
 					}
-					try
+
+					public string FullPath
 					{
-						System.IO.Directory.CreateDirectory(this.FullPath);
-						return true;
+						get { return this.path(); }
 					}
-					catch (IOException)
+
+					public bool Available
 					{
-						return false;
-					}
-					catch (System.UnauthorizedAccessException)
-					{
-						return false;
+						get
+						{
+							if (!this.folder)
+							{
+								return File.Exists(this.FullPath);
+							}
+							try
+							{
+								System.IO.Directory.CreateDirectory(this.FullPath);
+								return true;
+							}
+							catch (IOException)
+							{
+								return false;
+							}
+							catch (System.UnauthorizedAccessException)
+							{
+								return false;
+							}
+						}
 					}
 				}
 			}

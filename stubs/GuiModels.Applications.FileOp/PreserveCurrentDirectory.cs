@@ -1,21 +1,17 @@
-// Stand-in for Agilent.B1500.GuiModels.Applications.FileOp.PreserveCurrentDirectory: after a file dialog succeeded, the next dialog of the same kind opens in the folder chosen.
+// Stand-in for Agilent.B1500.GuiModels.Applications.FileOp.PreserveCurrentDirectory: after a file dialog succeeded, the dialog opens again in the folder chosen.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 
-namespace Agilent.B1500.GuiModels.Applications.FileOp
+namespace Agilent.B1500.GuiModels.Applications
 {
-	/// <summary>
-	/// Creating one with a dialog keeps the folder of its chosen file: the dialog's
-	/// InitialDirectory is set to it, and Folder(dialog) returns it for other dialogs of the
-	/// same title. The process's current directory is left as it was before the dialog.
-	/// </summary>
-	public class PreserveCurrentDirectory
+	public static partial class FileOp
 	{
-		private static readonly Dictionary<string, string> folders = new Dictionary<string, string>();
-
-		public PreserveCurrentDirectory(FileDialog dialog)
+		/// <summary>
+		/// Keeps the folder of the dialog's chosen file: the dialog's InitialDirectory is set to it,
+		/// so the next time it opens there. The process's current directory is left as it was.
+		/// </summary>
+		public static void PreserveCurrentDirectory(FileDialog dialog)
 		{
 			if (dialog == null)
 			{
@@ -26,27 +22,8 @@ namespace Agilent.B1500.GuiModels.Applications.FileOp
 			{
 				return;
 			}
-			string folder = Path.GetDirectoryName(Path.GetFullPath(file));
-			this.Folder = folder;
-			dialog.InitialDirectory = folder;
+			dialog.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(file));
 			dialog.RestoreDirectory = true;
-			lock (folders)
-			{
-				folders[dialog.Title ?? string.Empty] = folder;
-			}
-		}
-
-		/// <summary>The folder kept.</summary>
-		public string Folder { get; private set; }
-
-		/// <summary>The folder last kept for a dialog with the same title, or null.</summary>
-		public static string FolderOf(FileDialog dialog)
-		{
-			string folder;
-			lock (folders)
-			{
-				return folders.TryGetValue(dialog.Title ?? string.Empty, out folder) ? folder : null;
-			}
 		}
 	}
 }

@@ -3,7 +3,7 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
-using Agilent.B1500.GuiModels.Applications.FileOp.Hints;
+using static Agilent.B1500.GuiModels.Applications.FileOp.Hints;
 
 namespace Agilent.B1500.Profile
 {
