@@ -1,4 +1,5 @@
-// Stand-in for Agilent.B1500.Analysis.Methods.ServiceInterface.IAnalysisSuite, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.Analysis.Methods.ServiceInterface.IAnalysisSuite: the data of a run with its display setup.
+using System;
 using System.Collections.Generic;
 
 namespace Agilent.B1500.Analysis.Methods.ServiceInterface
@@ -9,5 +10,12 @@ namespace Agilent.B1500.Analysis.Methods.ServiceInterface
 		/// The data of the suite: one entry per data variable, its name and its values in measurement order.
 		/// </summary>
 		IList<KeyValuePair<string, double[]>> QueryData();
+
+		/// <summary>Names the display the suite goes to (one per setup).</summary>
+		string OutputKey { get; }
+		/// <summary>The key of the record the suite belongs to (Guid.Empty for live data not yet recorded).</summary>
+		Guid StoreKey { get; }
+		/// <summary>The display setup: title, graph, list and scalar parts.</summary>
+		IAnalysisSetup Setup { get; }
 	}
 }

@@ -1,7 +1,16 @@
-// Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.AnalysisSuiteEventArgs, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.AnalysisSuiteEventArgs: names the analysis suite an event is about.
+using System.ComponentModel;
+using Agilent.B1500.Analysis.Methods.ServiceInterface;
+
 namespace Agilent.B1500.Test.Bench.ServiceInterface
 {
-    public class AnalysisSuiteEventArgs
-    {
-    }
+	public class AnalysisSuiteEventArgs : CancelEventArgs
+	{
+		public AnalysisSuiteEventArgs(IAnalysisSuite suite)
+		{
+			this.Suite = suite;
+		}
+
+		public IAnalysisSuite Suite { get; }
+	}
 }

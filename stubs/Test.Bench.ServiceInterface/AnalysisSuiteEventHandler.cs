@@ -1,5 +1,5 @@
-// Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.AnalysisSuiteEventHandler, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.AnalysisSuiteEventHandler: handler of an event about an analysis suite.
 namespace Agilent.B1500.Test.Bench.ServiceInterface
 {
-    public delegate void AnalysisSuiteEventHandler(object sender, System.EventArgs e);
+	public delegate void AnalysisSuiteEventHandler(object sender, AnalysisSuiteEventArgs args);
 }

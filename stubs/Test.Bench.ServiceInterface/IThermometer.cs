@@ -1,7 +1,17 @@
-// Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.IThermometer, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.IThermometer: the two-channel thermometer of the bench.
+using System.Threading;
+
 namespace Agilent.B1500.Test.Bench.ServiceInterface
 {
-    public interface IThermometer
-    {
-    }
+	public interface IThermometer
+	{
+		/// <summary>True when the thermometer is running (any channel).</summary>
+		bool Enabled();
+		/// <summary>True when channel 1 or 2 is running.</summary>
+		bool Enabled(int channel);
+		/// <summary>The temperature of channel 1 or 2 in degrees Celsius.</summary>
+		double GetTemperature(int channel);
+		void Abort();
+		WaitHandle TemperatureChanged { get; }
+	}
 }

@@ -1,7 +1,13 @@
-// Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.UIControlCommands, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.UIControlCommands: the remote commands for the operation window.
 namespace Agilent.B1500.Test.Bench.ServiceInterface
 {
-    public enum UIControlCommands
-    {
-    }
+	public enum UIControlCommands
+	{
+		Lock,
+		Unlock,
+		Run,
+		Append,
+		Repeat,
+		Abort,
+	}
 }

@@ -1,7 +1,20 @@
-// Stand-in for Agilent.B1500.Test.Products.ServiceInterface.TestRecordFormatException, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.Test.Products.ServiceInterface.TestRecordFormatException: a file name format or record file that cannot be used.
+using Agilent.B1500.Nls;
+
 namespace Agilent.B1500.Test.Products.ServiceInterface
 {
-    public class TestRecordFormatException : System.Exception
-    {
-    }
+	public class TestRecordFormatException : NlsException
+	{
+		private readonly string text;
+
+		public TestRecordFormatException(string text)
+		{
+			this.text = text;
+		}
+
+		public override string Message
+		{
+			get { return this.text; }
+		}
+	}
 }

@@ -1,0 +1,25 @@
+// Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.IIteration: the counter and the repeat settings of the console.
+using System.Threading;
+
+namespace Agilent.B1500.Test.Bench.ServiceInterface
+{
+	public interface IIteration
+	{
+		int Count { get; set; }
+		/// <summary>Signalled when Count changes (wrapped in an AsyncEvent).</summary>
+		WaitHandle Counted { get; }
+		int MaxCount { get; set; }
+		bool BreakingOnCount { get; set; }
+		bool BreakingOnResponse { get; set; }
+		bool ResetCountOnStart { get; set; }
+		bool TargetingOnResponse { get; set; }
+		bool WaiterAvailable { get; }
+		bool WaiterEnabled { get; set; }
+		IIterationWaiter Waiter { get; }
+		IIterationProcedure Initializer { get; }
+		IIterationProcedure Abortprocessor { get; }
+		IIterationProcedure Finalizer { get; }
+		IIterationProcedure Preprocessor { get; }
+		IIterationProcedure Postprocessor { get; }
+	}
+}
