@@ -1,0 +1,85 @@
+// Stand-in for Agilent.B1500.Test.Bench.Signal: the wait-handle events the bench raises (AsyncEvent and SyncEvent wrap them).
+using System;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Agilent.B1500.Test.Bench
+{
+	/// <summary>
+	/// An event source as the window sees it: Handle is set on each change and an AsyncEvent
+	/// waits on it. Changed is the same event for code that wants a plain .NET event.
+	/// </summary>
+	public class Signal
+	{
+		private readonly AutoResetEvent handle = new AutoResetEvent(false);
+
+		public WaitHandle Handle
+		{
+			get { return this.handle; }
+		}
+
+		/// <summary>Raised on each Raise(), on the raising thread.</summary>
+		public event EventHandler Changed;
+
+		public void Raise()
+		{
+			this.handle.Set();
+			EventHandler changed = this.Changed;
+			if (changed != null)
+			{
+				changed(this, EventArgs.Empty);
+			}
+		}
+	}
+
+	/// <summary>
+	/// A handshaking event source: Raise sets Asserter and waits until the SyncEvent that wraps it
+	/// sets Syncer (the handler has run). On a thread that runs a message loop, or with nobody
+	/// answering within the timeout, it does not wait.
+	/// </summary>
+	public class SyncSignal
+	{
+		private readonly AutoResetEvent asserter = new AutoResetEvent(false);
+		private readonly AutoResetEvent syncer = new AutoResetEvent(false);
+
+		public SyncSignal(TimeSpan timeout)
+		{
+			this.Timeout = timeout;
+		}
+
+		public TimeSpan Timeout { get; set; }
+
+		public WaitHandle Asserter
+		{
+			get { return this.asserter; }
+		}
+
+		public EventWaitHandle Syncer
+		{
+			get { return this.syncer; }
+		}
+
+		/// <summary>Raised on each Raise(), on the raising thread.</summary>
+		public event EventHandler Changed;
+
+		public void Raise()
+		{
+			this.syncer.Reset();
+			this.asserter.Set();
+			EventHandler changed = this.Changed;
+			if (changed != null)
+			{
+				changed(this, EventArgs.Empty);
+			}
+			if (Application.MessageLoop)
+			{
+				return;
+			}
+			if (!this.syncer.WaitOne(this.Timeout))
+			{
+				// Nobody took it: do not leave a stale assertion behind.
+				this.asserter.Reset();
+			}
+		}
+	}
+}
