@@ -34,13 +34,14 @@ namespace Agilent.B1500.Test.Bench
 
 	/// <summary>
 	/// A handshaking event source: Raise sets Asserter and waits until the SyncEvent that wraps it
-	/// sets Syncer (the handler has run). On a thread that runs a message loop, or with nobody
-	/// answering within the timeout, it does not wait.
+	/// sets Syncer (the handler has run). On a thread that runs a message loop it does not wait;
+	/// until somebody has answered once it waits only briefly (nobody may be listening).
 	/// </summary>
 	public class SyncSignal
 	{
 		private readonly AutoResetEvent asserter = new AutoResetEvent(false);
 		private readonly AutoResetEvent syncer = new AutoResetEvent(false);
+		private bool answered;
 
 		public SyncSignal(TimeSpan timeout)
 		{
@@ -75,7 +76,12 @@ namespace Agilent.B1500.Test.Bench
 			{
 				return;
 			}
-			if (!this.syncer.WaitOne(this.Timeout))
+			TimeSpan wait = this.answered ? this.Timeout : TimeSpan.FromMilliseconds(250);
+			if (this.syncer.WaitOne(wait))
+			{
+				this.answered = true;
+			}
+			else
 			{
 				// Nobody took it: do not leave a stale assertion behind.
 				this.asserter.Reset();
