@@ -28,8 +28,12 @@ namespace Agilent.B1500.Test.Bench
 			get { return this.count; }
 			set
 			{
-				this.count = Math.Max(0, value);
-				this.counted.Raise();
+				int count = Math.Max(0, value);
+				if (count != this.count)
+				{
+					this.count = count;
+					this.counted.Raise();
+				}
 			}
 		}
 

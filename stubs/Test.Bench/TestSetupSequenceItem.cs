@@ -35,9 +35,46 @@ namespace Agilent.B1500.Test.Bench
 			get { return this.Setup; }
 		}
 
-		public bool Subjected { get { return this.subjected; } set { this.subjected = value; this.Touch(); } }
-		public bool Recording { get { return this.recording; } set { this.recording = value; this.Touch(); } }
-		public int TestRepeatCount { get { return this.testRepeatCount; } set { this.testRepeatCount = Math.Max(1, value); this.Touch(); } }
+		/// <summary>Setting a new value saves the group and signals the sequence's Changed (the same value does nothing).</summary>
+		public bool Subjected
+		{
+			get { return this.subjected; }
+			set
+			{
+				if (this.subjected != value)
+				{
+					this.subjected = value;
+					this.Touch();
+				}
+			}
+		}
+
+		public bool Recording
+		{
+			get { return this.recording; }
+			set
+			{
+				if (this.recording != value)
+				{
+					this.recording = value;
+					this.Touch();
+				}
+			}
+		}
+
+		public int TestRepeatCount
+		{
+			get { return this.testRepeatCount; }
+			set
+			{
+				int count = Math.Max(1, value);
+				if (this.testRepeatCount != count)
+				{
+					this.testRepeatCount = count;
+					this.Touch();
+				}
+			}
+		}
 
 		public List<long> GetFileSize()
 		{

@@ -1,11 +1,13 @@
 // Stand-in for Agilent.B1500.Test.Products.ServiceInterface.IOnhandSetupList: a favorites list (preset group) of stored setups.
 using System;
 using System.Collections.Generic;
+using Agilent.B1500.DataModels;
 using Agilent.B1500.Test.Methods.ServiceInterface;
 
 namespace Agilent.B1500.Test.Products.ServiceInterface
 {
-	public interface IOnhandSetupList
+	/// <summary>A group is a descriptor too: the group selectors list the groups by name.</summary>
+	public interface IOnhandSetupList : IDescriptor
 	{
 		string Name { get; }
 		ITestSetupSequence Sequence { get; }

@@ -28,6 +28,12 @@ namespace Agilent.B1500.Transport.ServiceInterface
 			this.document.AppendChild(root);
 		}
 
+		/// <summary>A new empty package of the given kind.</summary>
+		public static PackageTransporter Create(string kind)
+		{
+			return new PackageTransporter(kind, true);
+		}
+
 		/// <summary>Reads the package file at path; throws TransportFunctionException when it is not a package.</summary>
 		public PackageTransporter(string path)
 		{
