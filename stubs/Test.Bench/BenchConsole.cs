@@ -469,34 +469,4 @@ namespace Agilent.B1500.Test.Bench
 			return value != null && double.TryParse(value.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number) ? number : 0;
 		}
 	}
-
-	/// <summary>A record the console has made.</summary>
-	public class RecordEventArgs : EventArgs
-	{
-		public RecordEventArgs(TestRecord record, bool kept)
-		{
-			this.Record = record;
-			this.Kept = kept;
-		}
-
-		public TestRecord Record { get; }
-		/// <summary>True when it went into the record heap.</summary>
-		public bool Kept { get; }
-	}
-
-	/// <summary>An error of the bench shown to the user.</summary>
-	public class BenchException : NlsException
-	{
-		private readonly string text;
-
-		public BenchException(string text)
-		{
-			this.text = text;
-		}
-
-		public override string Message
-		{
-			get { return this.text; }
-		}
-	}
 }

@@ -25,17 +25,4 @@ namespace Agilent.B1500.Test.Bench
 			get { return this.installed.ToArray(); }
 		}
 	}
-
-	public class AnalysisSuiteControl : IAnalysisSuiteControl
-	{
-		private int maxDisplays = 8;
-
-		public bool Multiple { get; set; } = true;
-
-		public int MaxDisplays
-		{
-			get { return this.maxDisplays; }
-			set { this.maxDisplays = Math.Max(1, value); }
-		}
-	}
 }
