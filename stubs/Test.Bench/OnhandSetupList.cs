@@ -102,10 +102,63 @@ namespace Agilent.B1500.Test.Bench
 			return this.password;
 		}
 
+		/// <summary>
+		/// Locks the group ("" unlocks it). The MD5 hash (32 lower-case hex digits) is kept, which
+		/// the password dialogs compare with the hash of what the user types; a value that already
+		/// is such a hash is kept as it is.
+		/// </summary>
 		public void SetPassword(string password)
 		{
-			this.password = password ?? string.Empty;
+			this.password = Hash(password ?? string.Empty);
 			this.Save();
+		}
+
+		/// <summary>The MD5 hash of a password in hex (Shift-JIS bytes, as the dialogs hash), "" for "".</summary>
+		public static string Hash(string password)
+		{
+			if (password.Length == 0 || IsHash(password))
+			{
+				return password;
+			}
+			System.Text.Encoding encoding;
+			try
+			{
+				encoding = System.Text.Encoding.GetEncoding("SHIFT_JIS");
+			}
+			catch (ArgumentException)
+			{
+				encoding = System.Text.Encoding.UTF8;
+			}
+			catch (NotSupportedException)
+			{
+				encoding = System.Text.Encoding.UTF8;
+			}
+			using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+			{
+				byte[] hash = md5.ComputeHash(encoding.GetBytes(password));
+				System.Text.StringBuilder text = new System.Text.StringBuilder();
+				foreach (byte b in hash)
+				{
+					text.Append(b.ToString("x2"));
+				}
+				return text.ToString();
+			}
+		}
+
+		private static bool IsHash(string text)
+		{
+			if (text.Length != 32)
+			{
+				return false;
+			}
+			foreach (char c in text)
+			{
+				if (!((c >= '0' && c <= '9') || (c >= 'a' && c <= 'f')))
+				{
+					return false;
+				}
+			}
+			return true;
 		}
 
 		public bool GetReadOnly()

@@ -17,7 +17,7 @@ namespace Agilent.B1500.Test.Products.ServiceInterface
 		/// <summary>Adds a copy of the stored setup under a new name.</summary>
 		void CopySetup(ITestSetupProfile profile);
 		void RenameSetup(ITestSetupProfile profile, string name);
-		/// <summary>The MD5 hash of the password, or "" when the list is not locked.</summary>
+		/// <summary>The MD5 hash (hex) of the password, or "" when the list is not locked.</summary>
 		string GetPassword();
 		void SetPassword(string password);
 		bool GetReadOnly();
