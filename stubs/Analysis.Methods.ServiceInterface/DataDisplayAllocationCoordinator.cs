@@ -24,16 +24,16 @@ namespace Agilent.B1500.Analysis.Methods.ServiceInterface
 			}
 			this.control = control;
 			this.gui = gui;
-			this.gui.Multiple = control.MultipleDisplay;
+			this.gui.Multiple = control.Multiple;
 			this.gui.MultipleChanged += this.GuiChanged;
 		}
 
 		public bool Multiple
 		{
-			get { return this.control.MultipleDisplay; }
+			get { return this.control.Multiple; }
 			set
 			{
-				this.control.MultipleDisplay = value;
+				this.control.Multiple = value;
 				this.gui.Multiple = value;
 				this.UpdateIndicator();
 			}
@@ -52,7 +52,7 @@ namespace Agilent.B1500.Analysis.Methods.ServiceInterface
 
 		private void GuiChanged(object sender, EventArgs e)
 		{
-			this.control.MultipleDisplay = this.gui.Multiple;
+			this.control.Multiple = this.gui.Multiple;
 			this.UpdateIndicator();
 		}
 
@@ -60,7 +60,7 @@ namespace Agilent.B1500.Analysis.Methods.ServiceInterface
 		{
 			if (this.indicator != null)
 			{
-				this.indicator.Applied = this.control.MultipleDisplay;
+				this.indicator.Applied = this.control.Multiple;
 			}
 		}
 	}

@@ -5,7 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Xml;
-using Agilent.B1500.GuiModels.Applications.FileOp.Hints;
+using static Agilent.B1500.GuiModels.Applications.FileOp.Hints;
 
 namespace Agilent.B1500.Test.Bench
 {

@@ -312,21 +312,11 @@ namespace Agilent.B1500.Test.Bench
 		}
 
 		/// <summary>
-		/// The "group name in use" error. Its type belongs to another library; it is made through
-		/// its (string name) constructor when it has one.
+		/// The "group name in use" error.
 		/// </summary>
 		private static NlsException DuplicateName(string name)
 		{
-			object error;
-			try
-			{
-				error = Activator.CreateInstance(typeof(DuplicateOnhandSetupListNameException), name);
-			}
-			catch (MissingMethodException)
-			{
-				error = new DuplicateOnhandSetupListNameException();
-			}
-			return error as NlsException ?? new TransportFunctionException("A preset group named \"" + name + "\" already exists.");
+			return new DuplicateOnhandSetupListNameException(name);
 		}
 	}
 }
