@@ -1,5 +1,6 @@
 // Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.IConsole: the run control of the bench.
 using System;
+using Agilent.B1500.InterOpModels;
 using System.Threading;
 using Agilent.B1500.Test.Products.ServiceInterface;
 
@@ -9,7 +10,7 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 	{
 		States State { get; }
 		/// <summary>Signalled on each State change (wrapped in an AsyncEvent).</summary>
-		WaitHandle StateChanged { get; }
+		EventAsserter StateChanged { get; }
 		/// <summary>The error of the last run, or null.</summary>
 		Exception RuntimeException { get; }
 		/// <summary>Throws RuntimeException (and clears it) when there is one.</summary>
@@ -28,9 +29,9 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 		IFreeRunControl FreeRunControl { get; }
 
 		/// <summary>Signalled when new data is ready for the display (SyncEvent asserter).</summary>
-		WaitHandle DataReadyAsserter { get; }
+		EventAsserter DataReadyAsserter { get; }
 		/// <summary>Set by the SyncEvent when the display has taken the data.</summary>
-		EventWaitHandle DataReadySyncer { get; }
+		EventSyncer DataReadySyncer { get; }
 
 		ITestRecord LastRecord { get; }
 		/// <summary>The record of the last run made without a place in the result list (free run), or null.</summary>

@@ -1,4 +1,5 @@
 // Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.IFreeRunControl: measuring without recording, and saving the last data.
+using Agilent.B1500.InterOpModels;
 using System.Threading;
 
 namespace Agilent.B1500.Test.Bench.ServiceInterface
@@ -12,8 +13,8 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 		void SaveLastData();
 		/// <summary>True when a free run has left data that SaveLastData can record.</summary>
 		bool TestDataSecured();
-		WaitHandle DataSecured { get; }
-		WaitHandle DataRecorded { get; }
-		WaitHandle DataCleared { get; }
+		EventAsserter DataSecured { get; }
+		EventAsserter DataRecorded { get; }
+		EventAsserter DataCleared { get; }
 	}
 }

@@ -1,4 +1,5 @@
 // Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.IIteration: the counter and the repeat settings of the console.
+using Agilent.B1500.InterOpModels;
 using System.Threading;
 
 namespace Agilent.B1500.Test.Bench.ServiceInterface
@@ -7,7 +8,7 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 	{
 		int Count { get; set; }
 		/// <summary>Signalled when Count changes (wrapped in an AsyncEvent).</summary>
-		WaitHandle Counted { get; }
+		EventAsserter Counted { get; }
 		int MaxCount { get; set; }
 		bool BreakingOnCount { get; set; }
 		bool BreakingOnResponse { get; set; }

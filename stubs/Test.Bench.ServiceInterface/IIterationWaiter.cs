@@ -1,5 +1,6 @@
 // Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.IIterationWaiter: the thermo-trigger wait between repeats.
 using System;
+using Agilent.B1500.InterOpModels;
 using System.Threading;
 using Agilent.B1500.Test.Methods.ServiceInterface;
 
@@ -13,6 +14,6 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 		/// <summary>The time left of the trigger's delay.</summary>
 		TimeSpan Remain { get; }
 		/// <summary>Signalled on each State change (wrapped in an AsyncEvent).</summary>
-		WaitHandle StateChanged { get; }
+		EventAsserter StateChanged { get; }
 	}
 }

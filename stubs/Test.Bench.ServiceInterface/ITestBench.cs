@@ -1,4 +1,5 @@
 // Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.ITestBench: the measurement bench, its fixtures, favorites, records and console.
+using Agilent.B1500.InterOpModels;
 using System.Threading;
 using Agilent.B1500.Analysis.Methods.ServiceInterface;
 using Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterface;
@@ -24,14 +25,14 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 		/// <summary>The device ID stored with the next record.</summary>
 		string TargetTag { get; set; }
 		/// <summary>Signalled when TargetTag changes (wrapped in an AsyncEvent).</summary>
-		WaitHandle TargetTagChanged { get; }
+		EventAsserter TargetTagChanged { get; }
 
 		/// <summary>The remote command that the last UI-control request carries.</summary>
 		UIControlCommands UIControlCommand { get; }
 		/// <summary>Signalled when a remote UI command is requested (SyncEvent asserter).</summary>
-		WaitHandle UIControlRequestedAsserter { get; }
+		EventAsserter UIControlRequestedAsserter { get; }
 		/// <summary>Set by the SyncEvent when the request has been handled.</summary>
-		EventWaitHandle UIControlRequestedSyncer { get; }
+		EventSyncer UIControlRequestedSyncer { get; }
 
 		/// <summary>Loads a favorite or preset item into its fixture and makes it the working one.</summary>
 		void Recall(ITestSetupSequenceItem item);

@@ -1,4 +1,5 @@
 // Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.ITestSetupFixtureSet: the fixtures of the bench and which one is working.
+using Agilent.B1500.InterOpModels;
 using System.Threading;
 using Agilent.B1500.Transport.ServiceInterface;
 
@@ -20,10 +21,10 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 		PackageTransporter ExportWorkingTestSetup();
 
 		/// <summary>Signalled when the working setup is replaced (SyncEvent asserter).</summary>
-		WaitHandle WorkingTestSetupChangeAsserter { get; }
-		EventWaitHandle WorkingTestSetupChangeSyncer { get; }
+		EventAsserter WorkingTestSetupChangeAsserter { get; }
+		EventSyncer WorkingTestSetupChangeSyncer { get; }
 		/// <summary>Signalled when a parameter of the working setup changes (SyncEvent asserter).</summary>
-		WaitHandle ParameterChangeAsserter { get; }
-		EventWaitHandle ParameterChangeSyncer { get; }
+		EventAsserter ParameterChangeAsserter { get; }
+		EventSyncer ParameterChangeSyncer { get; }
 	}
 }

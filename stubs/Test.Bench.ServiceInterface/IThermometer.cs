@@ -1,4 +1,5 @@
 // Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.IThermometer: the two-channel thermometer of the bench.
+using Agilent.B1500.InterOpModels;
 using System.Threading;
 
 namespace Agilent.B1500.Test.Bench.ServiceInterface
@@ -12,6 +13,6 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 		/// <summary>The temperature of channel 1 or 2 in degrees Celsius.</summary>
 		double GetTemperature(int channel);
 		void Abort();
-		WaitHandle TemperatureChanged { get; }
+		EventAsserter TemperatureChanged { get; }
 	}
 }

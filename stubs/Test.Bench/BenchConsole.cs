@@ -1,5 +1,6 @@
 // Stand-in for Agilent.B1500.Test.Bench.BenchConsole: runs the working setup on the simulated device in a background thread and records the results.
 using System;
+using Agilent.B1500.InterOpModels;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
@@ -45,7 +46,7 @@ namespace Agilent.B1500.Test.Bench
 			get { return this.state; }
 		}
 
-		public WaitHandle StateChanged
+		public EventAsserter StateChanged
 		{
 			get { return this.stateChanged.Handle; }
 		}
@@ -92,12 +93,12 @@ namespace Agilent.B1500.Test.Bench
 			get { return this.FreeRunControl; }
 		}
 
-		public WaitHandle DataReadyAsserter
+		public EventAsserter DataReadyAsserter
 		{
 			get { return this.dataReady.Asserter; }
 		}
 
-		public EventWaitHandle DataReadySyncer
+		public EventSyncer DataReadySyncer
 		{
 			get { return this.dataReady.Syncer; }
 		}

@@ -1,4 +1,5 @@
 // Stand-in for Agilent.B1500.Test.Bench.FreeRunControl: measuring without recording; the last data can be recorded afterwards.
+using Agilent.B1500.InterOpModels;
 using System.Threading;
 using Agilent.B1500.Test.Bench.ServiceInterface;
 using Agilent.B1500.Test.Products.ServiceInterface;
@@ -69,17 +70,17 @@ namespace Agilent.B1500.Test.Bench
 			return this.last != null;
 		}
 
-		public WaitHandle DataSecured
+		public EventAsserter DataSecured
 		{
 			get { return this.secured.Handle; }
 		}
 
-		public WaitHandle DataRecorded
+		public EventAsserter DataRecorded
 		{
 			get { return this.recorded.Handle; }
 		}
 
-		public WaitHandle DataCleared
+		public EventAsserter DataCleared
 		{
 			get { return this.cleared.Handle; }
 		}

@@ -1,5 +1,6 @@
 // Stand-in for Agilent.B1500.Test.Bench.Iteration: the test counter, the repeat settings and the thermo-trigger waiter of the console.
 using System;
+using Agilent.B1500.InterOpModels;
 using System.Collections.Generic;
 using System.Threading;
 using Agilent.B1500.Test.Bench.ServiceInterface;
@@ -37,7 +38,7 @@ namespace Agilent.B1500.Test.Bench
 			}
 		}
 
-		public WaitHandle Counted
+		public EventAsserter Counted
 		{
 			get { return this.counted.Handle; }
 		}

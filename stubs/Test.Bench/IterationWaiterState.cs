@@ -1,5 +1,6 @@
 // Stand-in for Agilent.B1500.Test.Bench.IterationWaiterState: the thermo-trigger wait state of a repeat.
 using System;
+using Agilent.B1500.InterOpModels;
 using System.Collections.Generic;
 using System.Threading;
 using Agilent.B1500.Test.Bench.ServiceInterface;
@@ -16,7 +17,7 @@ namespace Agilent.B1500.Test.Bench
 		public int WaitIndex { get; private set; }
 		public TimeSpan Remain { get; private set; }
 
-		public WaitHandle StateChanged
+		public EventAsserter StateChanged
 		{
 			get { return this.changed.Handle; }
 		}

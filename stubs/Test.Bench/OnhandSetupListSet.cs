@@ -85,12 +85,12 @@ namespace Agilent.B1500.Test.Bench
 			get { return this.effective; }
 		}
 
-		public WaitHandle EffectiveListChangeAsserter
+		public EventAsserter EffectiveListChangeAsserter
 		{
 			get { return this.effectiveChanged.Asserter; }
 		}
 
-		public EventWaitHandle EffectiveListChangeSyncer
+		public EventSyncer EffectiveListChangeSyncer
 		{
 			get { return this.effectiveChanged.Syncer; }
 		}

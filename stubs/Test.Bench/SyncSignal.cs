@@ -1,6 +1,6 @@
-// Stand-in for Agilent.B1500.Test.Bench.SyncSignal: a handshaking wait-handle event (SyncEvent wraps it).
+// Stand-in for Agilent.B1500.Test.Bench.SyncSignal: a handshaking event (SyncEvent wraps it).
 using System;
-using System.Threading;
+using Agilent.B1500.InterOpModels;
 using System.Windows.Forms;
 
 namespace Agilent.B1500.Test.Bench
@@ -12,8 +12,8 @@ namespace Agilent.B1500.Test.Bench
 	/// </summary>
 	public class SyncSignal
 	{
-		private readonly AutoResetEvent asserter = new AutoResetEvent(false);
-		private readonly AutoResetEvent syncer = new AutoResetEvent(false);
+		private readonly EventAsserter asserter = new EventAsserter();
+		private readonly EventSyncer syncer = new EventSyncer();
 		private bool answered;
 
 		public SyncSignal(TimeSpan timeout)
@@ -23,12 +23,12 @@ namespace Agilent.B1500.Test.Bench
 
 		public TimeSpan Timeout { get; set; }
 
-		public WaitHandle Asserter
+		public EventAsserter Asserter
 		{
 			get { return this.asserter; }
 		}
 
-		public EventWaitHandle Syncer
+		public EventSyncer Syncer
 		{
 			get { return this.syncer; }
 		}
@@ -38,8 +38,8 @@ namespace Agilent.B1500.Test.Bench
 
 		public void Raise()
 		{
-			this.syncer.Reset();
-			this.asserter.Set();
+			int synced = this.syncer.SyncCount + 1;
+			this.asserter.Assert();
 			EventHandler changed = this.Changed;
 			if (changed != null)
 			{
@@ -50,14 +50,9 @@ namespace Agilent.B1500.Test.Bench
 				return;
 			}
 			TimeSpan wait = this.answered ? this.Timeout : TimeSpan.FromMilliseconds(250);
-			if (this.syncer.WaitOne(wait))
+			if (this.syncer.WaitSynced(synced, wait))
 			{
 				this.answered = true;
-			}
-			else
-			{
-				// Nobody took it: do not leave a stale assertion behind.
-				this.asserter.Reset();
 			}
 		}
 	}

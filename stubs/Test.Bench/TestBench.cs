@@ -1,5 +1,6 @@
 // Stand-in for Agilent.B1500.Test.Bench.TestBench: the measurement bench (a simulated instrument) behind the test operation window.
 using System;
+using Agilent.B1500.InterOpModels;
 using System.Collections.Generic;
 using System.Threading;
 using System.Xml;
@@ -81,19 +82,19 @@ namespace Agilent.B1500.Test.Bench
 			}
 		}
 
-		public WaitHandle TargetTagChanged
+		public EventAsserter TargetTagChanged
 		{
 			get { return this.targetTagChanged.Handle; }
 		}
 
 		public UIControlCommands UIControlCommand { get; private set; }
 
-		public WaitHandle UIControlRequestedAsserter
+		public EventAsserter UIControlRequestedAsserter
 		{
 			get { return this.uiControlRequested.Asserter; }
 		}
 
-		public EventWaitHandle UIControlRequestedSyncer
+		public EventSyncer UIControlRequestedSyncer
 		{
 			get { return this.uiControlRequested.Syncer; }
 		}

@@ -1,5 +1,6 @@
 // Stand-in for Agilent.B1500.Test.Bench.TestRecordHeap: the kept test records (newest first), one XML file each in the data folder.
 using System;
+using Agilent.B1500.InterOpModels;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -53,7 +54,7 @@ namespace Agilent.B1500.Test.Bench
 			get { return Path.Combine(this.folder, "heap.xml"); }
 		}
 
-		public WaitHandle Changed
+		public EventAsserter Changed
 		{
 			get { return this.changed.Handle; }
 		}

@@ -1,5 +1,6 @@
 // Stand-in for Agilent.B1500.Test.Bench.TestSetupFixtureSet: the four fixtures of the bench, the working one, and setup import/export.
 using System;
+using Agilent.B1500.InterOpModels;
 using System.Threading;
 using Agilent.B1500.Test.Bench.ServiceInterface;
 using Agilent.B1500.Transport.ServiceInterface;
@@ -121,22 +122,22 @@ namespace Agilent.B1500.Test.Bench
 			return transporter;
 		}
 
-		public WaitHandle WorkingTestSetupChangeAsserter
+		public EventAsserter WorkingTestSetupChangeAsserter
 		{
 			get { return this.workingChanged.Asserter; }
 		}
 
-		public EventWaitHandle WorkingTestSetupChangeSyncer
+		public EventSyncer WorkingTestSetupChangeSyncer
 		{
 			get { return this.workingChanged.Syncer; }
 		}
 
-		public WaitHandle ParameterChangeAsserter
+		public EventAsserter ParameterChangeAsserter
 		{
 			get { return this.parameterChanged.Asserter; }
 		}
 
-		public EventWaitHandle ParameterChangeSyncer
+		public EventSyncer ParameterChangeSyncer
 		{
 			get { return this.parameterChanged.Syncer; }
 		}

@@ -1,5 +1,6 @@
 // Stand-in for Agilent.B1500.Test.Bench.TestSetupSequence: the ordered stored setups of a preset group.
 using System;
+using Agilent.B1500.InterOpModels;
 using System.Collections.Generic;
 using System.Threading;
 using Agilent.B1500.Test.Methods.ServiceInterface;
@@ -17,7 +18,7 @@ namespace Agilent.B1500.Test.Bench
 			this.owner = owner;
 		}
 
-		public WaitHandle Changed
+		public EventAsserter Changed
 		{
 			get { return this.changed.Handle; }
 		}

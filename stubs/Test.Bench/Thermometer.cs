@@ -1,5 +1,6 @@
 // Stand-in for Agilent.B1500.Test.Bench.Thermometer: a simulated two-channel thermometer whose temperatures follow a target.
 using System;
+using Agilent.B1500.InterOpModels;
 using System.Threading;
 using Agilent.B1500.Test.Bench.ServiceInterface;
 
@@ -30,7 +31,7 @@ namespace Agilent.B1500.Test.Bench
 		/// <summary>The largest change per reading (degC).</summary>
 		public double Rate { get; set; }
 
-		public WaitHandle TemperatureChanged
+		public EventAsserter TemperatureChanged
 		{
 			get { return this.changed.Handle; }
 		}

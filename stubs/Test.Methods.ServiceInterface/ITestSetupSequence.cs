@@ -1,4 +1,5 @@
 // Stand-in for Agilent.B1500.Test.Methods.ServiceInterface.ITestSetupSequence: the ordered items of a favorites list or preset group.
+using Agilent.B1500.InterOpModels;
 using System.Threading;
 
 namespace Agilent.B1500.Test.Methods.ServiceInterface
@@ -23,6 +24,6 @@ namespace Agilent.B1500.Test.Methods.ServiceInterface
 		/// <summary>Copies an item to a place in another sequence.</summary>
 		void Copy(int index, ITestSetupSequence destination, int destinationIndex);
 		/// <summary>Signalled on every change of the items (wrapped in an AsyncEvent).</summary>
-		WaitHandle Changed { get; }
+		EventAsserter Changed { get; }
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for Agilent.B1500.Test.Products.ServiceInterface.IOnhandSetupListSet: the preset groups and which one is in use.
 using System;
+using Agilent.B1500.InterOpModels;
 using System.Threading;
 using Agilent.B1500.Nls;
 using Agilent.B1500.Test.Methods.ServiceInterface;
@@ -12,8 +13,8 @@ namespace Agilent.B1500.Test.Products.ServiceInterface
 		/// <summary>The group in use.</summary>
 		IOnhandSetupList EffectiveList { get; set; }
 		/// <summary>Signalled when EffectiveList changes (SyncEvent asserter).</summary>
-		WaitHandle EffectiveListChangeAsserter { get; }
-		EventWaitHandle EffectiveListChangeSyncer { get; }
+		EventAsserter EffectiveListChangeAsserter { get; }
+		EventSyncer EffectiveListChangeSyncer { get; }
 		IOnhandSetupList[] Enumerate();
 		/// <summary>Adds a new empty group; throws DuplicateOnhandSetupListNameException on a name in use.</summary>
 		IOnhandSetupList Add(string name);

@@ -1,4 +1,5 @@
 // Stand-in for Agilent.B1500.Test.Products.ServiceInterface.ITestRecordHeap: the kept test records, newest first.
+using Agilent.B1500.InterOpModels;
 using System.Collections.Generic;
 using System.Threading;
 using Agilent.B1500.Analysis.Methods.ServiceInterface;
@@ -9,7 +10,7 @@ namespace Agilent.B1500.Test.Products.ServiceInterface
 	public interface ITestRecordHeap
 	{
 		/// <summary>Signalled when records are added, changed or removed (wrapped in an AsyncEvent).</summary>
-		WaitHandle Changed { get; }
+		EventAsserter Changed { get; }
 		int Count { get; }
 		/// <summary>The most records kept; older ones are discarded.</summary>
 		int Grace { get; }
