@@ -1,7 +1,14 @@
-// Stand-in for Agilent.B1500.GuiModels.ControlKey, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.ControlKey: the on-screen Ctrl key.
+using System.Windows.Forms;
+
 namespace Agilent.B1500.GuiModels
 {
-    public class ControlKey
-    {
-    }
+	/// <summary>The on-screen Ctrl key; pressed while latched or while Ctrl is held.</summary>
+	public class ControlKey : ModifierKey
+	{
+		public ControlKey()
+			: base(Keys.Control)
+		{
+		}
+	}
 }

@@ -1,7 +1,12 @@
-// Stand-in for Agilent.B1500.GuiModels.IItemizing, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.IItemizing: a part that is handed the soft-key item list.
 namespace Agilent.B1500.GuiModels
 {
-    public interface IItemizing
-    {
-    }
+	/// <summary>
+	/// Implemented by parts that offer their items on the soft keys through an <see cref="IItemizer"/>.
+	/// </summary>
+	public interface IItemizing
+	{
+		/// <summary>Hands in the itemizer that the part offers its items through.</summary>
+		void SetItemizer(IItemizer itemizer);
+	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for Agilent.B1500.GuiModels.SoftKeyEventHandler, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.SoftKeyEventHandler: handler for a soft-key item request.
 namespace Agilent.B1500.GuiModels
 {
-    public delegate void SoftKeyEventHandler(object sender, System.EventArgs e);
+	public delegate void SoftKeyEventHandler(object sender, SoftKeyEventArgs e);
 }
