@@ -19,6 +19,7 @@ namespace Agilent.B1500.GuiModels
 		private readonly PictureBox iconBox;
 		private readonly TextBox messageBox;
 		private readonly Button okButton;
+		private bool quiet;
 
 		public MessageDialog()
 		{
@@ -141,7 +142,15 @@ namespace Agilent.B1500.GuiModels
 			{
 				this.StartPosition = FormStartPosition.Manual;
 				this.Location = CenterOn(owner, this.Size);
-				this.Show(owner);
+				this.quiet = true;
+				try
+				{
+					this.Show(owner);
+				}
+				finally
+				{
+					this.quiet = false;
+				}
 			}
 		}
 
@@ -165,6 +174,12 @@ namespace Agilent.B1500.GuiModels
 			{
 				this.Hide();
 			}
+		}
+
+		/// <summary>A message shown without blocking leaves the focus in the window the user works in.</summary>
+		protected override bool ShowWithoutActivation
+		{
+			get { return this.quiet; }
 		}
 
 		protected override void OnFormClosing(FormClosingEventArgs e)
