@@ -1,6 +1,5 @@
 // Stand-in for Agilent.B1500.GuiModels.FieldCoordinatorBase (internal helper of the field coordinators): draws a field from its proxy and writes the user's text back on Enter or on leaving the field.
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace Agilent.B1500.GuiModels
@@ -171,12 +170,8 @@ namespace Agilent.B1500.GuiModels
 			IMessenger messenger = this.Messenger;
 			if (messenger != null)
 			{
-				MethodInfo notify = messenger.GetType().GetMethod("Notify", new Type[] { typeof(Exception) });
-				if (notify != null)
-				{
-					notify.Invoke(messenger, new object[] { ex });
-					return;
-				}
+				messenger.Notify(ex);
+				return;
 			}
 			MessageBox.Show(this.field.FindForm(), ex.Message, "Input Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 		}
