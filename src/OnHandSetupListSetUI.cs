@@ -127,7 +127,7 @@ namespace Agilent.B1500.Test.Operation
 
             // One password dialog and controller serve every checkLocked prompt.
             passwordInputForm = new OnHandSetupPasswordInputDialog();
-            passwordInputController = new OnHandSetupPasswordInput(passwordInputForm);
+            passwordInputController = new OnHandSetupPasswordInput(passwordInputForm, null);
 
             //import / exportファイルダイレクトリを設定
             if (FileOp.Hints.UserDataDirectory.Available)

@@ -31,7 +31,7 @@ namespace Agilent.B1500.Test.Operation
         AutoRefBox candidatesAll;
 
         IMessenger messenger;
-        UserAccountData.UserAccountClass loginUserClass;
+        Profile.UserAccountData.UserAccountClass loginUserClass;
         OnHandSetupPasswordInputDialog passwordInputForm;
         OnHandSetupPasswordInput passwordInputController;
 

@@ -8,7 +8,7 @@ namespace Agilent.B1500.GuiModels
 	/// Combo box bound to a DescriptorProxy (Coordinator.Proxy): it lists the candidates by
 	/// name, selects the proxy's value and sets the item the user picks.
 	/// </summary>
-	public class ComboBoxDescriptorField : ComboBox
+	public class ComboBoxDescriptorField : ComboBox, IEditMenu
 	{
 		private readonly DescriptorFieldCoordinator coordinator;
 
@@ -70,5 +70,56 @@ namespace Agilent.B1500.GuiModels
 				handler(this, e);
 			}
 		}
+			#region IEditMenu: the Edit menu acts on the field's text (copy only, when it is a pick list)
+
+		void IEditMenu.Cut()
+		{
+			((IEditMenu)this).Copy();
+			((IEditMenu)this).Delete();
+		}
+
+		void IEditMenu.Copy()
+		{
+			string text = this.SelectionLength > 0 ? this.SelectedText : this.Text;
+			if (!string.IsNullOrEmpty(text))
+			{
+				Clipboard.SetText(text);
+			}
+		}
+
+		void IEditMenu.Paste()
+		{
+			if (!this.SelectionOnly && Clipboard.ContainsText())
+			{
+				this.SelectedText = Clipboard.GetText();
+			}
+		}
+
+		void IEditMenu.Delete()
+		{
+			if (!this.SelectionOnly)
+			{
+				this.SelectedText = string.Empty;
+			}
+		}
+
+		void IEditMenu.DeleteAll()
+		{
+			if (!this.SelectionOnly)
+			{
+				this.Text = string.Empty;
+			}
+		}
+
+		void IEditMenu.Select() { this.Focus(); }
+		void IEditMenu.SelectAll() { this.Focus(); this.SelectAll(); }
+		void IEditMenu.UnSelectAll() { this.SelectionLength = 0; }
+
+		/// <summary>A field has no rename, extended command or flag: the menu keeps them disabled for it.</summary>
+		void IEditMenu.Rename() { }
+		void IEditMenu.Extended() { }
+		void IEditMenu.RemarkFlag() { }
+
+		#endregion
 	}
 }

@@ -7,6 +7,6 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 	public interface IThermoTriggerList
 	{
 		/// <summary>A copy of the triggers; setting it replaces them.</summary>
-		IList<IThermoTrigger> ThermoTriggers { get; set; }
+		List<ThermoTrigger> ThermoTriggers { get; set; }
 	}
 }

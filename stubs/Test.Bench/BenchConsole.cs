@@ -2,7 +2,6 @@
 using System;
 using Agilent.B1500.InterOpModels;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Threading;
 using Agilent.B1500.Nls;
 using Agilent.B1500.Test.Bench.ServiceInterface;
@@ -396,20 +395,20 @@ namespace Agilent.B1500.Test.Bench
 		/// <summary>Waits for thermo trigger index (stage heads for it, then its delay); false at the END row, past the last row, or on abort.</summary>
 		private bool WaitForTrigger(int index)
 		{
-			IList<IThermoTrigger> triggers = this.ThermoTriggerList.ThermoTriggers;
+			List<ThermoTrigger> triggers = this.ThermoTriggerList.ThermoTriggers;
 			if (index >= triggers.Count)
 			{
 				return false;
 			}
-			IThermoTrigger trigger = triggers[index];
-			if (string.Equals(Text(trigger, "Action"), "END", StringComparison.OrdinalIgnoreCase))
+			ThermoTrigger trigger = triggers[index];
+			if (string.Equals((trigger.Action ?? string.Empty).Trim(), "END", StringComparison.OrdinalIgnoreCase))
 			{
 				return false;
 			}
-			string channel = Text(trigger, "Temp");
-			double center = Number(trigger, "Center");
-			double radius = Math.Abs(Number(trigger, "Radius"));
-			double delay = Math.Max(0, Number(trigger, "Delay"));
+			string channel = (trigger.Temp ?? string.Empty).Trim();
+			double center = trigger.CenterValue;
+			double radius = Math.Abs(trigger.RadiusValue);
+			double delay = Math.Max(0, trigger.DelayValue);
 			Thermometer thermometer = this.bench.ThermometerDevice;
 			thermometer.Target = center;
 			IterationWaiterState waiter = this.Iteration.Waiter;
@@ -436,38 +435,6 @@ namespace Agilent.B1500.Test.Bench
 			}
 			while (DateTime.Now < end);
 			return true;
-		}
-
-		/// <summary>
-		/// A value of a thermo trigger by member name. The trigger type belongs to another library;
-		/// its members are read by name so the console does not fix their types.
-		/// </summary>
-		private static object Member(object target, string name)
-		{
-			PropertyInfo property = target.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
-			if (property != null)
-			{
-				return property.GetValue(target, null);
-			}
-			FieldInfo field = target.GetType().GetField(name, BindingFlags.Public | BindingFlags.Instance);
-			return field != null ? field.GetValue(target) : null;
-		}
-
-		private static string Text(object target, string name)
-		{
-			object value = Member(target, name);
-			return value != null ? value.ToString().Trim() : string.Empty;
-		}
-
-		private static double Number(object target, string name)
-		{
-			object value = Member(target, name);
-			double number;
-			if (value is double)
-			{
-				return (double)value;
-			}
-			return value != null && double.TryParse(value.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number) ? number : 0;
 		}
 	}
 }

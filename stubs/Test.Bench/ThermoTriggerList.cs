@@ -10,12 +10,12 @@ namespace Agilent.B1500.Test.Bench
 	/// <summary>The thermo triggers of the console.</summary>
 	public class ThermoTriggerList : IThermoTriggerList
 	{
-		private List<IThermoTrigger> triggers = new List<IThermoTrigger>();
+		private List<ThermoTrigger> triggers = new List<ThermoTrigger>();
 
-		public IList<IThermoTrigger> ThermoTriggers
+		public List<ThermoTrigger> ThermoTriggers
 		{
-			get { lock (this) { return new List<IThermoTrigger>(this.triggers); } }
-			set { lock (this) { this.triggers = value != null ? new List<IThermoTrigger>(value) : new List<IThermoTrigger>(); } }
+			get { lock (this) { return new List<ThermoTrigger>(this.triggers); } }
+			set { lock (this) { this.triggers = value != null ? new List<ThermoTrigger>(value) : new List<ThermoTrigger>(); } }
 		}
 	}
 }
