@@ -29,6 +29,11 @@ namespace Agilent.B1500.Test.Operation
 		#region ITestResultFilterParamEditorCollectionUI
 
 		/// <summary>
+		/// Raised when a row is clicked; that row has become the current one.
+		/// </summary>
+		public event ParamEditEventHandler ItemClicked;
+
+		/// <summary>
 		/// Raised when the object kind of any row changes; the sender is that row.
 		/// </summary>
 		public event ParamEditEventHandler ObjectType_Changed
@@ -122,6 +127,14 @@ namespace Agilent.B1500.Test.Operation
 				throw new ArgumentNullException("editor");
 			}
 			editor.Enter += new EventHandler(this.editor_Enter);
+			editor.ItemClicked += (sender, e) =>
+			{
+				this.SelectSingleEditor(this.editors.IndexOf(editor));
+				if (this.ItemClicked != null)
+				{
+					this.ItemClicked(sender, e);
+				}
+			};
 			// Relayed with the row as sender.
 			editor.ObjectType_Changed += (sender, e) =>
 			{

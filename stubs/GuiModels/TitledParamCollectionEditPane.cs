@@ -44,8 +44,8 @@ namespace Agilent.B1500.GuiModels
 
 			this.button_Add.Click += delegate { Raise(this.AddRequested); };
 			this.button_Delete.Click += delegate { Raise(this.DeleteRequested); };
-			this.button_Up.Click += delegate { Raise(this.MoveUpRequested); };
-			this.button_Down.Click += delegate { Raise(this.MoveDownRequested); };
+			this.button_Up.Click += delegate { Raise(this.UpRequested); };
+			this.button_Down.Click += delegate { Raise(this.DownRequested); };
 
 			this.Controls.Add(this.basepanel);
 			this.Controls.Add(this.label_Caption);
@@ -61,10 +61,10 @@ namespace Agilent.B1500.GuiModels
 		public event EventHandler DeleteRequested;
 
 		/// <summary>Raised by the Up button.</summary>
-		public event EventHandler MoveUpRequested;
+		public event EventHandler UpRequested;
 
 		/// <summary>Raised by the Down button.</summary>
-		public event EventHandler MoveDownRequested;
+		public event EventHandler DownRequested;
 
 		/// <summary>The caption over the pane.</summary>
 		public string Caption

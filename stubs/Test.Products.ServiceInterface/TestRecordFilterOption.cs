@@ -34,20 +34,36 @@ namespace Agilent.B1500.Test.Products.ServiceInterface
 		}
 
 		/// <summary>The setup names of the records, each once.</summary>
-		public string[] SetupNames
+		/// <summary>The flags of the records, each once.</summary>
+		public string[] FlagList
 		{
-			get
+			get { return this.Distinct(record => record.Flag); }
+		}
+
+		/// <summary>The setup names of the records, each once.</summary>
+		public string[] SetupNameList
+		{
+			get { return this.Distinct(record => record.LeafTestSetup); }
+		}
+
+		/// <summary>The device IDs of the records, each once.</summary>
+		public string[] DeviceIdList
+		{
+			get { return this.Distinct(record => record.TestTarget); }
+		}
+
+		private string[] Distinct(System.Func<ITestRecord, string> value)
+		{
+			List<string> values = new List<string>();
+			foreach (ITestRecord record in this.records)
 			{
-				List<string> names = new List<string>();
-				foreach (ITestRecord record in this.records)
+				string text = value(record);
+				if (!string.IsNullOrEmpty(text) && !values.Contains(text))
 				{
-					if (!names.Contains(record.LeafTestSetup))
-					{
-						names.Add(record.LeafTestSetup);
-					}
+					values.Add(text);
 				}
-				return names.ToArray();
 			}
+			return values.ToArray();
 		}
 	}
 }
