@@ -23,6 +23,9 @@ namespace Agilent.B1500.Transport.CSVExport.ServiceInterface
 			}
 		}
 
+		/// <summary>The test page whose results are exported (set by the module when the page changes).</summary>
+		public ETestKind TestKind { get; set; }
+
 		public bool IdentificationSectionTurnOn { get; set; } = true;
 		public ESaveMode IdentificationSectionSaveMode { get; set; } = ESaveMode.SaveWithMeasurementData;
 		public bool IdentificationRedirectData { get; set; }
