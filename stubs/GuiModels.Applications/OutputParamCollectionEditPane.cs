@@ -1,7 +1,14 @@
-// Stand-in for Agilent.B1500.GuiModels.Applications.OutputParamCollectionEditPane, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.GuiModels.Applications.OutputParamCollectionEditPane: the Display Parameters entries of a Data Setup statement.
 namespace Agilent.B1500.GuiModels.Applications
 {
-    public class OutputParamCollectionEditPane
-    {
-    }
+	/// <summary>
+	/// Lists the Display Parameters entries with an edit box and Add/Delete/Up/Down buttons.
+	/// </summary>
+	public class OutputParamCollectionEditPane : ParamCollectionEditPane
+	{
+		public OutputParamCollectionEditPane()
+			: base("Display Parameters")
+		{
+		}
+	}
 }

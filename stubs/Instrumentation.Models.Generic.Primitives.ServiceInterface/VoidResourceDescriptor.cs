@@ -1,7 +1,16 @@
-// Stand-in for Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterface.VoidResourceDescriptor, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterface.VoidResourceDescriptor: names a resource (a channel) by its name only.
 namespace Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterface
 {
-    public class VoidResourceDescriptor
-    {
-    }
+	/// <summary>
+	/// Names a resource, such as an output channel, without holding it.
+	/// </summary>
+	public class VoidResourceDescriptor
+	{
+		public VoidResourceDescriptor(string name)
+		{
+			Name = name;
+		}
+
+		public string Name { get; private set; }
+	}
 }

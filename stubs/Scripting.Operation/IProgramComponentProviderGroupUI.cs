@@ -1,7 +1,10 @@
-// Stand-in for Agilent.B1500.Scripting.Operation.IProgramComponentProviderGroupUI, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.Scripting.Operation.IProgramComponentProviderGroupUI: the UI of a component group (a control).
 namespace Agilent.B1500.Scripting.Operation
 {
-    public interface IProgramComponentProviderGroupUI
-    {
-    }
+	/// <summary>
+	/// The UI that shows one component group.
+	/// </summary>
+	public interface IProgramComponentProviderGroupUI
+	{
+	}
 }

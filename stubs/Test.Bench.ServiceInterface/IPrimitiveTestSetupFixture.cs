@@ -1,7 +1,10 @@
-// Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.IPrimitiveTestSetupFixture, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.Test.Bench.ServiceInterface.IPrimitiveTestSetupFixture: the fixture of the classic (primitive) test page.
 namespace Agilent.B1500.Test.Bench.ServiceInterface
 {
-    public interface IPrimitiveTestSetupFixture
-    {
-    }
+	/// <summary>
+	/// The fixture that holds the working classic test setup; the output marks its runs as classic tests.
+	/// </summary>
+	public interface IPrimitiveTestSetupFixture : ITestSetupFixture
+	{
+	}
 }

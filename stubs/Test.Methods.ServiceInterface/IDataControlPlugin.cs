@@ -1,7 +1,14 @@
-// Stand-in for Agilent.B1500.Test.Methods.ServiceInterface.IDataControlPlugin, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.Test.Methods.ServiceInterface.IDataControlPlugin: a Data Control statement that keeps or drops the data.
 namespace Agilent.B1500.Test.Methods.ServiceInterface
 {
-    public interface IDataControlPlugin
-    {
-    }
+	/// <summary>
+	/// A statement that decides whether the data of a test is kept.
+	/// </summary>
+	public interface IDataControlPlugin
+	{
+		/// <summary>
+		/// Gets or sets whether the data is dropped (volatilized) instead of kept.
+		/// </summary>
+		bool Volatilized { get; set; }
+	}
 }

@@ -1,7 +1,11 @@
-// Stand-in for Agilent.B1500.Test.Methods.ServiceInterface.IEditMenuChangeRequestReporter, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.Test.Methods.ServiceInterface.IEditMenuChangeRequestReporter: an editor that asks the host to change its Edit menu.
 namespace Agilent.B1500.Test.Methods.ServiceInterface
 {
-    public interface IEditMenuChangeRequestReporter
-    {
-    }
+	/// <summary>
+	/// Raised by an editor when the Edit menu must change for the control that has the focus.
+	/// </summary>
+	public interface IEditMenuChangeRequestReporter
+	{
+		event Agilent.B1500.GuiModels.EditMenuChangeRequestEventHandler EditMenuChangeRequest;
+	}
 }

@@ -1,7 +1,11 @@
-// Stand-in for Agilent.B1500.Test.Methods.ServiceInterface.IStatementChangeReporter, part of a library absent from this repository.
+// Stand-in for Agilent.B1500.Test.Methods.ServiceInterface.IStatementChangeReporter: an editor that tells when its statement changed.
 namespace Agilent.B1500.Test.Methods.ServiceInterface
 {
-    public interface IStatementChangeReporter
-    {
-    }
+	/// <summary>
+	/// Raised by a statement editor after the user changed the statement.
+	/// </summary>
+	public interface IStatementChangeReporter
+	{
+		event System.EventHandler StatementChanged;
+	}
 }
