@@ -1,7 +1,7 @@
-// Stand-in for Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterface.AlwgPattern: an ALWG pattern kept in memory and written to a package as XML.
+// Stand-in for Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterface.AlwgPattern: an ALWG pattern kept in memory and written to a package (kind AlwgPattern) as XML.
 using System;
 using System.Globalization;
-using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using Agilent.B1500.Transport.ServiceInterface;
@@ -26,9 +26,7 @@ namespace Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterfa
 
 		public object Export()
 		{
-			XmlDocument doc = new XmlDocument();
-			doc.AppendChild(ToXml(doc));
-			return ToPackage(doc);
+			return ToPackage("AlwgPattern", ToXml(new XmlDocument()));
 		}
 
 		/// <summary>
@@ -64,26 +62,22 @@ namespace Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterfa
 		}
 
 		/// <summary>
-		/// Makes a package from an XML image, through a file under the temporary folder.
+		/// Makes a package of the given kind that holds one part.
 		/// </summary>
-		internal static PackageTransporter ToPackage(XmlDocument doc)
+		internal static PackageTransporter ToPackage(string kind, XmlElement part)
 		{
-			string path = Path.Combine(Path.GetTempPath(), "alwg-" + Guid.NewGuid().ToString("N") + ".xml");
-			doc.Save(path);
-			return new PackageTransporter(path);
+			PackageTransporter package = new PackageTransporter(kind, true);
+			package.AddPart(part);
+			return package;
 		}
 
 		/// <summary>
-		/// Reads the XML image of a package.
+		/// Gets the first part of that element name in a package, or null.
 		/// </summary>
-		internal static XmlDocument FromPackage(PackageTransporter package)
+		internal static XmlElement FromPackage(PackageTransporter package, string name)
 		{
-			XmlDocument doc = new XmlDocument();
-			using (Stream image = package.CreateImageStream())
-			{
-				doc.Load(image);
-			}
-			return doc;
+			IList<XmlElement> parts = package.GetParts(name);
+			return parts.Count > 0 ? parts[0] : null;
 		}
 	}
 }

@@ -57,9 +57,8 @@ namespace Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterfa
 
 		public IAlwgPattern ImportPattern(PackageTransporter package)
 		{
-			XmlDocument doc = AlwgPattern.FromPackage(package);
-			XmlElement e = doc.DocumentElement;
-			if (e == null || e.Name != "AlwgPattern")
+			XmlElement e = AlwgPattern.FromPackage(package, "AlwgPattern");
+			if (e == null)
 			{
 				return new AlwgPattern(null, null);
 			}

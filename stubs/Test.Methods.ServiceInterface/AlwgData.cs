@@ -44,12 +44,19 @@ namespace Agilent.B1500.Test.Methods.ServiceInterface
 
 		public object Export()
 		{
-			return AlwgPattern.ToPackage(Write());
+			return AlwgPattern.ToPackage("AlwgData", Write().DocumentElement);
 		}
 
 		public void Import(PackageTransporter package)
 		{
-			Read(AlwgPattern.FromPackage(package));
+			XmlElement root = AlwgPattern.FromPackage(package, "AlwgData");
+			if (root == null)
+			{
+				throw new PackageImportFailureException(package.SourcePath);
+			}
+			XmlDocument doc = new XmlDocument();
+			doc.AppendChild(doc.ImportNode(root, true));
+			Read(doc);
 		}
 
 		private XmlDocument Write()
@@ -90,10 +97,6 @@ namespace Agilent.B1500.Test.Methods.ServiceInterface
 		private void Read(XmlDocument doc)
 		{
 			XmlElement root = doc.DocumentElement;
-			if (root == null || root.Name != "AlwgData")
-			{
-				throw new PackageImportFailureException("The package holds no ALWG data.");
-			}
 			AlwgPatternList readPatterns = new AlwgPatternList();
 			foreach (XmlElement e in root.SelectNodes("Patterns/AlwgPattern"))
 			{
