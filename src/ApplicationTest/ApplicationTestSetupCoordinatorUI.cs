@@ -19,7 +19,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		private const string AllCategories = "(All)";
 		private readonly ListBox categoryList = new ListBox();
 		private readonly Splitter categorySplitter = new Splitter();
-		private readonly SplitContainer split = new SplitContainer();
+		private readonly Splitter librarySplitter = new Splitter();
 		private readonly ListView library = new ListView();
 		private readonly ImageList largeImages = new ImageList();
 		private readonly ImageList smallImages = new ImageList();
@@ -43,7 +43,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			largeImages.Images.Add(MakeIcon(32));
 			smallImages.ImageSize = new Size(16, 16);
 			smallImages.Images.Add(MakeIcon(16));
-			library.Dock = DockStyle.Fill;
+			library.Dock = DockStyle.Top;
+			library.Height = DefaultSplitterDistance;
 			library.LargeImageList = largeImages;
 			library.SmallImageList = smallImages;
 			library.View = View.LargeIcon;
@@ -66,12 +67,11 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 				}
 			};
 			editorHost.Dock = DockStyle.Fill;
-			split.Dock = DockStyle.Fill;
-			split.Orientation = Orientation.Horizontal;
-			split.Panel1.Controls.Add(library);
-			split.Panel2.Controls.Add(editorHost);
-			split.Panel2.Controls.Add(debugBox);
-			Controls.Add(split);
+			librarySplitter.Dock = DockStyle.Top;
+			Controls.Add(editorHost);
+			Controls.Add(debugBox);
+			Controls.Add(librarySplitter);
+			Controls.Add(library);
 			Controls.Add(categorySplitter);
 			Controls.Add(categoryList);
 			Name = "ApplicationTestSetupCoordinatorUI";
@@ -134,12 +134,12 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 
 		public int SplitterDistance
 		{
-			get { return split.SplitterDistance; }
+			get { return library.Height; }
 			set
 			{
 				if (value > 0)
 				{
-					split.SplitterDistance = value;
+					library.Height = value;
 				}
 			}
 		}
@@ -190,7 +190,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		{
 			categoryList.Visible = categoryChecked;
 			categorySplitter.Visible = categoryChecked;
-			split.Panel1Collapsed = !libraryChecked;
+			library.Visible = libraryChecked;
+			librarySplitter.Visible = libraryChecked;
 		}
 
 		public void LibraryVisible(bool categoryChecked, bool libraryChecked)
@@ -213,7 +214,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		public void FixedLayout(bool fixedLayout)
 		{
 			categorySplitter.Enabled = !fixedLayout;
-			split.IsSplitterFixed = fixedLayout;
+			librarySplitter.Enabled = !fixedLayout;
 		}
 
 		public void SetAccountMenu()

@@ -16,7 +16,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 	public class ApplicationTestSetupEditor : TestSetupEditor
 	{
 		private readonly IObjectGuiMediatorProvider[] editorProviders;
-		private readonly SplitContainer split = new SplitContainer();
+		private readonly Panel split = new Panel();
 		private readonly ListBox statementList = new ListBox();
 		private readonly Panel statementHost = new Panel();
 		private readonly object[] statements;
@@ -30,12 +30,11 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			SetValueFieldProviders(valueFieldProviders);
 			IEditableTestSetup editable = setup as IEditableTestSetup;
 			statements = editable != null && editable.Statements != null ? editable.Statements : new object[0];
-			split.Orientation = Orientation.Horizontal;
 			split.Dock = DockStyle.Fill;
-			split.SplitterDistance = 180;
-			Panel.Dock = DockStyle.Fill;
-			split.Panel1.Controls.Add(Panel);
-			SplitContainer lower = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 180 };
+			Panel.Dock = DockStyle.Top;
+			Panel.Height = 200;
+			Panel lower = new Panel { Dock = DockStyle.Fill };
+			Panel listPanel = new Panel { Dock = DockStyle.Left, Width = 240 };
 			statementList.Dock = DockStyle.Fill;
 			statementList.IntegralHeight = false;
 			statementList.Name = "statementList";
@@ -46,10 +45,14 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			statementList.SelectedIndexChanged += (s, e) => ShowStatement(statementList.SelectedIndex);
 			statementHost.Dock = DockStyle.Fill;
 			statementHost.AutoScroll = true;
-			lower.Panel1.Controls.Add(statementList);
-			lower.Panel1.Controls.Add(new Label { Text = "Statements", Dock = DockStyle.Top, Height = 18 });
-			lower.Panel2.Controls.Add(statementHost);
-			split.Panel2.Controls.Add(lower);
+			listPanel.Controls.Add(statementList);
+			listPanel.Controls.Add(new Label { Text = "Statements", Dock = DockStyle.Top, Height = 18 });
+			lower.Controls.Add(statementHost);
+			lower.Controls.Add(new Splitter { Dock = DockStyle.Left });
+			lower.Controls.Add(listPanel);
+			split.Controls.Add(lower);
+			split.Controls.Add(new Splitter { Dock = DockStyle.Top });
+			split.Controls.Add(Panel);
 			Refresh();
 		}
 
