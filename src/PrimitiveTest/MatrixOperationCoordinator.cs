@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
+using Agilent.B1500.GuiModels;
 using Agilent.B1500.Test.Bench.ServiceInterface;
 
 namespace Agilent.B1500.Test.Operation.PrimitiveTest
@@ -10,8 +11,9 @@ namespace Agilent.B1500.Test.Operation.PrimitiveTest
 	/// The switching matrix window: one row per input port with the output pin it is connected
 	/// to. Choosing a pin connects it at once; Open All opens every connection. When the window is
 	/// not operable (a run is going on) it only shows the connections. Closing the window hides it.
+	/// While the window is active, Open All is offered on the soft keys too.
 	/// </summary>
-	public class MatrixOperationCoordinator : IDisposable
+	public class MatrixOperationCoordinator : IDisposable, IItemizing, IMessaging
 	{
 		private const int PinCount = 48;
 		private const string OpenText = "Open";
@@ -20,6 +22,8 @@ namespace Agilent.B1500.Test.Operation.PrimitiveTest
 		private readonly DataGridView grid = new DataGridView();
 		private readonly Button openAllButton = new Button();
 		private readonly Label statusLabel = new Label();
+		private IItemizer itemizer;
+		private IMessenger messenger;
 		private bool operable = true;
 		private bool filling;
 
@@ -43,6 +47,13 @@ namespace Agilent.B1500.Test.Operation.PrimitiveTest
 				if (form.Visible)
 				{
 					Fill();
+				}
+			};
+			form.Activated += (s, e) =>
+			{
+				if (itemizer != null)
+				{
+					itemizer.Items = new object[] { openAllButton.Text };
 				}
 			};
 			grid.Dock = DockStyle.Fill;
@@ -96,8 +107,8 @@ namespace Agilent.B1500.Test.Operation.PrimitiveTest
 		}
 
 		/// <summary>
-		/// Connects an input (its index in the service's Connections) to a pin (0 opens it) and
-		/// shows the result.
+		/// Connects an input (its index in the service's Connections; the service counts inputs
+		/// from 1) to a pin (0 opens it) and shows the result. A refused connection is reported.
 		/// </summary>
 		public void Connect(int input, int pin)
 		{
@@ -105,7 +116,17 @@ namespace Agilent.B1500.Test.Operation.PrimitiveTest
 			{
 				return;
 			}
-			service.Connect(input, pin);
+			try
+			{
+				service.Connect(input + 1, pin);
+			}
+			catch (ArgumentOutOfRangeException e)
+			{
+				if (messenger != null)
+				{
+					messenger.Notify(e);
+				}
+			}
 			ShowConnections();
 		}
 
@@ -122,9 +143,35 @@ namespace Agilent.B1500.Test.Operation.PrimitiveTest
 			ShowConnections();
 		}
 
+		public void SetItemizer(IItemizer itemizer)
+		{
+			if (this.itemizer != null)
+			{
+				this.itemizer.ItemSelected -= Itemizer_ItemSelected;
+			}
+			this.itemizer = itemizer;
+			if (itemizer != null)
+			{
+				itemizer.ItemSelected += Itemizer_ItemSelected;
+			}
+		}
+
+		public void SetMessenger(IMessenger messenger)
+		{
+			this.messenger = messenger;
+		}
+
 		public void Dispose()
 		{
 			form.Dispose();
+		}
+
+		private void Itemizer_ItemSelected(object sender, EventArgs e)
+		{
+			if (Form.ActiveForm == form && itemizer.SelectedItems != null && Array.IndexOf(itemizer.SelectedItems, openAllButton.Text) >= 0)
+			{
+				OpenAll();
+			}
 		}
 
 		private void Fill()

@@ -1,6 +1,6 @@
 // Stand-in for Agilent.B1500.Profile.UserConfigurationDirectory: the folder of configuration shared by all users (ALWG pattern library, ...), inside the data folder.
 using System.IO;
-using Agilent.B1500.GuiModels.Applications.FileOp.Hints;
+using static Agilent.B1500.GuiModels.Applications.FileOp.Hints;
 
 namespace Agilent.B1500.Profile
 {

@@ -13,5 +13,11 @@ namespace Agilent.B1500.Test.Bench
 		public PrimitiveTestSetupFixture(IGraphPreferenceSetup preference) : base("Classic", TestProfile.Classic, preference)
 		{
 		}
+
+		/// <summary>Makes the working classic setup one of that kind of classic test.</summary>
+		public void SelectTestKind(string kind)
+		{
+			this.TestSetup.ChangeProfile(TestProfile.Find(kind));
+		}
 	}
 }

@@ -6,7 +6,7 @@ namespace Agilent.B1500.Test.Bench
 {
 	public class TestProfile : ITestProfile, IIconBearer
 	{
-		public static readonly TestProfile Classic = new TestProfile("I/V Sweep", Color.SteelBlue);
+		public static readonly TestProfile Classic = new TestProfile("IV Sweep", Color.SteelBlue);
 		public static readonly TestProfile Application = new TestProfile("Application Test", Color.SeaGreen);
 		public static readonly TestProfile Tracer = new TestProfile("Tracer Test", Color.DarkOrange);
 
@@ -26,6 +26,9 @@ namespace Agilent.B1500.Test.Bench
 		}
 
 		/// <summary>The profile of that name (one of the three kinds; Classic for an unknown name).</summary>
+		private static readonly System.Collections.Generic.Dictionary<string, TestProfile> classicKinds = new System.Collections.Generic.Dictionary<string, TestProfile>();
+
+		/// <summary>The profile of that name: the application or tracer test, or else a kind of classic test.</summary>
 		public static TestProfile Find(string name)
 		{
 			if (name == Application.Name)
@@ -36,7 +39,20 @@ namespace Agilent.B1500.Test.Bench
 			{
 				return Tracer;
 			}
-			return Classic;
+			if (string.IsNullOrEmpty(name) || name == Classic.Name)
+			{
+				return Classic;
+			}
+			lock (classicKinds)
+			{
+				TestProfile kind;
+				if (!classicKinds.TryGetValue(name, out kind))
+				{
+					kind = new TestProfile(name, Classic.color);
+					classicKinds.Add(name, kind);
+				}
+				return kind;
+			}
 		}
 
 		/// <summary>A 32x32 icon: an I-V curve in the kind's colour.</summary>

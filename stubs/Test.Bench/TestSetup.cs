@@ -13,7 +13,7 @@ namespace Agilent.B1500.Test.Bench
 	/// for several secondary values (Var2: a series resistance for the diode, an offset voltage
 	/// for the resistor).
 	/// </summary>
-	public class TestSetup : ITestSetup, ITestSetupProfile
+	public class TestSetup : ITestSetup, ITestSetupProfile, IEditableTestSetup
 	{
 		public const string ElementName = "TestSetup";
 
@@ -84,6 +84,76 @@ namespace Agilent.B1500.Test.Bench
 		{
 			this.Name = name;
 			this.OnChanged();
+		}
+
+		/// <summary>Makes the setup one of another kind of test.</summary>
+		public void ChangeProfile(TestProfile profile)
+		{
+			this.Profile = profile;
+			this.OnChanged();
+		}
+
+		/// <summary>The title as the setup pages edit it: the setup's name.</summary>
+		public string Title
+		{
+			get { return this.Name; }
+			set { this.Rename(value); }
+		}
+
+		/// <summary>The sweep values the setup pages edit; each change is reported through Changed.</summary>
+		public object[] Parameters
+		{
+			get
+			{
+				return new object[]
+				{
+					new Parameter(this, "Start", "V", () => this.Start, value => this.Start = value),
+					new Parameter(this, "Stop", "V", () => this.Stop, value => this.Stop = value),
+					new Parameter(this, "Points", string.Empty, () => this.Points, value => this.Points = Math.Max(1, (int)Math.Round(value))),
+					new Parameter(this, "Compliance", "A", () => this.Compliance, value => this.Compliance = value),
+					new Parameter(this, "Resistance", "Ohm", () => this.Resistance, value => this.Resistance = value),
+					new Parameter(this, "Var2 Start", "V", () => this.Var2Start, value => this.Var2Start = value),
+					new Parameter(this, "Var2 Step", "V", () => this.Var2Step, value => this.Var2Step = value),
+					new Parameter(this, "Var2 Points", string.Empty, () => this.Var2Points, value => this.Var2Points = Math.Max(1, (int)Math.Round(value))),
+				};
+			}
+		}
+
+		/// <summary>A classic setup has no statements.</summary>
+		public object[] Statements
+		{
+			get { return null; }
+		}
+
+		/// <summary>One sweep value of a setup, read and written through the setup.</summary>
+		private class Parameter : ITestSetupParameter
+		{
+			private readonly TestSetup owner;
+			private readonly Func<double> get;
+			private readonly Action<double> set;
+
+			public Parameter(TestSetup owner, string name, string unit, Func<double> get, Action<double> set)
+			{
+				this.owner = owner;
+				this.Name = name;
+				this.Unit = unit;
+				this.get = get;
+				this.set = set;
+			}
+
+			public string Name { get; private set; }
+
+			public string Unit { get; private set; }
+
+			public double Value
+			{
+				get { return this.get(); }
+				set
+				{
+					this.set(value);
+					this.owner.OnChanged();
+				}
+			}
 		}
 
 		/// <summary>Call after changing parameters, so that the fixture reports the change.</summary>
