@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Agilent.B1500.GuiModels;
+using Agilent.B1500.GuiModels.Applications;
+using Agilent.B1500.Test.Bench.ServiceInterface;
 
 namespace Agilent.B1500.Test.Operation
 {
@@ -35,6 +37,17 @@ namespace Agilent.B1500.Test.Operation
 		private readonly MenuItem tracerTestItem;
 
 		private readonly MenuItem optionMenu = new MenuItem("&Options");
+		private readonly MenuItem displayMenu = new MenuItem("&Display");
+		private readonly MenuItem resultEditorItem;
+		private readonly MenuItem[] layoutItems;
+
+		private readonly IndicatorLabel multiDisplayIndicator = new IndicatorLabel("Multi Display");
+		private readonly IndicatorLabel autoExportIndicator = new IndicatorLabel("Auto Export");
+		private readonly IndicatorLabel autoRecordIndicator = new IndicatorLabel("Auto Record");
+		private readonly ThermometerLabel thermometerIndicator = new ThermometerLabel();
+		private readonly ToolStripStatusLabel stateLabel = new ToolStripStatusLabel("Ready");
+
+		private TestOperationCoordinator coordinator;
 
 		private readonly MenuItem[] editItems;
 		private readonly MenuItem[] favoriteItems;
@@ -154,10 +167,102 @@ namespace Agilent.B1500.Test.Operation
 			viewMenu.MenuItems.Add("-");
 			Item(viewMenu, "Test Result &Properties...", delegate { Raise(DataPropertiesSelected); });
 
+			viewMenu.MenuItems.Add("-");
+			layoutItems = new MenuItem[] {
+				Item(viewMenu, "&Results", delegate(object sender, EventArgs e) { Toggle(sender).ResultsVisible(((MenuItem)sender).Checked); }),
+				Item(viewMenu, "R&un Controls", delegate(object sender, EventArgs e) { Toggle(sender).RunVisible(((MenuItem)sender).Checked); }),
+				Item(viewMenu, "My &Favorite", delegate(object sender, EventArgs e) { Toggle(sender).FavoriteVisible(((MenuItem)sender).Checked); }),
+				Item(viewMenu, "F&ixed Layout", delegate(object sender, EventArgs e) { Toggle(sender).FixedLayout(((MenuItem)sender).Checked, true); }) };
+			foreach (MenuItem item in layoutItems)
+				item.Checked = item != layoutItems[3];
+			Item(viewMenu, "&Default Layout", delegate { if (coordinator != null) coordinator.SetDefault(true); });
+			Item(viewMenu, "Test &Information...", delegate { if (coordinator != null) coordinator.ShowTestInformation(); });
+			Item(viewMenu, "Switching &Matrix...", delegate { if (coordinator != null) coordinator.ShowMatrixOperation(true); });
+
+			Item(displayMenu, "Show/Hide &Base Data Display", delegate { if (coordinator != null) coordinator.ShowBaseDataDisplay(); });
+			Item(displayMenu, "&Manage Data Displays...", delegate { if (coordinator != null) coordinator.ManageDataDisplay(); });
+			Item(displayMenu, "Data Display &Properties...", delegate { if (coordinator != null) coordinator.ChangeDataDisplayProperties(); });
+			Item(displayMenu, "M&ultiple Data Displays", delegate { if (coordinator != null) coordinator.ToggleMultiDisplayEnabled(); });
+			resultEditorItem = Item(displayMenu, "&Result Editor after Run", delegate(object sender, EventArgs e) { Toggle(sender).SetResultEditortVisible(((MenuItem)sender).Checked); });
+
 			Item(optionMenu, "&Text Export Settings...", delegate { Raise(TextExportSettingSelected); });
 			Item(optionMenu, "&Excel Export Settings...", delegate { Raise(ExcelExportSettingSelected); });
+			Item(optionMenu, "&Auto Export...", delegate { if (coordinator != null) coordinator.ShowAutoExportSetup(); });
+			Item(optionMenu, "Abort &Thermometer", delegate { if (coordinator != null) coordinator.AbortThermometer(); });
 
-			mainMenu.MenuItems.AddRange(new MenuItem[] { fileMenu, editMenu, viewMenu, measurementMenu, favoriteMenu, exportMenu, importMenu, optionMenu });
+			mainMenu.MenuItems.AddRange(new MenuItem[] { fileMenu, editMenu, viewMenu, measurementMenu, favoriteMenu, exportMenu, importMenu, displayMenu, optionMenu });
+
+			statusStrip.Items.AddRange(new ToolStripItem[] { stateLabel, multiDisplayIndicator, autoExportIndicator, autoRecordIndicator, thermometerIndicator });
+			thermometerIndicator.Click += delegate { if (coordinator != null) coordinator.ThermometerClicked(); };
+		}
+
+		/// <summary>
+		/// Places the execution toolbar and the test operation panel in the window.
+		/// </summary>
+		public void Host(TestExecutionToolbarUI toolbar, TestOperationUI gui)
+		{
+			gui.Dock = DockStyle.Fill;
+			toolbar.Dock = DockStyle.Top;
+			Controls.Add(gui);
+			Controls.Add(toolbar);
+			gui.BringToFront();
+		}
+
+		/// <summary>
+		/// Shows the soft keys of the itemizer the module fills.
+		/// </summary>
+		public void ShowSoftKeys(ItemizerBase itemizer)
+		{
+			SoftKeyPanel keys = new SoftKeyPanel();
+			keys.Itemizer = itemizer;
+			keys.Dock = DockStyle.Bottom;
+			Controls.Add(keys);
+			keys.SendToBack();
+			statusStrip.SendToBack();
+		}
+
+		/// <summary>
+		/// Joins the window's host commands (layout, displays, thermometer, toolbar tools) to the module.
+		/// </summary>
+		public void Attach(TestOperationCoordinator coordinator, TestExecutionToolbarUI toolbar)
+		{
+			this.coordinator = coordinator;
+			resultEditorItem.Checked = coordinator.GetResultEditortVisible();
+			toolbar.MatrixOperation += delegate { coordinator.ShowMatrixOperation(true); };
+			toolbar.GraphList += delegate { coordinator.ManageDataDisplay(); };
+			Resize += delegate { coordinator.UpdateWindowSize(); };
+		}
+
+		/// <summary>Shows the console's state in the status strip.</summary>
+		public void ShowState(string state)
+		{
+			stateLabel.Text = state;
+		}
+
+		/// <summary>Checks the result-editor item as the module's run options set it.</summary>
+		public void ShowResultEditorVisible(bool visible)
+		{
+			resultEditorItem.Checked = visible;
+		}
+
+		public IMultiDisplayIndicator MultiDisplayIndicator
+		{
+			get { return multiDisplayIndicator; }
+		}
+
+		public IAutoExportIndicator AutoExportIndicator
+		{
+			get { return autoExportIndicator; }
+		}
+
+		public IAutoRecordIndicator AutoRecordIndicator
+		{
+			get { return autoRecordIndicator; }
+		}
+
+		public IThermometerIndicator ThermometerIndicator
+		{
+			get { return thermometerIndicator; }
 		}
 
 		/// <summary>The Options menu, which the module's setup pages extend.</summary>
@@ -254,6 +359,14 @@ namespace Agilent.B1500.Test.Operation
 			return item;
 		}
 
+		/// <summary>Flips a check item and gives the coordinator to act on it.</summary>
+		private TestOperationCoordinator Toggle(object sender)
+		{
+			MenuItem item = (MenuItem)sender;
+			item.Checked = !item.Checked;
+			return coordinator;
+		}
+
 		private void Raise(EventHandler handler)
 		{
 			if (handler != null)
@@ -267,6 +380,39 @@ namespace Agilent.B1500.Test.Operation
 				if (dialog.ShowDialog(this) == DialogResult.OK && handler != null)
 					handler(this, new PathEventArgs(dialog.FileName));
 			}
+		}
+	}
+
+	/// <summary>
+	/// The thermometer's readings in the status strip; its Mode chooses which channels are shown.
+	/// </summary>
+	internal class ThermometerLabel : ToolStripStatusLabel, IThermometerIndicator
+	{
+		private bool applied;
+		private int mode;
+		private double t1;
+		private double t2;
+
+		public ThermometerLabel()
+		{
+			Text = "Thermometer off";
+		}
+
+		public bool Applied { get { return applied; } set { applied = value; Redraw(); } }
+		public int Mode { get { return mode; } set { mode = value % 3; Redraw(); } }
+		public double T1 { get { return t1; } set { t1 = value; Redraw(); } }
+		public double T2 { get { return t2; } set { t2 = value; Redraw(); } }
+
+		private void Redraw()
+		{
+			if (!applied)
+				Text = "Thermometer off";
+			else if (mode == 0)
+				Text = string.Format("T1 {0:F1} °C  T2 {1:F1} °C", t1, t2);
+			else if (mode == 1)
+				Text = string.Format("T1 {0:F1} °C", t1);
+			else
+				Text = string.Format("T2 {0:F1} °C", t2);
 		}
 	}
 

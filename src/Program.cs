@@ -1,22 +1,129 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
+using Agilent.B1500.DialogboxInterface.Operation;
+using Agilent.B1500.GuiModels;
+using Agilent.B1500.Profile;
+using Agilent.B1500.Test.Bench;
 
 namespace Agilent.B1500.Test.Operation
 {
-    /// <summary>
-    /// The program's start: opens the main window that hosts the test operation module.
-    /// </summary>
-    public static class Program
-    {
-        [STAThread]
-        public static void Main()
-        {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
-            using (MainWindow window = new MainWindow())
-            {
-                Application.Run(window);
-            }
-        }
-    }
+	/// <summary>
+	/// The program's start: creates the preference, the bench, the configuration, the execution
+	/// toolbar and the test operation panel on the main window, joins them through
+	/// TestOperationCoordinator and runs the main window.
+	/// </summary>
+	public static class Program
+	{
+		[STAThread]
+		public static void Main()
+		{
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+			using (Session session = Session.Start())
+			{
+				Application.Run(session.Window);
+			}
+		}
+	}
+
+	/// <summary>
+	/// One running module: the objects the start creates and joins, in the order the coordinator needs them.
+	/// </summary>
+	public sealed class Session : IDisposable
+	{
+		private Session()
+		{
+		}
+
+		public Preference Preference { get; private set; }
+		public TestBench Bench { get; private set; }
+		public MainWindow Window { get; private set; }
+		public TestOperationUI Gui { get; private set; }
+		public TestExecutionToolbarUI Toolbar { get; private set; }
+		public TestOperationCoordinator Coordinator { get; private set; }
+		public ItemizerBase Itemizer { get; private set; }
+
+		/// <summary>
+		/// Builds the whole module; the progress window shows the coordinator's start-up steps.
+		/// </summary>
+		public static Session Start()
+		{
+			Session session = new Session();
+			session.Preference = new Preference();
+			session.Bench = new TestBench();
+			ITestOperationConfiguration config = new AgB1500ATestOperationConfiguration();
+			using (ProgressIndicatorForm indicator = new ProgressIndicatorForm())
+			{
+				indicator.Text = "Starting";
+				indicator.Begin(0, TestOperationCoordinator.ProgressStepCount);
+				indicator.Show();
+				session.Toolbar = new TestExecutionToolbarUI();
+				session.Gui = new TestOperationUI();
+				session.Window = new MainWindow();
+				session.Window.Host(session.Toolbar, session.Gui);
+				session.Coordinator = new TestOperationCoordinator(session.Bench, session.Gui, config, indicator, true, session.Toolbar, session.Window, session.Preference);
+				indicator.End();
+			}
+			session.Join();
+			return session;
+		}
+
+		private void Join()
+		{
+			TestOperationCoordinator coordinator = Coordinator;
+			MainWindow window = Window;
+			Itemizer = new ItemizerBase();
+			coordinator.SetItemizer(Itemizer);
+			window.ShowSoftKeys(Itemizer);
+			coordinator.InitializeBaseMessageBox(new DialogboxServiceProvider());
+			coordinator.SetIndicator(window.MultiDisplayIndicator);
+			coordinator.SetIndicator(window.AutoExportIndicator);
+			coordinator.SetIndicator(window.AutoRecordIndicator);
+			coordinator.SetIndicator(window.ThermometerIndicator);
+			coordinator.SetOptionMenu(window.OptionMenu);
+
+			// Raised without a null check: the host grants the temporary unlock of the setup
+			// (the signed-in user decides) and takes the lock back.
+			coordinator.TemporaryUnlockRequest += delegate(object sender, EventArgs e)
+			{
+				CancelEventArgs request = e as CancelEventArgs;
+				if (request != null && !UserAccountControl.WriteAccess)
+					request.Cancel = true;
+			};
+			coordinator.LockAgainRequest += delegate { };
+
+			coordinator.StateChanged += delegate { window.BeginInvoke((MethodInvoker)delegate { window.ShowState(Bench.Console.State.ToString()); }); };
+			coordinator.RemoteOpStarted += delegate { window.Activate(); };
+			coordinator.EditorVisibleRequest += delegate { window.ShowResultEditorVisible(coordinator.GetResultEditortVisible()); };
+			coordinator.EditMenuChangeRequest += window.ChangeEditMenu;
+			coordinator.FavoriteMenuChangeRequest += window.ChangeFavoriteMenu;
+			coordinator.ExportMenuDefinitionChangeRequest += window.ChangeExportDefinitionMenu;
+			coordinator.ExportMenuDataChangeRequest += window.ChangeExportDataMenu;
+			coordinator.ImportMenuChangeRequest += window.ChangeImportMenu;
+			coordinator.NewOpenMenuChangeRequest += window.ChangeNewOpenMenu;
+			coordinator.RunMenuChangeRequest += window.ChangeRunMenu;
+			coordinator.ViewMenuChangeRequest += window.ChangeViewMenu;
+			coordinator.OHSViewLargeIconsRequest += delegate { coordinator.SetFavoriteIconSize(true); };
+			coordinator.OHSViewSmallIconsRequest += delegate { coordinator.SetFavoriteIconSize(false); };
+			coordinator.LibraryViewLargeIconsRequest += delegate { coordinator.SetLibraryIconSize(true); };
+			coordinator.LibraryViewSmallIconsRequest += delegate { coordinator.SetLibraryIconSize(false); };
+
+			window.ImportSetupRequested += delegate(object sender, PathEventArgs e) { coordinator.ImportWorkingTestSetup(e.Path); };
+			window.ExportSetupRequested += delegate(object sender, PathEventArgs e) { coordinator.ExportWorkingTestSetup(e.Path); };
+			window.Attach(coordinator, Toolbar);
+			window.FormClosed += delegate { Preference.Save(); };
+			coordinator.SetViewTest();
+		}
+
+		public void Dispose()
+		{
+			if (Coordinator != null)
+				Coordinator.Dispose();
+			if (Window != null)
+				Window.Dispose();
+			if (Bench != null)
+				Bench.Dispose();
+		}
+	}
 }

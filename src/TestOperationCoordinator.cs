@@ -152,10 +152,10 @@ namespace Agilent.B1500.Test.Operation
 
         /// <summary>
         /// Public count of progress steps for the startup indicator; the constructor calls
-        /// PerformStepEvents seven times, so adding or removing a loading stage should keep this
+        /// PerformStepEvents eight times, so adding or removing a loading stage should keep this
         /// value in step.
         /// </summary>
-        public const int ProgressStepCount = 7;
+        public const int ProgressStepCount = 8;
         /// <summary>
         /// Page size used by ShowTestResultEditor when it pulls all records; for example 600
         /// records arrive as 256, 256 and 88, and the next call returns an empty page, which ends

@@ -854,16 +854,19 @@ namespace Agilent.B1500.Test.Operation
 
     /// <summary>
     /// Renders the control's window into a bitmap of the same size through PrintWindow with flags
-    /// 0. The caller owns the bitmap and must dispose it.
+    /// 0, or through DrawToBitmap where PrintWindow fails. The caller owns the bitmap and must dispose it.
     /// </summary>
     public Bitmap CaptureControl(Control ctrl)
     {
       Bitmap control = new Bitmap(ctrl.Width, ctrl.Height);
       Graphics graphics = Graphics.FromImage((Image) control);
       IntPtr hdc = graphics.GetHdc();
-      TestOutputCoordinator.PrintWindow(ctrl.Handle, hdc, 0U);
+      bool printed = TestOutputCoordinator.PrintWindow(ctrl.Handle, hdc, 0U);
       graphics.ReleaseHdc(hdc);
       graphics.Dispose();
+      // Where the window cannot be printed, the control draws itself into the bitmap.
+      if (!printed)
+        ctrl.DrawToBitmap(control, new Rectangle(0, 0, control.Width, control.Height));
       return control;
     }
 

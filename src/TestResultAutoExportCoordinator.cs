@@ -71,7 +71,10 @@ namespace Agilent.B1500.Test.Operation
             onExport = new CancelEventHandler(Fallback);
 
             //check if Microsoft Office Excel installed in sys.
-            Type officeType = Type.GetTypeFromProgID("Excel.Application");
+            // Mono has no COM registry and throws here: Excel counts as not installed.
+            Type officeType = null;
+            try { officeType = Type.GetTypeFromProgID("Excel.Application"); }
+            catch (NotImplementedException) { }
             // When no Excel is registered, both Excel options are turned off in the setup and
             // their group is disabled, so they cannot be chosen.
             if (officeType == null)
