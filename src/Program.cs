@@ -114,6 +114,18 @@ namespace Agilent.B1500.Test.Operation
 			window.Attach(coordinator, Toolbar);
 			window.FormClosed += delegate { Preference.Save(); };
 			coordinator.SetViewTest();
+			// The areas' visibility is read back from the controls, so they are shown once the window is.
+			window.Shown += delegate
+			{
+				coordinator.ResultsVisible(true);
+				coordinator.RunVisible(true);
+				coordinator.FavoriteVisible(true);
+				Toolbar.WorkspaceNameText = "Test Operation";
+				Toolbar.RunControlVisible(true);
+				Toolbar.CounterVisible(true);
+				Toolbar.DeviceIDVisible(true);
+				Toolbar.RunAnimationVisible(true);
+			};
 		}
 
 		public void Dispose()
