@@ -1,7 +1,6 @@
 // Stand-in for Agilent.B1500.Test.Bench.BenchException: an error of the bench shown to the user.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Threading;
 using Agilent.B1500.Nls;
 using Agilent.B1500.Test.Bench.ServiceInterface;

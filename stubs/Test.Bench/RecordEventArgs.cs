@@ -1,7 +1,6 @@
 // Stand-in for Agilent.B1500.Test.Bench.RecordEventArgs: a record the console has made.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Threading;
 using Agilent.B1500.Nls;
 using Agilent.B1500.Test.Bench.ServiceInterface;

@@ -38,7 +38,7 @@ namespace Agilent.B1500.Test.Bench
 			this.ThermometerDevice = new Thermometer(TimeSpan.FromSeconds(2));
 			this.Options = new BenchOptions(new string[] { "Matrix", "Thermometer", "Tracer" });
 			this.AnalysisSuiteControl = new AnalysisSuiteControl();
-			this.AlwgPatternLibrary = CreateAlwgPatternLibrary();
+			this.AlwgPatternLibrary = new AlwgPatternList();
 			this.Load();
 		}
 
@@ -337,22 +337,6 @@ namespace Agilent.B1500.Test.Bench
 				setup.Stop = 1;
 				this.FixtureSet.TracerTest.Load(setup);
 			}
-		}
-
-		/// <summary>
-		/// The ALWG pattern library. Its type belongs to another library: the first class of this
-		/// assembly that implements IAlwgPatternList with a public parameterless constructor.
-		/// </summary>
-		private static IAlwgPatternList CreateAlwgPatternLibrary()
-		{
-			foreach (Type type in typeof(IAlwgPatternList).Assembly.GetTypes())
-			{
-				if (typeof(IAlwgPatternList).IsAssignableFrom(type) && type.IsClass && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
-				{
-					return (IAlwgPatternList)Activator.CreateInstance(type);
-				}
-			}
-			return null;
 		}
 	}
 }
