@@ -111,13 +111,24 @@ namespace Agilent.B1500.Test.Operation
 			}
 
 			thermoTrigger.Temp = new Descriptor(line[0]);
-			// double.Parse uses the current culture and throws on a non-numeric field.
-			thermoTrigger.Center = new QualifiedDouble(double.Parse(line[1]));
-			thermoTrigger.Radius = new QualifiedDouble(double.Parse(line[2]));
-			thermoTrigger.Delay = new QualifiedDouble(double.Parse(line[3]));
+			// Numbers are read in the invariant format the writer uses, else in the current culture;
+			// a non-numeric field throws.
+			thermoTrigger.Center = new QualifiedDouble(Parse(line[1]));
+			thermoTrigger.Radius = new QualifiedDouble(Parse(line[2]));
+			thermoTrigger.Delay = new QualifiedDouble(Parse(line[3]));
 			thermoTrigger.Action = new Descriptor(line[4]);
 
 			return true;
+		}
+
+		private static double Parse(string formatted)
+		{
+			double value;
+			if (new Parser().TryParse(formatted, out value) == false)
+			{
+				throw new FormatException();
+			}
+			return value;
 		}
 
 		private static readonly char[] separators = new char[] { '\t', ',' };

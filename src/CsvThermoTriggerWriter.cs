@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -76,14 +77,14 @@ namespace Agilent.B1500.Test.Operation
 				{
 					continue;
 				}
-				// Values are written through ToString, so number formatting follows those types
-				// and may need to match what the reader parses.
+				// Numbers are written in the invariant culture, so a decimal comma never meets the
+				// comma separator.
 				this.writer.WriteLine(
 					new StringBuilder()
 					.Append(thermoTrigger.Temp.ToString()).Append(this.separator)
-					.Append(thermoTrigger.Center.ToString()).Append(this.separator)
-					.Append(thermoTrigger.Radius.ToString()).Append(this.separator)
-					.Append(thermoTrigger.Delay.ToString()).Append(this.separator)
+					.Append(thermoTrigger.Center.Value.ToString("R", CultureInfo.InvariantCulture)).Append(this.separator)
+					.Append(thermoTrigger.Radius.Value.ToString("R", CultureInfo.InvariantCulture)).Append(this.separator)
+					.Append(thermoTrigger.Delay.Value.ToString("R", CultureInfo.InvariantCulture)).Append(this.separator)
 					.Append(thermoTrigger.Action.ToString())
 					.ToString());
 			}

@@ -238,5 +238,249 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Assert.Equal(!before, Field<MenuItem>(program.Window, "resultEditorItem").Checked);
 			}
 		}
-}
+
+		private static RepeatMeasurementSetupForm OpenRepeat(ProgramFixture program)
+		{
+			program.ClickMenu("Measurement", "Repeat");
+			return OpenForm<RepeatMeasurementSetupForm>();
+		}
+
+		[Fact]
+		public void RepeatStopsAtTheMaxCountAfterResettingTheCounter()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				TestBench bench = program.Session.Bench;
+				bench.Console.Iteration.Count = 7;
+				RepeatMeasurementSetupForm form = OpenRepeat(program);
+				Field<CheckBox>(form.StopConditionSetupUI, "counterReachCheckBox").Checked = true;
+				Type(Field<TextBox>(form.StopConditionSetupUI, "counterReachTextBox"), "3");
+				Field<CheckBox>(form.StopConditionSetupUI, "resetCounterCheckBox").Checked = true;
+				Field<Button>(form, "runButton").PerformClick();
+				Pump.Until(() => bench.Console.State == States.Running);
+				WaitStand(program);
+				Assert.Equal(3, bench.Records.Count);
+				Assert.Equal(3, bench.Console.Iteration.Count);
+				Pump.Until(() => Field<Button>(Execution(program), "repeatButton").Enabled);
+			}
+		}
+
+		[Fact]
+		public void BreakEndsAnEndlessRepeatAndHidesItsWindow()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				TestBench bench = program.Session.Bench;
+				RepeatMeasurementSetupForm form = OpenRepeat(program);
+				Field<CheckBox>(form.StopConditionSetupUI, "counterReachCheckBox").Checked = false;
+				Field<Button>(form, "runButton").PerformClick();
+				Pump.Until(() => bench.Records.Count >= 2);
+				Field<Button>(form, "cancelButton").PerformClick();
+				WaitStand(program);
+				Assert.False(form.Visible);
+				int count = bench.Records.Count;
+				Pump.Events();
+				Assert.Equal(count, bench.Records.Count);
+			}
+		}
+
+		[Fact]
+		public void RepeatRunsItsProceduresFillsTheDeviceIdAndStopsOnTheResponse()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				TestBench bench = program.Session.Bench;
+				string started = Path.Combine(program.DataFolder, "started.txt");
+				string pre = Script(program, "pre.sh", "echo WAFER-$1");
+				string post = Script(program, "post.sh", "exit 1");
+				string start = Script(program, "start.sh", "echo \"$@\" > " + started);
+				RepeatMeasurementSetupForm form = OpenRepeat(program);
+				Type(Field<TextBox>(form.ProceduresSetupUI, "startProcTextBox"), start);
+				Type(Field<TextBox>(form.ProceduresSetupUI, "startProcArgsTextBox"), "lot 9");
+				Type(Field<TextBox>(form.Procedures2SetupUI, "preProcTextBox"), pre);
+				Type(Field<TextBox>(form.Procedures2SetupUI, "preProcArgsTextBox"), "12");
+				Type(Field<TextBox>(form.Procedures2SetupUI, "postProcTextBox"), post);
+				Field<CheckBox>(form.ProceduresSetupUI, "fillInTargetCheckBox").Checked = true;
+				Field<CheckBox>(form.StopConditionSetupUI, "counterReachCheckBox").Checked = false;
+				Field<CheckBox>(form.StopConditionSetupUI, "iterationProcCheckBox").Checked = true;
+				Field<Button>(form, "runButton").PerformClick();
+				Pump.Until(() => bench.Console.State == States.Running);
+				WaitStand(program);
+				Assert.Equal(1, bench.Records.Count);
+				Assert.Equal("WAFER-12", bench.Records.GetRange(0, 1)[0].TestTarget);
+				Assert.Equal("lot 9", File.ReadAllText(started).Trim());
+				Pump.Until(() => Field<TextBox>(program.Session.Gui.TargetIdUI, "targetIdTextBox").Text == "WAFER-12");
+			}
+		}
+
+		private static string Script(ProgramFixture program, string name, string body)
+		{
+			string path = Path.Combine(program.DataFolder, name);
+			File.WriteAllText(path, "#!/bin/sh\n" + body + "\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + path).WaitForExit();
+			return path;
+		}
+
+		[Fact]
+		public void ThermometerIndicatorShowsReadingsCyclesItsModeAndGoesOffOnAbort()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ToolStripStatusLabel indicator = (ToolStripStatusLabel)program.Window.ThermometerIndicator;
+				Thermometer thermometer = program.Session.Bench.ThermometerDevice;
+				thermometer.Target = 30;
+				thermometer.Read();
+				Pump.Until(() => indicator.Text == "T1 30.0 °C  T2 30.0 °C");
+				program.Coordinator.ThermometerClicked();
+				Assert.Equal("T1 30.0 °C", indicator.Text);
+				program.ClickMenu("Option", "Abort Thermometer");
+				Pump.Until(() => indicator.Text == "Thermometer off");
+				Assert.False(thermometer.Enabled());
+			}
+		}
+
+		/// <summary>Fills the thermo trigger table through its window and presses OK.</summary>
+		private static void EditTriggers(RepeatMeasurementSetupForm form, params object[][] rows)
+		{
+			Field<TabControl>(form, "repeatMeasurementSetupTabControl").SelectedTab = Field<TabPage>(form, "optionsTab");
+			Pump.Events();
+			Field<Button>(form.ThermoTriggerSetupUI, "n1265AThermoTriggerSetupButton").PerformClick();
+			ThermoTriggerGrid grid = OpenForm<ThermoTriggerGrid>();
+			DataGridView table = Field<DataGridView>(grid, "grid");
+			table.Rows.Clear();
+			foreach (object[] row in rows)
+				table.Rows.Add(row);
+			Field<Button>(grid, "ok").PerformClick();
+			Pump.Events();
+		}
+
+		private static string Message()
+		{
+			MessageDialog shown = OpenForm<MessageDialog>();
+			string text = shown.Message;
+			shown.Clear();
+			return text;
+		}
+
+		[Fact]
+		public void ThermoTriggerRepeatIsRefusedWithoutTriggersOrARunningThermometer()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				TestBench bench = program.Session.Bench;
+				RepeatMeasurementSetupForm form = OpenRepeat(program);
+				Field<CheckBox>(form.ThermoTriggerSetupUI, "thermoTriggerCheckBox").Checked = true;
+				Assert.True(bench.Console.Iteration.WaiterEnabled);
+				Field<Button>(form, "runButton").PerformClick();
+				Assert.Contains("No thermo trigger is defined", Message());
+
+				EditTriggers(form, new object[] { "T2", "25", "1", "0", "MEASURE" });
+				program.ClickMenu("Option", "Abort Thermometer");
+				Field<Button>(form, "runButton").PerformClick();
+				Assert.Contains("thermometer is not running", Message());
+				Assert.Equal(States.Stand, bench.Console.State);
+				Assert.Equal(0, bench.Records.Count);
+				Assert.True(Field<Button>(form, "runButton").Enabled);
+			}
+		}
+
+		[Fact]
+		public void ThermoTriggerTableFromItsWindowPacesTheRepeat()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				TestBench bench = program.Session.Bench;
+				RepeatMeasurementSetupForm form = OpenRepeat(program);
+				Field<CheckBox>(form.StopConditionSetupUI, "counterReachCheckBox").Checked = false;
+				Field<CheckBox>(form.ThermoTriggerSetupUI, "thermoTriggerCheckBox").Checked = true;
+				EditTriggers(form,
+					new object[] { "T1", "25", "1", "0", "MEASURE" },
+					new object[] { "T1", "40", "1", "1", "MEASURE" },
+					new object[] { "T1", "40", "1", "0", "END" });
+				Assert.Equal(3, bench.Console.ThermoTriggerList.ThermoTriggers.Count);
+				Button setup = Field<Button>(form.ThermoTriggerSetupUI, "n1265AThermoTriggerSetupButton");
+				string idle = setup.Text;
+				Field<Button>(form, "runButton").PerformClick();
+				Pump.Until(() => setup.Text.StartsWith("Reached T1: 40", StringComparison.Ordinal));
+				WaitStand(program);
+				Assert.Equal(2, bench.Records.Count);
+				Assert.InRange(bench.ThermometerDevice.GetTemperature(1), 39, 41);
+				Pump.Until(() => setup.Text == idle);
+			}
+		}
+
+		/// <summary>Answers the file dialog the action opens with path.</summary>
+		private static void ChooseFile(Action action, string path)
+		{
+			Dialogs.Answer(action, dialog =>
+			{
+				ComboBox name = dialog.Controls.OfType<ComboBox>().Single(box => box.GetType() == typeof(ComboBox) && !box.Text.Contains("(*."));
+				name.Text = path;
+				dialog.Controls.OfType<Button>().Single(button => button.Text == "Open" || button.Text == "Save").PerformClick();
+			});
+			Pump.Events();
+		}
+
+		private static void ClickGrid(ThermoTriggerGrid grid, string text)
+		{
+			grid.Controls.OfType<Button>().Single(button => button.Text == text).PerformClick();
+		}
+
+		[Fact]
+		public void ThermoTriggerTableIsExportedAndImportedAsCsvAndXmlSpreadsheet()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				TestBench bench = program.Session.Bench;
+				RepeatMeasurementSetupForm form = OpenRepeat(program);
+				EditTriggers(form,
+					new object[] { "T1", "25.5", "0.5", "2", "MEASURE" },
+					new object[] { "T1-T2", "-3", "1", "0", "END" });
+				Field<Button>(form.ThermoTriggerSetupUI, "n1265AThermoTriggerSetupButton").PerformClick();
+				ThermoTriggerGrid grid = OpenForm<ThermoTriggerGrid>();
+				foreach (string name in new string[] { "table.csv", "table.xml" })
+				{
+					string path = Path.Combine(program.DataFolder, name);
+					ChooseFile(() => ClickGrid(grid, "Export..."), path);
+					Assert.True(File.Exists(path), name);
+					Field<DataGridView>(grid, "grid").Rows.Clear();
+					ChooseFile(() => ClickGrid(grid, "Import..."), path);
+					Assert.Equal(new string[] { "T1: 25.5 +-0.5, 2 s, MEASURE", "T1-T2: -3 +-1, 0 s, END" }, grid.Coordinator.ThermoTriggers.Select(trigger => trigger.ToString()).ToArray());
+				}
+				Assert.StartsWith("Temp,Center,Radius,Delay,Action", File.ReadAllText(Path.Combine(program.DataFolder, "table.csv")));
+			}
+		}
+
+		[Fact]
+		public void CsvThermoTriggersWrittenWithTabOrCommaReadBackInAnyCulture()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			try
+			{
+				foreach (string name in new string[] { "en-US", "de-DE" })
+				{
+					Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+					foreach (char separator in new char[] { CsvThermoTriggerTraits.Tab, CsvThermoTriggerTraits.Comma })
+					{
+						MemoryStream file = new MemoryStream();
+						using (CsvThermoTriggerWriter writer = new CsvThermoTriggerWriter(file, separator))
+							writer.Write(new System.Collections.Generic.List<ThermoTrigger> { new ThermoTrigger("T2", 125.25, 0.5, 30, "MEASURE") });
+						using (CsvThermoTriggerReader reader = new CsvThermoTriggerReader(new MemoryStream(file.ToArray())))
+						{
+							ThermoTrigger read = reader.Read().ThermoTriggers.Single();
+							Assert.Equal(new object[] { "T2", 125.25, 0.5, 30.0, "MEASURE" }, new object[] { read.Temp, read.CenterValue, read.RadiusValue, read.DelayValue, read.Action });
+						}
+					}
+				}
+
+				// A file with a field that is no number is refused.
+				using (CsvThermoTriggerReader reader = new CsvThermoTriggerReader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes("Temp,Center,Radius,Delay,Action\nT1,hot,1,0,END\n"))))
+					Assert.Throws<FormatException>(() => reader.Read());
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
+		}
+	}
 }
