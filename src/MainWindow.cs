@@ -230,6 +230,10 @@ namespace Agilent.B1500.Test.Operation
 			resultEditorItem.Checked = coordinator.GetResultEditortVisible();
 			toolbar.MatrixOperation += delegate { coordinator.ShowMatrixOperation(true); };
 			toolbar.GraphList += delegate { coordinator.ManageDataDisplay(); };
+			// The instrument's own dialogs answer these; the stand-in bench's simulated device has nothing to set in them.
+			toolbar.Calibration += delegate { MessageBox.Show(this, "The simulated device measures without offsets: there is nothing to calibrate or correct.", "Calibration", MessageBoxButtons.OK, MessageBoxIcon.Information); };
+			toolbar.Configuration += delegate { MessageBox.Show(this, "B1500A with the simulated device of the stand-in bench; switching matrix supported.", "Configuration", MessageBoxButtons.OK, MessageBoxIcon.Information); };
+			toolbar.Standby += delegate { MessageBox.Show(this, "The simulated device has no channel outputs to hold in standby between measurements.", "Standby", MessageBoxButtons.OK, MessageBoxIcon.Information); };
 			Resize += delegate { coordinator.UpdateWindowSize(); };
 		}
 

@@ -3599,9 +3599,12 @@ namespace Agilent.B1500.Test.Operation
 
         private void HandleThermoTriggerChanged(object sender, EventArgs e)
         {
-            // This expects repeatCoord to exist when the waiter state changes, which is the case
-            // only after a repeat measurement has been requested.
-            this.repeatCoord.SetThermoTrigger();
+            // repeatCoord exists only after a repeat measurement has been requested here; an
+            // iteration started on the bench by others has no window to show its trigger in.
+            if (this.repeatCoord != null)
+            {
+                this.repeatCoord.SetThermoTrigger();
+            }
         }
 
         /// <summary>

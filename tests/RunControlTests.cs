@@ -482,5 +482,129 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Thread.CurrentThread.CurrentCulture = culture;
 			}
 		}
-	}
+	
+		private static ToolStripItem ToolbarItem(ProgramFixture program, string name)
+		{
+			return Field<ToolStripItem>(program.Session.Toolbar, name);
+		}
+
+		[Fact]
+		public void DeviceIdFromThePanelOrTheToolbarIsStoredWithTheNextRecord()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				TextBox panel = Field<TextBox>(program.Session.Gui.TargetIdUI, "targetIdTextBox");
+				ToolStripTextBox toolbar = Field<ToolStripTextBox>(program.Session.Toolbar, "targetIdTextBox");
+				Type(panel, "W3-17");
+				Pump.Until(() => toolbar.Text == "W3-17");
+				program.RunSingle();
+
+				toolbar.Text = "W3-18";
+				Pump.Until(() => panel.Text == "W3-18");
+				ToolbarItem(program, "singleButton").PerformClick();
+				Pump.Until(() => program.Session.Bench.Records.Count == 2);
+				WaitStand(program);
+				Assert.Equal(new string[] { "W3-17", "W3-18" }, program.Session.Bench.Records.GetRange(0, 2).Select(record => record.TestTarget).OrderBy(id => id).ToArray());
+			}
+		}
+
+		[Fact]
+		public void ToolbarRunControlsRunAbortResetAndOpenTheRepeat()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				TestBench bench = program.Session.Bench;
+				ToolbarItem(program, "singleButton").PerformClick();
+				Pump.Until(() => bench.Records.Count == 1);
+				WaitStand(program);
+				ToolbarItem(program, "appendButton").PerformClick();
+				Pump.Until(() => bench.Records.Count == 2);
+				WaitStand(program);
+				Assert.Equal(2, bench.Console.Iteration.Count);
+
+				TimeSpan pointTime = BenchConsole.PointTime;
+				BenchConsole.PointTime = TimeSpan.FromMilliseconds(200);
+				try
+				{
+					ToolbarItem(program, "singleButton").PerformClick();
+					Pump.Until(() => ToolbarItem(program, "abortButton").Enabled && !ToolbarItem(program, "singleButton").Enabled);
+					ToolbarItem(program, "abortButton").PerformClick();
+					WaitStand(program);
+				}
+				finally
+				{
+					BenchConsole.PointTime = pointTime;
+				}
+				Assert.Equal(2, bench.Records.Count);
+
+				Pump.Until(() => ToolbarItem(program, "counterResetButton").Enabled);
+				ToolbarItem(program, "counterResetButton").PerformClick();
+				Assert.Equal(0, bench.Console.Iteration.Count);
+				ToolbarItem(program, "repeatButton").PerformClick();
+				Assert.True(OpenForm<RepeatMeasurementSetupForm>().Visible);
+			}
+		}
+
+		[Fact]
+		public void ToolbarAdministrationButtonsAreAnsweredByTheMainWindow()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				System.Collections.Generic.List<string> titles = new System.Collections.Generic.List<string>();
+				foreach (string name in new string[] { "correctionButton", "configButton", "standbyButton" })
+					Dialogs.Answer(() => ToolbarItem(program, name).PerformClick(), form => { titles.Add(form.Text); form.DialogResult = DialogResult.OK; });
+				Assert.Equal(new string[] { "Calibration", "Configuration", "Standby" }, titles.ToArray());
+
+				int open = Application.OpenForms.Count;
+				ToolbarItem(program, "matrixButton").PerformClick();
+				Pump.Until(() => Application.OpenForms.Count > open);
+			}
+		}
+
+		[Fact]
+		public void AnIterationStartedOnTheBenchBeforeAnyRepeatLeavesTheWindowWorking()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				TestBench bench = program.Session.Bench;
+				RecordingListener failures = new RecordingListener();
+				System.Diagnostics.Trace.Listeners.Add(failures);
+				try
+				{
+					bench.Console.Iteration.BreakingOnCount = true;
+					bench.Console.Iteration.MaxCount = 1;
+					bench.Console.StartIteration();
+					Pump.Until(() => bench.Records.Count == 1);
+					WaitStand(program);
+					Pump.Events();
+					Assert.DoesNotContain("NullReferenceException", failures.Text);
+				}
+				finally
+				{
+					System.Diagnostics.Trace.Listeners.Remove(failures);
+				}
+				Assert.True(OpenRepeat(program).Visible);
+			}
+		}
+
+		private sealed class RecordingListener : System.Diagnostics.TraceListener
+		{
+			private readonly System.Text.StringBuilder text = new System.Text.StringBuilder();
+
+			public string Text
+			{
+				get { lock (this.text) return this.text.ToString(); }
+			}
+
+			public override void Write(string message)
+			{
+				lock (this.text) this.text.Append(message);
+			}
+
+			public override void WriteLine(string message)
+			{
+				lock (this.text) this.text.AppendLine(message);
+			}
+		}
+}
 }
