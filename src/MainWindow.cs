@@ -37,6 +37,8 @@ namespace Agilent.B1500.Test.Operation
 		private readonly MenuItem tracerTestItem;
 
 		private readonly MenuItem optionMenu = new MenuItem("&Options");
+		// The module shows this one only while the Tracer Test page is the working setup.
+		private readonly MenuItem tracerOptionMenu = new MenuItem("T&racer");
 		private readonly MenuItem displayMenu = new MenuItem("&Display");
 		private readonly MenuItem resultEditorItem;
 		private readonly MenuItem[] layoutItems;
@@ -190,7 +192,7 @@ namespace Agilent.B1500.Test.Operation
 			Item(optionMenu, "&Auto Export...", delegate { if (coordinator != null) coordinator.ShowAutoExportSetup(); });
 			Item(optionMenu, "Abort &Thermometer", delegate { if (coordinator != null) coordinator.AbortThermometer(); });
 
-			mainMenu.MenuItems.AddRange(new MenuItem[] { fileMenu, editMenu, viewMenu, measurementMenu, favoriteMenu, exportMenu, importMenu, displayMenu, optionMenu });
+			mainMenu.MenuItems.AddRange(new MenuItem[] { fileMenu, editMenu, viewMenu, measurementMenu, favoriteMenu, exportMenu, importMenu, displayMenu, optionMenu, tracerOptionMenu });
 
 			statusStrip.Items.AddRange(new ToolStripItem[] { stateLabel, multiDisplayIndicator, autoExportIndicator, autoRecordIndicator, thermometerIndicator });
 			thermometerIndicator.Click += delegate { if (coordinator != null) coordinator.ThermometerClicked(); };
@@ -269,10 +271,10 @@ namespace Agilent.B1500.Test.Operation
 			get { return thermometerIndicator; }
 		}
 
-		/// <summary>The Options menu, which the module's setup pages extend.</summary>
+		/// <summary>The Tracer Test page's options menu, which the module fills and shows with that page.</summary>
 		public MenuItem OptionMenu
 		{
-			get { return optionMenu; }
+			get { return tracerOptionMenu; }
 		}
 
 		/// <summary>The status strip, where the module's indicators are shown.</summary>

@@ -223,6 +223,30 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
+		public void FreeRunHidesTheRepeatWindowAndRepeatsWithoutItUntilStopped()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				TestBench bench = program.Session.Bench;
+				RepeatMeasurementSetupForm form = OpenRepeat(program);
+				Dialogs.Answer(() => Execution(program).RunOption.ShowRunOptionDialog(), dialog =>
+				{
+					Field<CheckBox>(dialog.Controls.OfType<TestResultRecordControlUI>().Single(), "dataRecordCheckBox").Checked = false;
+					dialog.DialogResult = DialogResult.OK;
+				});
+				Assert.False(form.Visible);
+
+				program.ClickMenu("Measurement", "Repeat");
+				Pump.Until(() => bench.Console.Iteration.Count >= 2);
+				Assert.False(form.Visible);
+				program.ClickMenu("Measurement", "Stop");
+				WaitStand(program);
+				Assert.Equal(0, bench.Records.Count);
+				Assert.True(bench.FreeRun.TestDataSecured());
+			}
+		}
+
+		[Fact]
 		public void RunOptionDialogTurnsTheResultEditorOnForTheHost()
 		{
 			using (ProgramFixture program = new ProgramFixture())
@@ -333,6 +357,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Pump.Until(() => indicator.Text == "T1 30.0 °C  T2 30.0 °C");
 				program.Coordinator.ThermometerClicked();
 				Assert.Equal("T1 30.0 °C", indicator.Text);
+				Assert.True(program.Window.Menu.MenuItems.Cast<MenuItem>().Single(menu => menu.Text == "&Options").Visible);
 				program.ClickMenu("Option", "Abort Thermometer");
 				Pump.Until(() => indicator.Text == "Thermometer off");
 				Assert.False(thermometer.Enabled());
