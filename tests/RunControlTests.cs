@@ -119,6 +119,29 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
+		public void SetupPagesLockTheRunControlsForTestInformationAndDebugMode()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Button single = Field<Button>(Execution(program), "singleButton");
+				bool lockedWhileOpen = false;
+				Dialogs.Answer(() => program.ClickMenu("View", "Test Information"), form => { lockedWhileOpen = !single.Enabled; form.DialogResult = DialogResult.OK; });
+				Assert.True(lockedWhileOpen);
+				Assert.True(single.Enabled);
+
+				program.ClickMenu("View", "Application Test");
+				CheckBox debug = Field<CheckBox>(program.Session.Gui.SetupUI.AppliTestSetupUI, "debugBox");
+				debug.Checked = true;
+				Pump.Until(() => program.Session.Bench.Console.State == States.Debugging);
+				Assert.False(single.Enabled);
+				Assert.True(Field<Button>(Execution(program), "abortButton").Enabled);
+				debug.Checked = false;
+				WaitStand(program);
+				Pump.Until(() => single.Enabled);
+			}
+		}
+
+		[Fact]
 		public void CounterIsEditedInOneFieldShownInTheOtherAndReset()
 		{
 			using (ProgramFixture program = new ProgramFixture())
