@@ -37,6 +37,7 @@ namespace Agilent.B1500.Test.Operation
 		private readonly MenuItem tracerTestItem;
 
 		private readonly MenuItem optionMenu = new MenuItem("&Options");
+		private readonly MenuItem tracerOptionMenu = new MenuItem("T&racer");
 		private readonly MenuItem displayMenu = new MenuItem("&Display");
 		private readonly MenuItem resultEditorItem;
 		private readonly MenuItem[] layoutItems;
@@ -189,6 +190,13 @@ namespace Agilent.B1500.Test.Operation
 			Item(optionMenu, "&Excel Export Settings...", delegate { Raise(ExcelExportSettingSelected); });
 			Item(optionMenu, "&Auto Export...", delegate { if (coordinator != null) coordinator.ShowAutoExportSetup(); });
 			Item(optionMenu, "Abort &Thermometer", delegate { if (coordinator != null) coordinator.AbortThermometer(); });
+			// The module adds its tracer items here and shows them only while the tracer test is the working setup.
+			optionMenu.MenuItems.Add(tracerOptionMenu);
+
+			// An item that acts on a target the module hands over stays off until the module sends its state.
+			foreach (MenuItem[] items in new MenuItem[][] { editItems, favoriteItems, exportItems, importItems, runItems, newOpenItems })
+				foreach (MenuItem item in items)
+					item.Enabled = false;
 
 			mainMenu.MenuItems.AddRange(new MenuItem[] { fileMenu, editMenu, viewMenu, measurementMenu, favoriteMenu, exportMenu, importMenu, displayMenu, optionMenu });
 
@@ -265,10 +273,10 @@ namespace Agilent.B1500.Test.Operation
 			get { return thermometerIndicator; }
 		}
 
-		/// <summary>The Options menu, which the module's setup pages extend.</summary>
+		/// <summary>The Options menu's tracer items, which the module's setup pages fill and show.</summary>
 		public MenuItem OptionMenu
 		{
-			get { return optionMenu; }
+			get { return tracerOptionMenu; }
 		}
 
 		/// <summary>The status strip, where the module's indicators are shown.</summary>
@@ -297,7 +305,7 @@ namespace Agilent.B1500.Test.Operation
 		public bool AppTestChecked { get { return appTestItem.Checked; } set { appTestItem.Checked = value; } }
 		public bool ClassicTestChecked { get { return classicTestItem.Checked; } set { classicTestItem.Checked = value; } }
 		public bool QuickTestChecked { get { return quickTestItem.Checked; } set { quickTestItem.Checked = value; } }
-		public bool TracerTestChecked { get { return tracerTestItem.Checked; } set { tracerTestItem.Checked = value; } }
+		public bool TracerTestChecked { get { return tracerTestItem.Checked; } set { tracerTestItem.Checked = value; tracerOptionMenu.Visible = value; } }
 
 		#endregion
 
@@ -348,6 +356,7 @@ namespace Agilent.B1500.Test.Operation
 		public void ChangeViewMenu(int[] list)
 		{
 			MenuStateList.Apply(list, appTestItem, classicTestItem, quickTestItem, tracerTestItem);
+			tracerOptionMenu.Visible = tracerTestItem.Checked;
 		}
 
 		#endregion
@@ -377,6 +386,8 @@ namespace Agilent.B1500.Test.Operation
 		{
 			using (dialog)
 			{
+				// Start in the data folder: the dialog's default folder (the desktop) may not exist.
+				dialog.InitialDirectory = FileOp.Hints.UserDataDirectory.FullPath;
 				if (dialog.ShowDialog(this) == DialogResult.OK && handler != null)
 					handler(this, new PathEventArgs(dialog.FileName));
 			}

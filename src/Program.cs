@@ -112,6 +112,8 @@ namespace Agilent.B1500.Test.Operation
 			window.ImportSetupRequested += delegate(object sender, PathEventArgs e) { coordinator.ImportWorkingTestSetup(e.Path); };
 			window.ExportSetupRequested += delegate(object sender, PathEventArgs e) { coordinator.ExportWorkingTestSetup(e.Path); };
 			window.Attach(coordinator, Toolbar);
+			// The result list's column widths go into the preference, which is kept for the next start.
+			window.FormClosing += delegate { coordinator.UpdateWindowSize(); };
 			window.FormClosed += delegate { Preference.Save(); };
 			coordinator.SetViewTest();
 			// The areas' visibility is read back from the controls, so they are shown once the window is.
