@@ -32,6 +32,8 @@ namespace Agilent.B1500.Test.Operation
 	/// </summary>
 	public sealed class Session : IDisposable
 	{
+		private EventHandler accountChanged;
+
 		private Session()
 		{
 		}
@@ -111,6 +113,20 @@ namespace Agilent.B1500.Test.Operation
 
 			window.ImportSetupRequested += delegate(object sender, PathEventArgs e) { coordinator.ImportWorkingTestSetup(e.Path); };
 			window.ExportSetupRequested += delegate(object sender, PathEventArgs e) { coordinator.ExportWorkingTestSetup(e.Path); };
+			// When the signed-in user changes, the setup lock and the menu states follow the new rights.
+			accountChanged = delegate
+			{
+				MethodInvoker follow = delegate
+				{
+					coordinator.SyncToChanged();
+					coordinator.SetAccountMenu(new MenuStateList.UserAccountState());
+				};
+				if (window.InvokeRequired)
+					window.BeginInvoke(follow);
+				else
+					follow();
+			};
+			UserAccountControl.AccountChanged += accountChanged;
 			window.Attach(coordinator, Toolbar);
 			// The result list's column widths go into the preference, which is kept for the next start.
 			window.FormClosing += delegate { coordinator.UpdateWindowSize(); };
@@ -132,6 +148,8 @@ namespace Agilent.B1500.Test.Operation
 
 		public void Dispose()
 		{
+			if (accountChanged != null)
+				UserAccountControl.AccountChanged -= accountChanged;
 			if (Coordinator != null)
 				Coordinator.Dispose();
 			if (Window != null)

@@ -354,5 +354,85 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Assert.Equal(321, new Preference(file).UserPreferenceData.TestResult.Columns.Remarks.Width);
 			}
 		}
+
+		[Fact]
+		public void AResultExportedFromTheExportMenuIsImportedFromTheImportMenu()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "menus-" + Guid.NewGuid().ToString("N") + ".xtr");
+			try
+			{
+				using (ProgramFixture program = new ProgramFixture())
+				{
+					program.Session.Bench.TargetTag = "DUT-9";
+					RunAndSelect(program);
+					Dialogs.Answer(() => program.ClickMenu("Export", "As Test Result"), FileAnswer(file));
+					Pump.Until(() => File.Exists(file));
+				}
+				using (ProgramFixture program = new ProgramFixture())
+				{
+					ListView list = program.ResultList();
+					list.Focus();
+					Pump.Events();
+					Assert.True(Item(program, "Import", "Data").Enabled);
+					Dialogs.Answer(() => program.ClickMenu("Import", "Data"), FileAnswer(file));
+					Pump.Until(() => list.Items.Count == 1);
+					Assert.Contains("DUT-9", list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(cell => cell.Text));
+				}
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void TheViewMenuShowsTestInformationTheMatrixAndTheLayouts()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				string caption = null;
+				Dialogs.Answer(() => program.ClickMenu("View", "Test Information"), form => { caption = form.Text; form.DialogResult = DialogResult.OK; });
+				Assert.Equal("Test Information", caption);
+				program.ClickMenu("View", "Switching Matrix");
+				Assert.Contains(Application.OpenForms.Cast<Form>(), form => form.Text == "Switching Matrix" && form.Visible);
+
+				SplitContainer split = ProgramFixture.Field<SplitContainer>(program.Session.Gui, "testOperationSplitContainer");
+				program.ClickMenu("View", "Fixed Layout");
+				Assert.True(Item(program, "View", "Fixed Layout").Checked);
+				Assert.True(split.IsSplitterFixed);
+				program.ClickMenu("View", "Fixed Layout");
+				Assert.False(split.IsSplitterFixed);
+
+				int initial = program.Coordinator.GetTestOpSplitterDistance();
+				program.Coordinator.SetTestOpSplitterDistance(initial - 120);
+				Assert.Equal(initial - 120, program.Coordinator.GetTestOpSplitterDistance());
+				program.ClickMenu("View", "Default Layout");
+				Assert.NotEqual(initial - 120, program.Coordinator.GetTestOpSplitterDistance());
+			}
+		}
+
+		[Fact]
+		public void TheMenusFollowTheSignedInUsersRights()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				RunAndSelect(program);
+				ListView list = RunAndSelect(program);
+				Assert.True(Item(program, "Edit", "Delete").Enabled);
+				UserAccountControl.WriteAccess = false;
+				try
+				{
+					Pump.Events();
+					Assert.False(Item(program, "Edit", "Delete").Enabled);
+					Assert.True(Item(program, "Edit", "Select All").Enabled);
+				}
+				finally
+				{
+					UserAccountControl.WriteAccess = true;
+				}
+				Pump.Events();
+				Assert.True(Item(program, "Edit", "Delete").Enabled);
+			}
+		}
 	}
 }
