@@ -139,6 +139,8 @@ namespace Agilent.B1500.Test.Operation
 				coordinator.RunVisible(true);
 				coordinator.FavoriteVisible(true);
 				Toolbar.WorkspaceNameText = "Test Operation";
+				using (System.Drawing.Font bold = new System.Drawing.Font(window.Font, System.Drawing.FontStyle.Bold))
+					Toolbar.WorkspaceNameWidth = TextRenderer.MeasureText(Toolbar.WorkspaceNameText, bold).Width + 24;
 				Toolbar.RunControlVisible(true);
 				Toolbar.CounterVisible(true);
 				Toolbar.DeviceIDVisible(true);

@@ -332,11 +332,15 @@ namespace Agilent.B1500.Test.Operation.Tests
 		{
 			using (ProgramFixture program = new ProgramFixture())
 			{
+				ProgramFixture.Field<ToolStripItem>(program.Session.Toolbar, "targetIdTextBox").Text = "DUT-3";
+				Pump.Events();
+				Assert.Equal("DUT-3", program.Session.Bench.TargetTag);
 				ToolStripItem single = ProgramFixture.Field<ToolStripItem>(program.Session.Toolbar, "singleButton");
 				single.PerformClick();
 				Pump.Until(() => program.Session.Bench.Records.Count == 1 && program.Session.Bench.Console.State.ToString() == "Stand");
 				ToolStripItem counter = ProgramFixture.Field<ToolStripItem>(program.Session.Toolbar, "counterTextBox");
 				Pump.Until(() => counter.Text == "1");
+				Assert.Contains("DUT-3", program.ResultList().Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(cell => cell.Text));
 			}
 		}
 

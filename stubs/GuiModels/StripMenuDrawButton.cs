@@ -1,13 +1,15 @@
 // Stand-in for Agilent.B1500.GuiModels.StripMenuDrawButton: a tool strip button drawn with one background at rest and another while pressed.
 using System;
 using System.Drawing;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace Agilent.B1500.GuiModels
 {
 	/// <summary>
 	/// A tool strip button whose background is <see cref="NormalBackground"/>, and
-	/// <see cref="PressedBackground"/> while the mouse holds it down.
+	/// <see cref="PressedBackground"/> while the mouse holds it down. A button shown as an image whose
+	/// image is empty (one colour only, as a placeholder) shows its text instead, so it can be found.
 	/// </summary>
 	public class StripMenuDrawButton : ToolStripButton
 	{
@@ -64,6 +66,48 @@ namespace Agilent.B1500.GuiModels
 			this.pressed = false;
 			this.ShowBackground();
 			base.OnMouseLeave(e);
+		}
+
+		private static readonly ConditionalWeakTable<Image, object> blankImages = new ConditionalWeakTable<Image, object>();
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (this.DisplayStyle == ToolStripItemDisplayStyle.Image && !string.IsNullOrEmpty(this.Text) && IsBlank(this.Image))
+			{
+				TextRenderer.DrawText(e.Graphics, this.Text, this.Font, this.ContentRectangle,
+					this.Enabled ? this.ForeColor : SystemColors.GrayText,
+					TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+			}
+		}
+
+		/// <summary>True when there is no image, or every pixel of it has the same colour.</summary>
+		private static bool IsBlank(Image image)
+		{
+			if (image == null)
+			{
+				return true;
+			}
+			return (bool)blankImages.GetValue(image, key =>
+			{
+				Bitmap bitmap = key as Bitmap;
+				if (bitmap == null)
+				{
+					return false;
+				}
+				Color first = bitmap.GetPixel(0, 0);
+				for (int y = 0; y < bitmap.Height; y++)
+				{
+					for (int x = 0; x < bitmap.Width; x++)
+					{
+						if (bitmap.GetPixel(x, y) != first)
+						{
+							return false;
+						}
+					}
+				}
+				return true;
+			});
 		}
 
 		private void ShowBackground()
