@@ -18,6 +18,15 @@ namespace Agilent.B1500.GuiModels
 			this.coordinator.CommitWhileTyping();
 		}
 
+		/// <summary>
+		/// A box of fixed size (AutoSize off) keeps that size; Mono would measure the empty text and
+		/// lay the box out with no width at all.
+		/// </summary>
+		public override Size GetPreferredSize(Size constrainingSize)
+		{
+			return this.AutoSize ? base.GetPreferredSize(constrainingSize) : this.Size;
+		}
+
 		public IStringTextFieldCoordinator TargetIdCoordinator
 		{
 			get { return this.coordinator; }
