@@ -156,6 +156,9 @@ namespace Agilent.B1500.Test.Operation.Tests
 			using (ProgramFixture program = new ProgramFixture())
 			{
 				string file = Path.Combine(program.DataFolder, "working.xml");
+				// No page hands over a New/Open or a test-definition target: those items stay off.
+				Assert.False(Item(program, "File", "New").Enabled);
+				Assert.False(Item(program, "Export", "Test Setup").Enabled);
 				Retitle(program, "Exported IV");
 				Dialogs.Answer(() => program.ClickMenu("File", "Export Setup"), FileAnswer(file));
 				Pump.Until(() => File.Exists(file));
