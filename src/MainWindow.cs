@@ -191,8 +191,15 @@ namespace Agilent.B1500.Test.Operation
 			Item(optionMenu, "&Excel Export Settings...", delegate { Raise(ExcelExportSettingSelected); });
 			Item(optionMenu, "&Auto Export...", delegate { if (coordinator != null) coordinator.ShowAutoExportSetup(); });
 			Item(optionMenu, "Abort &Thermometer", delegate { if (coordinator != null) coordinator.AbortThermometer(); });
+			// The module adds its tracer items here and shows them only while the tracer test is the working setup.
+			optionMenu.MenuItems.Add(tracerOptionMenu);
 
-			mainMenu.MenuItems.AddRange(new MenuItem[] { fileMenu, editMenu, viewMenu, measurementMenu, favoriteMenu, exportMenu, importMenu, displayMenu, optionMenu, tracerOptionMenu });
+			// An item that acts on a target the module hands over stays off until the module sends its state.
+			foreach (MenuItem[] items in new MenuItem[][] { editItems, favoriteItems, exportItems, importItems, runItems, newOpenItems })
+				foreach (MenuItem item in items)
+					item.Enabled = false;
+
+			mainMenu.MenuItems.AddRange(new MenuItem[] { fileMenu, editMenu, viewMenu, measurementMenu, favoriteMenu, exportMenu, importMenu, displayMenu, optionMenu });
 
 			statusStrip.Items.AddRange(new ToolStripItem[] { stateLabel, multiDisplayIndicator, autoExportIndicator, autoRecordIndicator, thermometerIndicator });
 			thermometerIndicator.Click += delegate { if (coordinator != null) coordinator.ThermometerClicked(); };
@@ -232,10 +239,7 @@ namespace Agilent.B1500.Test.Operation
 			resultEditorItem.Checked = coordinator.GetResultEditortVisible();
 			toolbar.MatrixOperation += delegate { coordinator.ShowMatrixOperation(true); };
 			toolbar.GraphList += delegate { coordinator.ManageDataDisplay(); };
-			// The instrument's own dialogs answer these; the stand-in bench's simulated device has nothing to set in them.
-			toolbar.Calibration += delegate { MessageBox.Show(this, "The simulated device measures without offsets: there is nothing to calibrate or correct.", "Calibration", MessageBoxButtons.OK, MessageBoxIcon.Information); };
-			toolbar.Configuration += delegate { MessageBox.Show(this, "B1500A with the simulated device of the stand-in bench; switching matrix supported.", "Configuration", MessageBoxButtons.OK, MessageBoxIcon.Information); };
-			toolbar.Standby += delegate { MessageBox.Show(this, "The simulated device has no channel outputs to hold in standby between measurements.", "Standby", MessageBoxButtons.OK, MessageBoxIcon.Information); };
+			// Calibration, Configuration and Standby belong to the host program, which is not here.
 			Resize += delegate { coordinator.UpdateWindowSize(); };
 		}
 
@@ -271,7 +275,7 @@ namespace Agilent.B1500.Test.Operation
 			get { return thermometerIndicator; }
 		}
 
-		/// <summary>The Tracer Test page's options menu, which the module fills and shows with that page.</summary>
+		/// <summary>The Options menu's tracer items, which the module's setup pages fill and show.</summary>
 		public MenuItem OptionMenu
 		{
 			get { return tracerOptionMenu; }
@@ -303,7 +307,7 @@ namespace Agilent.B1500.Test.Operation
 		public bool AppTestChecked { get { return appTestItem.Checked; } set { appTestItem.Checked = value; } }
 		public bool ClassicTestChecked { get { return classicTestItem.Checked; } set { classicTestItem.Checked = value; } }
 		public bool QuickTestChecked { get { return quickTestItem.Checked; } set { quickTestItem.Checked = value; } }
-		public bool TracerTestChecked { get { return tracerTestItem.Checked; } set { tracerTestItem.Checked = value; } }
+		public bool TracerTestChecked { get { return tracerTestItem.Checked; } set { tracerTestItem.Checked = value; tracerOptionMenu.Visible = value; } }
 
 		#endregion
 
@@ -354,6 +358,7 @@ namespace Agilent.B1500.Test.Operation
 		public void ChangeViewMenu(int[] list)
 		{
 			MenuStateList.Apply(list, appTestItem, classicTestItem, quickTestItem, tracerTestItem);
+			tracerOptionMenu.Visible = tracerTestItem.Checked;
 		}
 
 		#endregion
@@ -383,6 +388,8 @@ namespace Agilent.B1500.Test.Operation
 		{
 			using (dialog)
 			{
+				// Start in the data folder: the dialog's default folder (the desktop) may not exist.
+				dialog.InitialDirectory = FileOp.Hints.UserDataDirectory.FullPath;
 				if (dialog.ShowDialog(this) == DialogResult.OK && handler != null)
 					handler(this, new PathEventArgs(dialog.FileName));
 			}

@@ -32,6 +32,8 @@ namespace Agilent.B1500.Test.Operation
 	/// </summary>
 	public sealed class Session : IDisposable
 	{
+		private EventHandler accountChanged;
+
 		private Session()
 		{
 		}
@@ -111,7 +113,23 @@ namespace Agilent.B1500.Test.Operation
 
 			window.ImportSetupRequested += delegate(object sender, PathEventArgs e) { coordinator.ImportWorkingTestSetup(e.Path); };
 			window.ExportSetupRequested += delegate(object sender, PathEventArgs e) { coordinator.ExportWorkingTestSetup(e.Path); };
+			// When the signed-in user changes, the setup lock and the menu states follow the new rights.
+			accountChanged = delegate
+			{
+				MethodInvoker follow = delegate
+				{
+					coordinator.SyncToChanged();
+					coordinator.SetAccountMenu(new MenuStateList.UserAccountState());
+				};
+				if (window.InvokeRequired)
+					window.BeginInvoke(follow);
+				else
+					follow();
+			};
+			UserAccountControl.AccountChanged += accountChanged;
 			window.Attach(coordinator, Toolbar);
+			// The result list's column widths go into the preference, which is kept for the next start.
+			window.FormClosing += delegate { coordinator.UpdateWindowSize(); };
 			window.FormClosed += delegate { Preference.Save(); };
 			coordinator.SetViewTest();
 			// The areas' visibility is read back from the controls, so they are shown once the window is.
@@ -121,6 +139,8 @@ namespace Agilent.B1500.Test.Operation
 				coordinator.RunVisible(true);
 				coordinator.FavoriteVisible(true);
 				Toolbar.WorkspaceNameText = "Test Operation";
+				using (System.Drawing.Font bold = new System.Drawing.Font(window.Font, System.Drawing.FontStyle.Bold))
+					Toolbar.WorkspaceNameWidth = TextRenderer.MeasureText(Toolbar.WorkspaceNameText, bold).Width + 24;
 				Toolbar.RunControlVisible(true);
 				Toolbar.CounterVisible(true);
 				Toolbar.DeviceIDVisible(true);
@@ -130,6 +150,8 @@ namespace Agilent.B1500.Test.Operation
 
 		public void Dispose()
 		{
+			if (accountChanged != null)
+				UserAccountControl.AccountChanged -= accountChanged;
 			if (Coordinator != null)
 				Coordinator.Dispose();
 			if (Window != null)

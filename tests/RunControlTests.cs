@@ -594,15 +594,10 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
-		public void ToolbarAdministrationButtonsAreAnsweredByTheMainWindow()
+		public void ToolbarMatrixButtonOpensTheSwitchingMatrixWindow()
 		{
 			using (ProgramFixture program = new ProgramFixture())
 			{
-				System.Collections.Generic.List<string> titles = new System.Collections.Generic.List<string>();
-				foreach (string name in new string[] { "correctionButton", "configButton", "standbyButton" })
-					Dialogs.Answer(() => ToolbarItem(program, name).PerformClick(), form => { titles.Add(form.Text); form.DialogResult = DialogResult.OK; });
-				Assert.Equal(new string[] { "Calibration", "Configuration", "Standby" }, titles.ToArray());
-
 				int open = Application.OpenForms.Count;
 				ToolbarItem(program, "matrixButton").PerformClick();
 				Pump.Until(() => Application.OpenForms.Count > open);
