@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Text;
 using System.Xml;
 using Agilent.B1500.Test.Products.ServiceInterface;
+using Agilent.B1500.Transport.CSVExport.ServiceInterface;
 
 namespace Agilent.B1500.Test.Bench
 {
@@ -172,6 +173,106 @@ namespace Agilent.B1500.Test.Bench
 				text.AppendLine();
 			}
 			return text.ToString();
+		}
+
+		/// <summary>
+		/// The record in the layout of the text export settings: the identification section, the
+		/// setup data section (the setup's values as TestParameter lines), the measurement data
+		/// section (dimensions, names, units) and the values row wise (one line per point) or
+		/// column wise (one line per variable), with the settings' delimiter and quotation.
+		/// Sections set to "do not save" or turned off are left out.
+		/// </summary>
+		public static string ToText(ITestRecord source, ICSVDataExportSettings settings)
+		{
+			string delimiter = settings.Delimiter == EDelimiter.Tab ? "\t" : settings.Delimiter == EDelimiter.Space ? " " : ",";
+			StringBuilder text = new StringBuilder();
+			Action<string, IEnumerable<string>> line = delegate(string tag, IEnumerable<string> cells)
+			{
+				text.Append(tag);
+				foreach (string cell in cells)
+				{
+					text.Append(delimiter).Append(Quote(cell ?? string.Empty, delimiter, settings.Quotation));
+				}
+				text.Append("\r\n");
+			};
+			if (settings.IdentificationSectionTurnOn && settings.IdentificationSectionSaveMode != ESaveMode.DoNotSave)
+			{
+				if (settings.IdentificationSetupTitle) line("SetupTitle", new string[] { source.LeafTestSetup });
+				if (settings.IdentificationTestDate) line("TestDate", new string[] { source.RecordTime.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) });
+				if (settings.IdentificationTestTime) line("TestTime", new string[] { source.RecordTime.ToString("HH:mm:ss", CultureInfo.InvariantCulture) });
+				if (settings.IdentificationDeviceID) line("DeviceID", new string[] { source.TestTarget });
+				if (settings.IdentificationCount) line("Count", new string[] { source.IterationIndex.ToString(CultureInfo.InvariantCulture) });
+				if (settings.IdentificationFlags) line("Flags", new string[] { source.Flag });
+				if (settings.IdentificationRemarks) line("Remarks", new string[] { source.Remarks });
+				if (settings.IdentificationParameters && settings.IsExportParameters) line("Parameters", new string[] { source.Parameters });
+			}
+			TestRecord record = source as TestRecord;
+			if (record == null)
+			{
+				return text.ToString();
+			}
+			if (settings.SetupDataSectionTurnOn && settings.SetupDataSectionSaveMode != ESaveMode.DoNotSave && settings.SetupDataSectionTestParameters && !string.IsNullOrEmpty(record.SetupXml))
+			{
+				XmlDocument setup = new XmlDocument();
+				setup.LoadXml(record.SetupXml);
+				foreach (XmlAttribute attribute in setup.DocumentElement.Attributes)
+				{
+					line("TestParameter", new string[] { attribute.Name, attribute.Value });
+				}
+			}
+			if (record.Data.Count == 0)
+			{
+				return text.ToString();
+			}
+			List<string> names = new List<string>();
+			List<string> units = new List<string>();
+			int rows = 0;
+			for (int i = 0; i < record.Data.Count; i++)
+			{
+				names.Add(record.Data[i].Key);
+				units.Add(i < record.Units.Count ? record.Units[i] : string.Empty);
+				rows = Math.Max(rows, record.Data[i].Value.Length);
+			}
+			if (settings.MeasurementDataSectionDimensions) line("Dimension1", new string[] { rows.ToString(CultureInfo.InvariantCulture) });
+			if (settings.DataValueOrientation == EOrientation.ColumnInMeasNo)
+			{
+				for (int i = 0; i < record.Data.Count; i++)
+				{
+					List<string> cells = new List<string>();
+					if (settings.MeasurementDataSectionDatanames) cells.Add(names[i]);
+					if (settings.MeasurementDataSectionDataUnits) cells.Add(units[i]);
+					foreach (double value in record.Data[i].Value)
+					{
+						cells.Add(value.ToString("G6", CultureInfo.InvariantCulture));
+					}
+					line("DataValue", cells);
+				}
+				return text.ToString();
+			}
+			if (settings.MeasurementDataSectionDatanames) line("DataName", names);
+			if (settings.MeasurementDataSectionDataUnits) line("DataUnit", units);
+			for (int row = 0; row < rows; row++)
+			{
+				List<string> cells = new List<string>();
+				foreach (KeyValuePair<string, double[]> variable in record.Data)
+				{
+					cells.Add(row < variable.Value.Length ? variable.Value[row].ToString("G6", CultureInfo.InvariantCulture) : string.Empty);
+				}
+				line("DataValue", cells);
+			}
+			return text.ToString();
+		}
+
+		/// <summary>A cell with the chosen quotation marks; unquoted cells that hold the delimiter or a line break get double quotes.</summary>
+		private static string Quote(string cell, string delimiter, EQuotation quotation)
+		{
+			double number;
+			if (quotation == EQuotation.NoQuote || double.TryParse(cell, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+			{
+				return cell.Contains(delimiter) || cell.IndexOfAny(new char[] { '\r', '\n' }) >= 0 ? "\"" + cell.Replace("\"", "\"\"") + "\"" : cell;
+			}
+			string mark = quotation == EQuotation.SingleQuote ? "'" : "\"";
+			return mark + cell.Replace(mark, mark + mark) + mark;
 		}
 
 		/// <summary>The records as an XML Spreadsheet 2003 document, one worksheet per record.</summary>

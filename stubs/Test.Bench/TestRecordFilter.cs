@@ -1,6 +1,5 @@
 // Stand-in for Agilent.B1500.Test.Bench.TestRecordFilter: the result list filter (deleted/kept records and field conditions).
 using System;
-using System.Reflection;
 using Agilent.B1500.Instrumentation.Models.Generic.Primitives;
 using Agilent.B1500.Test.Products.ServiceInterface;
 
@@ -135,25 +134,13 @@ namespace Agilent.B1500.Test.Bench
 			}
 			if (field == Names.ObjectNameDateFrom || field == Names.ObjectNameDateTo)
 			{
-				object range = At(this.RecordTimeRangeList, i);
-				object min = Member(range, "MinValue");
-				object max = Member(range, "MaxValue");
-				if (min is DateTime && record.RecordTime < (DateTime)min)
-				{
-					return false;
-				}
-				if (max is DateTime && (DateTime)max != DateTime.MinValue && record.RecordTime > (DateTime)max)
-				{
-					return false;
-				}
-				return true;
+				DateTimeRange range = At(this.RecordTimeRangeList, i);
+				return range == null || range.Contains(record.RecordTime);
 			}
 			if (field == Names.ObjectNameCount)
 			{
-				object range = At(this.IterationIndexRangeList, i);
-				object min = Member(range, "MinValue");
-				object max = Member(range, "MaxValue");
-				return (!(min is int) || record.IterationIndex >= (int)min) && (!(max is int) || record.IterationIndex <= (int)max);
+				IntRange range = At(this.IterationIndexRangeList, i);
+				return range == null || range.Contains(record.IterationIndex);
 			}
 			return true;
 		}
@@ -183,27 +170,7 @@ namespace Agilent.B1500.Test.Bench
 		/// <summary>The text of a pattern (its Value).</summary>
 		private static string PatternText(StringPattern pattern)
 		{
-			object value = Member(pattern, "Value");
-			return value != null ? value.ToString() : string.Empty;
-		}
-
-		/// <summary>
-		/// Reads a public property or field of a primitive (pattern or range). The primitives belong
-		/// to another library; they are read by name so that this filter does not fix their shape.
-		/// </summary>
-		private static object Member(object target, string name)
-		{
-			if (target == null)
-			{
-				return null;
-			}
-			PropertyInfo property = target.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
-			if (property != null)
-			{
-				return property.GetValue(target, null);
-			}
-			FieldInfo field = target.GetType().GetField(name, BindingFlags.Public | BindingFlags.Instance);
-			return field != null ? field.GetValue(target) : null;
+			return pattern != null && pattern.Value != null ? pattern.Value : string.Empty;
 		}
 	}
 }

@@ -9,6 +9,7 @@ using System.Xml;
 using Agilent.B1500.Analysis.Methods.ServiceInterface;
 using Agilent.B1500.Test.Products.ServiceInterface;
 using Agilent.B1500.Transport.ServiceInterface;
+using Agilent.B1500.Transport.CSVExport.ServiceInterface;
 
 namespace Agilent.B1500.Test.Bench
 {
@@ -267,13 +268,17 @@ namespace Agilent.B1500.Test.Bench
 			return transporter;
 		}
 
-		/// <summary>Writes the records one after the other as comma separated text.</summary>
+		/// <summary>The text export settings whose layout Export(records, path) writes (the recording setup's CSVSettings).</summary>
+		public ICSVDataExportSettings TextSettings { get; set; }
+
+		/// <summary>Writes the records one after the other in the layout of TextSettings (factory settings when none).</summary>
 		public void Export(ITestRecord[] records, string path)
 		{
+			ICSVDataExportSettings settings = this.TextSettings ?? new CSVDataExportSettings();
 			StringBuilder text = new StringBuilder();
 			foreach (ITestRecord record in records)
 			{
-				text.Append(RecordFiles.ToText(this.Resolve(record), ","));
+				text.Append(RecordFiles.ToText(this.Resolve(record), settings));
 			}
 			string directory = Path.GetDirectoryName(Path.GetFullPath(path));
 			Directory.CreateDirectory(directory);
