@@ -975,6 +975,12 @@ namespace Agilent.B1500.Test.Operation
 						item.Tag = tag;
 						pool[i] = item;
 					} else {
+						// The selected row is kept, so it stays selected, but its cells are taken
+						// from the new result (an edited flag, remarks or device ID shows).
+						ListViewItem fresh = GetDisplayItem(tag);
+						for ( int k = 0; k < fresh.SubItems.Count && k < pair.Item.SubItems.Count; ++k )
+							pair.Item.SubItems[k].Text = fresh.SubItems[k].Text;
+						pair.Item.Tag = tag;
 						pool[i] = pair.Item;
 					}
 				}

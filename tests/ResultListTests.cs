@@ -82,6 +82,27 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
+		/// <summary>Clicks (or double-clicks) the list's cell of row under header, as the mouse would.</summary>
+		private static void ClickCell(ListView list, int row, string header, bool twice = false)
+		{
+			ColumnHeader column = list.Columns.Cast<ColumnHeader>().First(c => c.Text == header);
+			System.Drawing.Rectangle bounds = list.Items[row].SubItems[column.Index].Bounds;
+			MouseEventArgs args = new MouseEventArgs(MouseButtons.Left, twice ? 2 : 1, bounds.X + 3, bounds.Y + bounds.Height / 2, 0);
+			Raise(list, "OnMouseDown", args);
+			Raise(list, twice ? "OnMouseDoubleClick" : "OnMouseClick", args);
+			Pump.Events();
+		}
+
+		private static void Raise(Control control, string method, EventArgs args)
+		{
+			control.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new Type[] { args.GetType() }, null).Invoke(control, new object[] { args });
+		}
+
+		private static TestRecord Record(ProgramFixture program, string device)
+		{
+			return program.Session.Bench.Heap.ToArray().Single(r => r.TestTarget == device);
+		}
+
 		[Fact]
 		public void EachRunPutsItsRecordOnTopOfTheList()
 		{
@@ -145,6 +166,201 @@ namespace Agilent.B1500.Test.Operation.Tests
 				TestRecord record = program.Session.Bench.Heap.ToArray()[0];
 				string first = record.Data[0].Key;
 				Assert.Contains(lines, l => l.StartsWith("DataValue\t\"" + first + "\"\t") && l.Split('\t').Length == 3 + record.Data[0].Value.Length);
+			}
+		}
+
+		[Fact]
+		public void FilterDialogKeepsTheResultsOfTheDeviceAndOrAddsAnother()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 3);
+				Dialogs.Answer(() => Menu(program, "menuFilterData").PerformClick(), form =>
+				{
+					TestResultFilterParamCollectionEditPane pane = ProgramFixture.Field<TestResultFilterParamCollectionEditPane>(form, "filterPane");
+					Button add = ProgramFixture.Field<Button>(pane, "button_Add");
+					add.PerformClick();
+					add.PerformClick();
+					ITestResultFilterParamEditorUIManipulator first = (ITestResultFilterParamEditorUIManipulator)pane.Editors[0];
+					first.ParamObject = "Device ID";
+					first.StrOperator = "Equal";
+					first.DeviceIdValue = "DUT-2";
+					ITestResultFilterParamEditorUIManipulator second = (ITestResultFilterParamEditorUIManipulator)pane.Editors[1];
+					second.AndOr = "OR";
+					second.ParamObject = "Device ID";
+					second.StrOperator = "Contains";
+					second.DeviceIdValue = "-3";
+					ProgramFixture.Field<Button>(form, "buttonOK").PerformClick();
+				});
+				Pump.Until(() => list.Items.Count == 2);
+				Assert.Equal(new[] { "DUT-3", "DUT-2" }, Column(list, "Device ID"));
+			}
+		}
+
+		[Fact]
+		public void FilterDialogRefusesACountThatIsNoNumberAndKeepsTheList()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 2);
+				bool stayedOpen = false;
+				Dialogs.Answer(() => Menu(program, "menuFilterData").PerformClick(), form =>
+				{
+					if (!(form is TestResultFilterForm))
+					{
+						form.DialogResult = DialogResult.OK;
+						return;
+					}
+					TestResultFilterParamCollectionEditPane pane = ProgramFixture.Field<TestResultFilterParamCollectionEditPane>(form, "filterPane");
+					if (pane.Editors.Count == 0)
+					{
+						ProgramFixture.Field<Button>(pane, "button_Add").PerformClick();
+						ITestResultFilterParamEditorUIManipulator row = (ITestResultFilterParamEditorUIManipulator)pane.Editors[0];
+						row.ParamObject = "Count";
+						row.MinCount = "x";
+						ProgramFixture.Field<Button>(form, "buttonOK").PerformClick();
+						stayedOpen = form.Visible;
+					}
+					form.DialogResult = DialogResult.Cancel;
+				});
+				Pump.Events();
+				Assert.True(stayedOpen);
+				Assert.Equal(2, list.Items.Count);
+			}
+		}
+
+		[Fact]
+		public void FlagAndRemarksDialogSavesBoth()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 1);
+				Select(list, 0);
+				Dialogs.Answer(() => Menu(program, "menuEditFlagRemarks").PerformClick(), form =>
+				{
+					TestResultEditor editor = ((TestResultEditorForm)form).ResultEditor;
+					editor.FlagEnabled = true;
+					editor.Flag = "#";
+					editor.RemarksEnabled = true;
+					editor.Remarks = "leaky gate";
+					editor.OkButton.PerformClick();
+				});
+				Pump.Until(() => Cell(list, 0, "Remarks") == "leaky gate");
+				Assert.Equal("#", Cell(list, 0, "Flag"));
+				Assert.Equal("#", Record(program, "DUT-1").Flag);
+				Assert.Equal("leaky gate", Record(program, "DUT-1").Remarks);
+			}
+		}
+
+		[Fact]
+		public void ClickingTheFlagCellCyclesTheFlag()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 1);
+				Select(list, 0);
+				ClickCell(list, 0, "Flag");
+				Pump.Until(() => Cell(list, 0, "Flag") == "!");
+				ClickCell(list, 0, "Flag");
+				Pump.Until(() => Cell(list, 0, "Flag") == "#");
+				Assert.Equal("#", Record(program, "DUT-1").Flag);
+			}
+		}
+
+		[Fact]
+		public void RemarksAndDeviceIdAreEditedInTheirCells()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 1);
+				Agilent.B1500.GuiModels.ListViewEditCoordinator edit = ProgramFixture.Field<Agilent.B1500.GuiModels.ListViewEditCoordinator>(program.Session.Gui.ResultListUI, "resultListViewEditCoord");
+				Select(list, 0);
+				ClickCell(list, 0, "Remarks");
+				edit.EditBoxControl.Text = "retest";
+				edit.EndEdit();
+				Pump.Until(() => Cell(list, 0, "Remarks") == "retest");
+				Select(list, 0);
+				ClickCell(list, 0, "Device ID");
+				edit.EditBoxControl.Text = "W2-D9";
+				edit.EndEdit();
+				Pump.Until(() => Cell(list, 0, "Device ID") == "W2-D9");
+				TestRecord record = program.Session.Bench.Heap.ToArray()[0];
+				Assert.Equal("retest", record.Remarks);
+				Assert.Equal("W2-D9", record.TestTarget);
+			}
+		}
+
+		[Fact]
+		public void ColumnClickSortsDescendingAndAgainAscending()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 3);
+				ColumnHeader device = list.Columns.Cast<ColumnHeader>().First(c => c.Text == "Device ID");
+				Raise(list, "OnColumnClick", new ColumnClickEventArgs(device.Index));
+				Pump.Events();
+				Assert.Equal(new[] { "DUT-3", "DUT-2", "DUT-1" }, Column(list, "Device ID"));
+				Raise(list, "OnColumnClick", new ColumnClickEventArgs(device.Index));
+				Pump.Events();
+				Assert.Equal(new[] { "DUT-1", "DUT-2", "DUT-3" }, Column(list, "Device ID"));
+			}
+		}
+
+		[Fact]
+		public void ExportedTestResultAndCompressedTestResultImportIntoAnotherSession()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "results-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			string raw = Path.Combine(folder, "one.xtr");
+			string zip = Path.Combine(folder, "two.ztr");
+			try
+			{
+				using (ProgramFixture program = new ProgramFixture())
+				{
+					ListView list = Run(program, 2);
+					Select(list, 1);
+					FileDialog(() => Menu(program, "menuExportAsTestResult").PerformClick(), raw);
+					Select(list, 0);
+					FileDialog(() => Menu(program, "menuExportAsCompressedTestResult").PerformClick(), zip);
+					Pump.Until(() => File.Exists(raw) && File.Exists(zip));
+					Assert.Contains("DUT-1", File.ReadAllText(raw));
+				}
+				using (ProgramFixture program = new ProgramFixture())
+				{
+					ListView list = program.ResultList();
+					FileDialog(() => Menu(program, "menuImportResult").PerformClick(), raw);
+					Pump.Until(() => list.Items.Count == 1);
+					FileDialog(() => Menu(program, "menuImportResult").PerformClick(), zip);
+					Pump.Until(() => list.Items.Count == 2);
+					Assert.Equal(new[] { "DUT-2", "DUT-1" }, Column(list, "Device ID"));
+					Assert.NotEmpty(Record(program, "DUT-2").Data);
+				}
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		[Fact]
+		public void CsvAndXmlSpreadsheetExportsHoldTheRecordsData()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 1);
+				Select(list, 0);
+				string csv = Path.Combine(program.DataFolder, "data.csv");
+				string xml = Path.Combine(program.DataFolder, "data.xml");
+				FileDialog(() => Menu(program, "menuExportAsCsv").PerformClick(), csv);
+				FileDialog(() => Menu(program, "menuExportAsXmlss").PerformClick(), xml);
+				Pump.Until(() => File.Exists(csv) && File.Exists(xml));
+				TestRecord record = Record(program, "DUT-1");
+				string value = record.Data[0].Value.Last().ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+				Assert.Contains("DUT-1", File.ReadAllText(csv));
+				Assert.Contains(record.Data[0].Key, File.ReadAllText(csv));
+				string sheet = File.ReadAllText(xml);
+				Assert.Contains("urn:schemas-microsoft-com:office:spreadsheet", sheet);
+				Assert.Contains("DUT-1", sheet);
 			}
 		}
 	}
