@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Agilent.B1500.Test.Bench;
 using Agilent.B1500.Test.Products.ServiceInterface;
 using Agilent.B1500.Transport.CSVExport.ServiceInterface;
+using Agilent.B1500.GuiModels;
 using Xunit;
 
 namespace Agilent.B1500.Test.Operation.Tests
@@ -361,6 +362,121 @@ namespace Agilent.B1500.Test.Operation.Tests
 				string sheet = File.ReadAllText(xml);
 				Assert.Contains("urn:schemas-microsoft-com:office:spreadsheet", sheet);
 				Assert.Contains("DUT-1", sheet);
+			}
+		}
+
+		[Fact]
+		public void FolderExportWritesEachSelectedResultInTheChosenFormat()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 2);
+				Select(list, 0, 1);
+				string folder = Path.Combine(program.DataFolder, "exported");
+				Dialogs.Answer(() => Menu(program, "menuExportToFolder").PerformClick(), form =>
+				{
+					TestResultFolderExportForm export = form as TestResultFolderExportForm;
+					if (export == null || !export.Visible)
+						return;
+					export.ExportPathName = folder;
+					export.SaveDataChecked = true;
+					export.CsvFormatSelected = true;
+					export.SaveImageChecked = false;
+					export.SaveExcelChecked = false;
+					ProgramFixture.Field<Button>(export, "buttonOK").PerformClick();
+				});
+				Pump.Until(() => Directory.Exists(folder) && Directory.GetFiles(folder, "*.csv").Length == 2);
+				string[] csv = Directory.GetFiles(folder, "*.csv").Select(File.ReadAllText).ToArray();
+				Assert.Contains(csv, text => text.Contains("DUT-1"));
+				Assert.Contains(csv, text => text.Contains("DUT-2"));
+				Assert.Equal(string.Empty, program.Session.Bench.Recording.ExportPath);
+			}
+		}
+
+		[Fact]
+		public void MyFormatExportTransformsTheResultThroughTheUsersXslt()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 1);
+				Select(list, 0);
+				string xslt = Path.Combine(program.DataFolder, "mine.xsl");
+				File.WriteAllText(xslt, "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\"><xsl:output method=\"text\"/>"
+					+ "<xsl:template match=\"/\"><xsl:for-each select=\"//TestRecord\">device=<xsl:value-of select=\"@TestTarget\"/></xsl:for-each></xsl:template></xsl:stylesheet>");
+				string output = Path.Combine(program.DataFolder, "mine.txt");
+				bool started = false;
+				int waits = 0;
+				Dialogs.Answer(() => Menu(program, "menuExportUsingXslt").PerformClick(), form =>
+				{
+					TestResultCustomExportForm custom = form as TestResultCustomExportForm;
+					if (custom != null)
+					{
+						// Still open long after Export As... was clicked: the export was refused.
+						if (started && ++waits > 50)
+							custom.Hide();
+						if (started)
+							return;
+						started = true;
+						custom.XsltPath = xslt;
+						custom.Extension = "txt";
+						Button export = ProgramFixture.Field<Button>(custom, "exportButton");
+						custom.BeginInvoke(new Action(export.PerformClick));
+						return;
+					}
+					ComboBox name = Controls(form).OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
+					Button save = Controls(form).OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "Save");
+					if (name != null && save != null)
+					{
+						name.Text = output;
+						save.PerformClick();
+					}
+				});
+				Pump.Until(() => File.Exists(output));
+				Assert.Equal("device=DUT-1", File.ReadAllText(output).Trim());
+				Assert.Equal(xslt, program.Session.Bench.Recording.CustomExporter.XsltPath);
+			}
+		}
+
+		[Fact]
+		public void ExportButtonWritesTheSelectedResultWithTheAutoExportSettings()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 2);
+				string folder = Path.Combine(program.DataFolder, "auto");
+				program.Session.Bench.Recording.ExportPath = folder;
+				program.Session.Bench.Recording.RawExporter.Enabled = true;
+				Select(list, 1);
+				Dialogs.Answer(() => ProgramFixture.Field<Control>(program.Session.Gui.ResultListUI, "exportButton").GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ProgramFixture.Field<Control>(program.Session.Gui.ResultListUI, "exportButton"), new object[] { EventArgs.Empty }), form => { });
+				Pump.Until(() => Directory.Exists(folder) && Directory.GetFiles(folder, "*.xtr").Length == 1);
+				string text = File.ReadAllText(Directory.GetFiles(folder, "*.xtr")[0]);
+				Assert.Contains("DUT-1", text);
+				Assert.DoesNotContain("DUT-2", text);
+			}
+		}
+
+		[Fact]
+		public void SettingsLimitTheKeptAndTheViewableResults()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 3);
+				Dialogs.Answer(() => Menu(program, "menuCustomize").PerformClick(), form =>
+				{
+					if (!(form is TestResultSettingsForm) || !form.Visible)
+						return;
+					TextBoxNumericField grace = ProgramFixture.Field<TextBoxNumericField>(form, "graceTextBox");
+					TextBoxNumericField frame = ProgramFixture.Field<TextBoxNumericField>(form, "frameSizeTextBox");
+					grace.Text = "2";
+					Raise(grace, "OnLeave", EventArgs.Empty);
+					frame.Text = "1";
+					Raise(frame, "OnLeave", EventArgs.Empty);
+					form.Close();
+				});
+				Pump.Until(() => list.Items.Count == 1);
+				Assert.Equal(new[] { "DUT-3", "DUT-2" }, program.Session.Bench.Heap.ToArray().Select(r => r.TestTarget));
+				Assert.Equal(2, program.Session.Bench.Heap.Grace);
+				Assert.Equal(1, program.Session.Bench.Heap.FrameSize);
 			}
 		}
 	}
