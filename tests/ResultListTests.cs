@@ -479,5 +479,101 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Assert.Equal(1, program.Session.Bench.Heap.FrameSize);
 			}
 		}
+
+		[Fact]
+		public void DisplayDataShowsTheSelectedResultInADataDisplay()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 2);
+				Guid key = Record(program, "DUT-1").Key;
+				Func<bool> shown = () => Application.OpenForms.OfType<Agilent.B1500.Analysis.Operation.DataDisplayForm>().Any(form => form.Visible
+					&& ProgramFixture.Field<Agilent.B1500.Analysis.Operation.DataDisplay>(form, "display").Suites.Any(suite => suite.StoreKey == key));
+				Assert.False(shown());
+				Select(list, 1);
+				Menu(program, "menuDisplayResult").PerformClick();
+				Pump.Until(shown);
+			}
+		}
+
+		[Fact]
+		public void RecallPutsTheResultsSetupBackButIsRefusedDuringAnExcelExport()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 1);
+				TestSetupFixture working = program.Session.Bench.FixtureSet.WorkingFixture;
+				int points = working.TestSetup.Points;
+				working.TestSetup.Points = points + 7;
+				Select(list, 0);
+				System.Reflection.FieldInfo exports = typeof(Agilent.B1500.Analysis.Operation.ExcelExportManager).GetField("processCount", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+				exports.SetValue(null, 1);
+				string refusal = null;
+				try
+				{
+					Dialogs.Answer(() => Menu(program, "menuRecallResult").PerformClick(), form => { refusal = form.Text; form.DialogResult = DialogResult.OK; });
+				}
+				finally
+				{
+					exports.SetValue(null, 0);
+				}
+				Assert.Equal("Recall Result", refusal);
+				Assert.Equal(points + 7, program.Session.Bench.FixtureSet.WorkingFixture.TestSetup.Points);
+
+				Select(list, 0);
+				Dialogs.Answer(() => Menu(program, "menuRecallResult").PerformClick(), DialogResult.OK);
+				Pump.Until(() => program.Session.Bench.FixtureSet.WorkingFixture.TestSetup.Points == points);
+			}
+		}
+
+		[Fact]
+		public void TheListHandleExpandsAndShrinksTheListArea()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Control ui = (Control)program.Session.Gui.ResultListUI;
+				int height = ui.Height;
+				ProgramFixture.Field<Control>(ui, "testResultListHandle").GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ProgramFixture.Field<Control>(ui, "testResultListHandle"), new object[] { EventArgs.Empty });
+				Pump.Events();
+				Assert.True(ui.Height > height + 100, ui.Height + " after " + height);
+				ProgramFixture.Field<Control>(ui, "testResultListHandle").GetType().GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ProgramFixture.Field<Control>(ui, "testResultListHandle"), new object[] { EventArgs.Empty });
+				Pump.Events();
+				Assert.True(ui.Height < height + 100, ui.Height + " after " + height);
+			}
+		}
+
+		[Fact]
+		public void DeletingMoreThanAHundredResultsMarksEachOnceInChunks()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Run(program, 1);
+				string path = Path.Combine(program.DataFolder, "many.xtr");
+				using (Agilent.B1500.Transport.ServiceInterface.PackageTransporter package = program.Session.Bench.Heap.Export(program.Session.Bench.Heap.ToArray()))
+				{
+					System.Xml.XmlElement first = (System.Xml.XmlElement)package.Root.GetElementsByTagName("TestRecord")[0];
+					package.Root.RemoveChild(first);
+					for (int i = 0; i < 150; i++)
+					{
+						System.Xml.XmlElement copy = (System.Xml.XmlElement)first.CloneNode(true);
+						copy.SetAttribute("Key", Guid.NewGuid().ToString());
+						copy.SetAttribute("TestTarget", "N" + i);
+						package.Root.AppendChild(copy);
+					}
+					package.StoreTo(path);
+				}
+				ListView list = program.ResultList();
+				FileDialog(() => Menu(program, "menuImportResult").PerformClick(), path);
+				Pump.Until(() => list.Items.Count == 151);
+				Select(list, Enumerable.Range(0, 151).Where(row => Cell(list, row, "Device ID").StartsWith("N")).ToArray());
+				Dialogs.Answer(() => Menu(program, "menuDeleteResult").PerformClick(), DialogResult.OK);
+				Pump.Until(() => list.Items.Count == 1);
+				TestRecord[] deleted = program.Session.Bench.Heap.ToArray().Where(r => r.TestTarget.StartsWith("N")).ToArray();
+				Assert.Equal(150, deleted.Length);
+				Assert.All(deleted, r => Assert.False(r.Preserved));
+				Assert.Equal(150, deleted.Select(r => r.DeleteTime).Distinct().Count());
+				Assert.Equal("DUT-1", Cell(list, 0, "Device ID"));
+			}
+		}
 	}
 }
