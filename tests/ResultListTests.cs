@@ -575,5 +575,47 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Assert.Equal("DUT-1", Cell(list, 0, "Device ID"));
 			}
 		}
+
+		[Fact]
+		public void DoubleClickingASetupNameCellOpensThePreview()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 1);
+				Select(list, 0);
+				ClickCell(list, 0, "Setup Name", true);
+				Pump.Until(() => Application.OpenForms.OfType<DisplayPreviewForm>().Any(form => form.Visible));
+			}
+		}
+
+		[Fact]
+		public void PropertiesShowTheSelectedResultsDialog()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 2);
+				Select(list, 0, 1);
+				Dialogs.Answer(() => Menu(program, "menuResultProperties").PerformClick(), DialogResult.OK);
+				Pump.Until(() => Application.OpenForms.OfType<PropertyDialog>().Any(form => form.Visible));
+			}
+		}
+
+		[Fact]
+		public void ColumnPreferenceHidesAnUncheckedColumn()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 1);
+				Assert.Contains(list.Columns.Cast<ColumnHeader>(), c => c.Text == "Remarks");
+				Dialogs.Answer(() => Menu(program, "menuColumns").PerformClick(), form =>
+				{
+					Controls(form).OfType<CheckBox>().Single(box => box.Name == "checkBox_Remarks").Checked = false;
+					Controls(form).OfType<Button>().Single(button => button.Name == "okButton").PerformClick();
+				});
+				Pump.Events();
+				Assert.DoesNotContain(list.Columns.Cast<ColumnHeader>(), c => c.Text == "Remarks");
+				Assert.Contains(list.Columns.Cast<ColumnHeader>(), c => c.Text == "Device ID");
+			}
+		}
 	}
 }
