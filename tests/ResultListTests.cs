@@ -99,6 +99,20 @@ namespace Agilent.B1500.Test.Operation.Tests
 			control.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new Type[] { args.GetType() }, null).Invoke(control, new object[] { args });
 		}
 
+		/// <summary>Answers the first modal window (the confirmation) with result; the progress window that may follow closes itself.</summary>
+		private static void Confirm(Action action, DialogResult result)
+		{
+			bool answered = false;
+			Dialogs.Answer(action, form =>
+			{
+				if (!answered)
+				{
+					answered = true;
+					form.DialogResult = result;
+				}
+			});
+		}
+
 		private static TestRecord Record(ProgramFixture program, string device)
 		{
 			return program.Session.Bench.Heap.ToArray().Single(r => r.TestTarget == device);
@@ -121,7 +135,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 			{
 				ListView list = Run(program, 2);
 				Select(list, 0);
-				Dialogs.Answer(() => Menu(program, "menuDeleteResult").PerformClick(), DialogResult.OK);
+				Confirm(() => Menu(program, "menuDeleteResult").PerformClick(), DialogResult.OK);
 				Pump.Until(() => list.Items.Count == 1);
 				Assert.Equal(new[] { "DUT-1" }, Column(list, "Device ID"));
 				Assert.False(program.Session.Bench.Heap.ToArray().Single(r => r.TestTarget == "DUT-2").Preserved);
@@ -139,7 +153,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 			{
 				ListView list = Run(program, 1);
 				Select(list, 0);
-				Dialogs.Answer(() => Menu(program, "menuDeleteResult").PerformClick(), DialogResult.Cancel);
+				Confirm(() => Menu(program, "menuDeleteResult").PerformClick(), DialogResult.Cancel);
 				Pump.Events();
 				Assert.Single(list.Items.Cast<ListViewItem>());
 				Assert.True(program.Session.Bench.Heap.ToArray()[0].Preserved);
@@ -566,7 +580,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 				FileDialog(() => Menu(program, "menuImportResult").PerformClick(), path);
 				Pump.Until(() => list.Items.Count == 151);
 				Select(list, Enumerable.Range(0, 151).Where(row => Cell(list, row, "Device ID").StartsWith("N")).ToArray());
-				Dialogs.Answer(() => Menu(program, "menuDeleteResult").PerformClick(), DialogResult.OK);
+				Confirm(() => Menu(program, "menuDeleteResult").PerformClick(), DialogResult.OK);
 				Pump.Until(() => list.Items.Count == 1);
 				TestRecord[] deleted = program.Session.Bench.Heap.ToArray().Where(r => r.TestTarget.StartsWith("N")).ToArray();
 				Assert.Equal(150, deleted.Length);
