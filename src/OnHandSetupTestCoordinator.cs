@@ -82,6 +82,8 @@ namespace Agilent.B1500.Test.Operation
                 quickTestCoord_PresetGroupChanged;
             quickTestCoord.OrganizationDialogRequested +=
                 OrganizationDialogRequested;
+            quickTestCoord.MoveAndCopyDialogRequested +=
+                OrganizationDialogRequested;
 
             // The organizer editor is created lazily, on the first organizer request, and then
             // kept for reuse until disposal.
@@ -244,6 +246,8 @@ namespace Agilent.B1500.Test.Operation
                 quickTestCoord.PresetGroupChanged -=
                     quickTestCoord_PresetGroupChanged;
                 quickTestCoord.OrganizationDialogRequested -=
+                    OrganizationDialogRequested;
+                quickTestCoord.MoveAndCopyDialogRequested -=
                     OrganizationDialogRequested;
 
                 // The editor exists only if the organizer was opened at least once.

@@ -213,6 +213,9 @@ namespace Agilent.B1500.Test.Operation
         public void MoveListItem(int from, int to)
         {
             ListViewItem item = (ListViewItem)this.quickTestListView.Items[from].Clone();
+            // Mono's Clone does not copy the sub-item tags that hold the flag and recording state.
+            for (int i = 0; i < item.SubItems.Count; i++)
+                item.SubItems[i].Tag = this.quickTestListView.Items[from].SubItems[i].Tag;
             this.quickTestListView.BeginUpdate();
             this.quickTestListView.Items.RemoveAt(from);
             this.quickTestListView.Items.Insert(to, item);
@@ -429,6 +432,8 @@ namespace Agilent.B1500.Test.Operation
             this.moveUpRequested = new EventHandler(Fallback);
             this.moveDownRequested = new EventHandler(Fallback);
             this.moveAndCopyRequested = new EventHandler(Fallback);
+            // Move/Copy... follows Delete in the list's menu and opens the organizer's move and copy dialog.
+            this.quickTestMenu.MenuItems.Add(this.menuDelete.Index + 1, new MenuItem("&Move/Copy...", new EventHandler(this.menuMoveAndCopy_Click)));
             this.renameRequested = new LabelEditEventHandler(Fallback);
             this.countEditRequested = new LabelEditEventHandler(Fallback);
             this.duplicateRequested = new EventHandler(Fallback);
@@ -932,6 +937,16 @@ namespace Agilent.B1500.Test.Operation
                     {
                         Cursor.Current = cursor;
                     }
+                }
+            }
+        }
+        private void menuMoveAndCopy_Click(object sender, EventArgs e)
+        {
+            using (var autoUnlocker = new AutoUnlockerHandler(this.temporaryUnlock, this.lockAgain, this, EventArgs.Empty))
+            {
+                if (autoUnlocker.Unlocked)
+                {
+                    this.moveAndCopyRequested(this, EventArgs.Empty);
                 }
             }
         }

@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Agilent.B1500.GuiModels;
+using Agilent.B1500.Test.Bench;
+using Agilent.B1500.Test.Methods.ServiceInterface;
+using Agilent.B1500.Test.Products.ServiceInterface;
+using Xunit;
+
+namespace Agilent.B1500.Test.Operation.Tests
+{
+	/// <summary>
+	/// The Quick Test page: the items of the effective preset group, stored as favorites through
+	/// the program, edited and run from the page.
+	/// </summary>
+	public class QuickTestTests
+	{
+		[Fact]
+		public void ExcludingItemsCountsSubjectedAndSingleAndRepeatNeedOne()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta", "Gamma"))
+			{
+				Select(program, 0);
+				Click(Ui<CheckBox>(program, "flagCheckBox"));
+				Assert.False(Sequence(program)[0].Subjected);
+				Assert.Equal(2, Sequence(program).CountSubjected());
+				Assert.True(program.Window.SingleEnabled && program.Window.RepeatEnabled);
+
+				Select(program, 0, 1, 2);
+				Click(Ui<CheckBox>(program, "flagCheckBox"));
+				Assert.Equal(3, Sequence(program).CountSubjected());
+				Click(Ui<CheckBox>(program, "flagCheckBox"));
+				Assert.Equal(0, Sequence(program).CountSubjected());
+				Assert.False(program.Window.SingleEnabled || program.Window.RepeatEnabled);
+			}
+		}
+
+		[Fact]
+		public void SingleOnTheQuickPageRunsTheSubjectedItemsAndRecordsOnlyThoseWithRecordingOn()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta", "Gamma"))
+			{
+				Select(program, 0);
+				Click(Ui<CheckBox>(program, "flagCheckBox"));
+				Select(program, 1);
+				Click(Ui<CheckBox>(program, "recordingCheckBox"));
+				Assert.False(Sequence(program)[1].Recording);
+
+				program.ClickMenu("Measurement", "Single");
+				Pump.Until(() => program.Session.Bench.Console.State.ToString() == "Stand" && program.Session.Bench.Records.Count == 1);
+				Assert.Equal(new[] { "Gamma" }, RecordNames(program));
+			}
+		}
+
+		[Fact]
+		public void MoveUpAndDownReorderTheGroupAndStopAtItsEnds()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta", "Gamma"))
+			{
+				Select(program, 2);
+				Click(Ui<Button>(program, "moveUpButton"));
+				Assert.Equal(new[] { "Alpha", "Gamma", "Beta" }, Names(program));
+				Assert.Equal(Names(program), ListNames(program));
+
+				Select(program, 2);
+				Click(Ui<Button>(program, "moveDownButton"));
+				Select(program, 0);
+				Click(Ui<Button>(program, "moveUpButton"));
+				Assert.Equal(new[] { "Alpha", "Gamma", "Beta" }, Names(program));
+			}
+		}
+
+		[Fact]
+		public void EditingTheRepeatCountRunsTheItemThatOftenAndNonNumbersAreRefused()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta"))
+			{
+				Edit(program, 0, "editRepeatButton", "3");
+				Assert.Equal(3, Sequence(program)[0].TestRepeatCount);
+				Edit(program, 1, "editRepeatButton", "x");
+				Assert.Equal(1, Sequence(program)[1].TestRepeatCount);
+
+				program.ClickMenu("Measurement", "Single");
+				Pump.Until(() => program.Session.Bench.Console.State.ToString() == "Stand" && program.Session.Bench.Records.Count == 4);
+				Assert.Equal(3, RecordNames(program).Count(name => name == "Alpha"));
+			}
+		}
+
+		[Fact]
+		public void DuplicateAddsACopyAndDeleteRemovesTheSelectedItemsOnlyWhenConfirmed()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta", "Gamma"))
+			{
+				Select(program, 0);
+				Click(Ui<Button>(program, "duplicateButton"));
+				Pump.Until(() => QuickList(program).Items.Count == 4);
+				Assert.Equal(4, Sequence(program).Count);
+				Assert.StartsWith("Alpha", Names(program)[1]);
+
+				Select(program, 0, 2);
+				Dialogs.Answer(() => Click(Ui<Button>(program, "deleteButton")), DialogResult.Cancel);
+				Assert.Equal(4, Sequence(program).Count);
+				Dialogs.Answer(() => Click(Ui<Button>(program, "deleteButton")), DialogResult.OK);
+				Pump.Until(() => QuickList(program).Items.Count == 2);
+				Assert.Equal(new[] { Names(program)[0], "Gamma" }, Names(program));
+				Assert.DoesNotContain("Beta", Names(program));
+			}
+		}
+
+		[Fact]
+		public void RecallPutsTheItemIntoTheWorkingSetup()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta"))
+			{
+				Select(program, 0);
+				Click(Ui<Button>(program, "recallButton"));
+				Assert.Equal("Alpha", program.Session.Bench.Fixtures.Working.Setup.Profile.Name);
+			}
+		}
+
+		[Fact]
+		public void ASoftKeyRunsOnlyItsItem()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta"))
+			{
+				QuickList(program).Focus();
+				Pump.Events();
+				Button key = Descendants(program.Window).OfType<Button>().First(button => button.Text == "Beta");
+				Click(key);
+				Pump.Until(() => program.Session.Bench.Console.State.ToString() == "Stand" && program.Session.Bench.Records.Count == 1);
+				Assert.Equal(new[] { "Beta" }, RecordNames(program));
+			}
+		}
+
+		[Fact]
+		public void SelectAllSelectsEveryItem()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta"))
+			{
+				Click(Ui<Button>(program, "selectAllButton"));
+				Assert.Equal(2, QuickList(program).SelectedItems.Count);
+			}
+		}
+
+		[Fact]
+		public void DragAndDropMovesTheItemToTheRowItIsDroppedOn()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta", "Gamma"))
+			{
+				ListView list = QuickList(program);
+				Select(program, 0);
+				Pump.Until(() => list.AllowDrop);
+				System.Drawing.Rectangle target = list.Items[2].Bounds;
+				System.Drawing.Point at = list.PointToScreen(new System.Drawing.Point(target.Left + 5, target.Top + target.Height / 2));
+				DragEventArgs drop = new DragEventArgs(new DataObject(list.Items[0]), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
+				typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { drop });
+				Pump.Events();
+				Assert.Equal(new[] { "Beta", "Gamma", "Alpha" }, Names(program));
+				Assert.Equal(Names(program), ListNames(program));
+			}
+		}
+
+		[Fact]
+		public void OrganizeAndMoveCopyOpenTheOrganizer()
+		{
+			using (ProgramFixture program = Start("Alpha"))
+			{
+				List<string> opened = new List<string>();
+				Action<Form> close = form => { opened.Add(form.Name); form.Close(); };
+				Dialogs.Answer(() => GroupMenu(program, "menuOrganize").PerformClick(), close);
+				ContextMenu menu = Ui<ContextMenu>(program, "quickTestMenu");
+				MenuItem moveCopy = menu.MenuItems.Cast<MenuItem>().First(item => item.Text == "&Move/Copy...");
+				Select(program, 0);
+				Dialogs.Answer(() => moveCopy.PerformClick(), close);
+				Assert.Equal(new[] { "OnHandSetupOrganaizeForm", "OnHandSetupOrganaizeForm" }, opened);
+			}
+		}
+
+		private static MenuItem GroupMenu(ProgramFixture program, string name)
+		{
+			return ProgramFixture.Field<MenuItem>(program.Session.Gui.SetupUI.QuickTestSetupUI.GroupName, name);
+		}
+
+		// ---- helpers
+
+		private static ProgramFixture Start(params string[] titles)
+		{
+			ProgramFixture program = new ProgramFixture();
+			foreach (string title in titles)
+			{
+				TextBox box = Descendants(program.Window).OfType<TextBox>().First(t => t.Name == "titleBox" && t.Visible);
+				box.Text = title;
+				program.ClickMenu("File", "Save Setup to My Favorite");
+			}
+			program.ClickMenu("View", "Quick Test");
+			Pump.Until(() => QuickList(program).Items.Count == titles.Length);
+			return program;
+		}
+
+		private static ITestSetupSequence Sequence(ProgramFixture program)
+		{
+			return program.Session.Bench.OnhandSetups.EffectiveList.Sequence;
+		}
+
+		private static string[] Names(ProgramFixture program)
+		{
+			return Sequence(program).ToArray().Select(item => item.Key).ToArray();
+		}
+
+		private static string[] ListNames(ProgramFixture program)
+		{
+			return QuickList(program).Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray();
+		}
+
+		private static string[] RecordNames(ProgramFixture program)
+		{
+			return program.Session.Bench.Heap.ToArray().Select(record => record.LeafTestSetup).ToArray();
+		}
+
+		private static ListView QuickList(ProgramFixture program)
+		{
+			return Ui<ListView>(program, "quickTestListView");
+		}
+
+		private static T Ui<T>(ProgramFixture program, string name)
+		{
+			return ProgramFixture.Field<T>(program.Session.Gui.SetupUI.QuickTestSetupUI, name);
+		}
+
+		private static void Select(ProgramFixture program, params int[] indices)
+		{
+			ListView list = QuickList(program);
+			list.Focus();
+			foreach (ListViewItem item in list.Items)
+				item.Selected = indices.Contains(item.Index);
+			Pump.Events();
+		}
+
+		/// <summary>Selects the item, clicks the button that opens the cell editor, types the text and presses Enter.</summary>
+		private static void Edit(ProgramFixture program, int index, string button, string text)
+		{
+			Select(program, index);
+			Ui<Button>(program, button).PerformClick();
+			Pump.Events();
+			ListViewEditCoordinator editor = Ui<ListViewEditCoordinator>(program, "listViewEditCoord");
+			editor.EditBoxControl.Text = text;
+			editor.EndEdit();
+			Pump.Events();
+		}
+
+		private static void Click(Control control)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+			Pump.Events();
+		}
+
+		private static IEnumerable<Control> Descendants(Control root)
+		{
+			foreach (Control child in root.Controls)
+			{
+				yield return child;
+				foreach (Control grand in Descendants(child))
+					yield return grand;
+			}
+		}
+	}
+}
