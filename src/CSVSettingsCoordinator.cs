@@ -110,8 +110,6 @@ namespace Agilent.B1500.Test.Operation
                 excelForm = new ExcelSettings(settings, bLockedState, preference);
                 excelForm.SetItemizer(itemizer);
 
-                // excelForm is not reached by ApplyLocking, so lock changes made while this dialog
-                // is open do not affect it.
                 if (System.Windows.Forms.DialogResult.OK == excelForm.ShowDialog())
                 {
                     UpdateExcelSettings(settings);
@@ -157,7 +155,7 @@ namespace Agilent.B1500.Test.Operation
         public static void LockCSVSettings()
         {
             bLockedState = true;
-            // Pushes the new state to an open CSV dialog; the next dialog picks it up from
+            // Pushes the new state to an open CSV or Excel dialog; the next dialog picks it up from
             // bLockedState.
             ApplyLocking(bLockedState);
         }
@@ -173,6 +171,10 @@ namespace Agilent.B1500.Test.Operation
             if (null != csvForm)
             {
                 csvForm.ApplyLocking(bLockstate);
+            }
+            if (null != excelForm)
+            {
+                excelForm.ApplyLocking(bLockstate);
             }
         }
 

@@ -407,7 +407,7 @@ namespace Agilent.B1500.Test.Operation {
 		private void previewType() {
 			// A line break is appended to the grid preview first. Then the combined text box is
 			// shown and the tabbed Main/Separate view is hidden.
-			AddTextToDataGridView(Environment.NewLine);
+			AddTextToDataGridView("\r\n");
 			this.textBoxAll.Visible = true;
 			this.previewTabControl.Visible = false;
 		}

@@ -30,6 +30,8 @@ namespace Agilent.B1500.Test.Bench
 			this.Preferences = new GraphPreferenceSetup();
 			this.Heap = new TestRecordHeap(BenchFiles.RecordFolder);
 			this.Recording = new TestRecordingSetup(BenchFiles.RecordingSetupFile);
+			this.Heap.TextSettings = this.Recording.CSVSettings;
+			this.Heap.ExcelSettings = this.Recording.ExcelSettings;
 			this.Depository = new TestResultDepository(this.Recording, this.Heap);
 			this.Groups = new OnhandSetupListSet(BenchFiles.PresetGroupFolder);
 			this.FixtureSet = new TestSetupFixtureSet(this.Groups, this.Preferences);

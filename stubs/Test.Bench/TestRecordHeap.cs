@@ -8,6 +8,7 @@ using System.Threading;
 using System.Xml;
 using Agilent.B1500.Analysis.Methods.ServiceInterface;
 using Agilent.B1500.Test.Products.ServiceInterface;
+using Agilent.B1500.Transport.CSVExport.ServiceInterface;
 using Agilent.B1500.Transport.ServiceInterface;
 
 namespace Agilent.B1500.Test.Bench
@@ -267,17 +268,28 @@ namespace Agilent.B1500.Test.Bench
 			return transporter;
 		}
 
-		/// <summary>Writes the records one after the other as comma separated text.</summary>
+		/// <summary>The text export's layout (the bench gives its recording setup's); comma separated text when none.</summary>
+		public ICSVDataExportSettings TextSettings { get; set; }
+
+		/// <summary>The Excel export's layout (tab separated cells).</summary>
+		public ICSVDataExportSettings ExcelSettings { get; set; }
+
+		/// <summary>Writes the records one after the other in the text export's layout; sections saved as a separate file go to "name_setup.ext".</summary>
 		public void Export(ITestRecord[] records, string path)
 		{
 			StringBuilder text = new StringBuilder();
+			StringBuilder separate = new StringBuilder();
 			foreach (ITestRecord record in records)
 			{
-				text.Append(RecordFiles.ToText(this.Resolve(record), ","));
+				text.Append(this.TextSettings == null ? RecordFiles.ToText(this.Resolve(record), ",") : TextLayout.ToText(this.Resolve(record), this.TextSettings, separate));
 			}
 			string directory = Path.GetDirectoryName(Path.GetFullPath(path));
 			Directory.CreateDirectory(directory);
 			File.WriteAllText(path, text.ToString(), new UTF8Encoding(false));
+			if (separate.Length > 0)
+			{
+				File.WriteAllText(Path.Combine(directory, Path.GetFileNameWithoutExtension(path) + "_setup" + Path.GetExtension(path)), separate.ToString(), new UTF8Encoding(false));
+			}
 		}
 
 		public string[] ExportToStream(ITestRecord[] records)
@@ -285,7 +297,7 @@ namespace Agilent.B1500.Test.Bench
 			List<string> texts = new List<string>();
 			foreach (ITestRecord record in records)
 			{
-				texts.Add(RecordFiles.ToText(this.Resolve(record), "\t"));
+				texts.Add(this.ExcelSettings == null ? RecordFiles.ToText(this.Resolve(record), "\t") : TextLayout.ToText(this.Resolve(record), this.ExcelSettings, null));
 			}
 			return texts.ToArray();
 		}

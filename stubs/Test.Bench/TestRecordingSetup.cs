@@ -1,7 +1,9 @@
-// Stand-in for Agilent.B1500.Test.Bench.TestRecordingSetup: the auto record/export settings, kept in RecordingSetup.xml of the data folder.
+// Stand-in for Agilent.B1500.Test.Bench.TestRecordingSetup: the auto record/export settings and the text and Excel export choices, kept in RecordingSetup.xml of the data folder.
 using System;
 using System.Globalization;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Xml;
 using Agilent.B1500.Test.Products.ServiceInterface;
@@ -37,16 +39,21 @@ namespace Agilent.B1500.Test.Bench
 		public TestRecordingSetup(string path)
 		{
 			this.path = path;
+			this.CSVSettings = new CSVDataExportSettings();
+			this.ExcelSettings = new ExcelDataExportSettings();
 			this.RawExporter = new Exporter(this, "Raw");
 			this.RawZipExporter = new Exporter(this, "RawZip");
 			this.CsvExporter = new Exporter(this, "Csv");
 			this.XmlssExporter = new Exporter(this, "Xmlss");
 			this.TextFileExporter = new Exporter(this, "TextFile");
 			this.Custom = new Exporter(this, "Custom");
+			// The factory choice is no change to keep: the file is written only when a setting changes.
+			this.loading = true;
 			this.RawExporter.Enabled = true;
-			this.CSVSettings = new CSVDataExportSettings();
-			this.ExcelSettings = new ExcelDataExportSettings();
+			this.loading = false;
 			this.Load();
+			this.CSVSettings.Changed += delegate { this.Save(); };
+			this.ExcelSettings.Changed += delegate { this.Save(); };
 		}
 
 		/// <summary>False while the bench runs without recording (free run).</summary>
@@ -186,6 +193,8 @@ namespace Agilent.B1500.Test.Bench
 			this.Custom.Enabled = BenchFiles.Flag(e, "Custom", false);
 			this.Custom.XsltPath = BenchFiles.Attribute(e, "XsltPath", string.Empty);
 			this.Custom.Extension = BenchFiles.Attribute(e, "Extension", "xml");
+			LoadChoices(e["TextExportSettings"], this.CSVSettings);
+			LoadChoices(e["ExcelExportSettings"], this.ExcelSettings);
 			this.loading = false;
 		}
 
@@ -222,6 +231,8 @@ namespace Agilent.B1500.Test.Bench
 			e.SetAttribute("Custom", this.Custom.Enabled.ToString());
 			e.SetAttribute("XsltPath", this.Custom.XsltPath ?? string.Empty);
 			e.SetAttribute("Extension", this.Custom.Extension ?? string.Empty);
+			e.AppendChild(SaveChoices(document.CreateElement("TextExportSettings"), this.CSVSettings));
+			e.AppendChild(SaveChoices(document.CreateElement("ExcelExportSettings"), this.ExcelSettings));
 			try
 			{
 				BenchFiles.Save(document, this.path);
@@ -232,6 +243,53 @@ namespace Agilent.B1500.Test.Bench
 			}
 			catch (UnauthorizedAccessException)
 			{
+			}
+		}
+
+		/// <summary>The export settings' choices (their flags and enum values) kept in the file.</summary>
+		private static IEnumerable<PropertyInfo> Choices(CSVDataExportSettings settings)
+		{
+			foreach (PropertyInfo property in settings.GetType().GetProperties())
+			{
+				if (property.CanWrite && property.Name != "TestKind" && (property.PropertyType == typeof(bool) || property.PropertyType.IsEnum))
+				{
+					yield return property;
+				}
+			}
+		}
+
+		private static XmlElement SaveChoices(XmlElement e, CSVDataExportSettings settings)
+		{
+			foreach (PropertyInfo property in Choices(settings))
+			{
+				e.SetAttribute(property.Name, property.GetValue(settings, null).ToString());
+			}
+			return e;
+		}
+
+		private static void LoadChoices(XmlElement e, CSVDataExportSettings settings)
+		{
+			if (e == null)
+			{
+				return;
+			}
+			foreach (PropertyInfo property in Choices(settings))
+			{
+				if (!e.HasAttribute(property.Name))
+				{
+					continue;
+				}
+				try
+				{
+					property.SetValue(settings, property.PropertyType == typeof(bool) ? (object)bool.Parse(e.GetAttribute(property.Name)) : Enum.Parse(property.PropertyType, e.GetAttribute(property.Name)), null);
+				}
+				catch (ArgumentException)
+				{
+					// A value this version does not know keeps the factory choice.
+				}
+				catch (FormatException)
+				{
+				}
 			}
 		}
 

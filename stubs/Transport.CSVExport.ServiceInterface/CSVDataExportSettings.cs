@@ -1,4 +1,6 @@
-// Stand-in for Agilent.B1500.Transport.CSVExport.ServiceInterface.CSVDataExportSettings: the text export choices, with factory defaults and a copy constructor.
+// Stand-in for Agilent.B1500.Transport.CSVExport.ServiceInterface.CSVDataExportSettings: the text export choices, with factory defaults and a copy constructor; Changed tells the holder to keep a changed choice.
+using System;
+
 namespace Agilent.B1500.Transport.CSVExport.ServiceInterface
 {
 	/// <summary>
@@ -23,50 +25,104 @@ namespace Agilent.B1500.Transport.CSVExport.ServiceInterface
 			}
 		}
 
+		/// <summary>Raised when a choice takes another value (the recording setup then saves it).</summary>
+		public event EventHandler Changed;
+
+		/// <summary>Stores value in field and raises Changed when it differs.</summary>
+		protected void Set<T>(ref T field, T value)
+		{
+			if (Equals(field, value))
+			{
+				return;
+			}
+			field = value;
+			EventHandler changed = Changed;
+			if (changed != null)
+			{
+				changed(this, EventArgs.Empty);
+			}
+		}
+
 		/// <summary>The test page whose results are exported (set by the module when the page changes).</summary>
 		public ETestKind TestKind { get; set; }
 
-		public bool IdentificationSectionTurnOn { get; set; } = true;
-		public ESaveMode IdentificationSectionSaveMode { get; set; } = ESaveMode.SaveWithMeasurementData;
-		public bool IdentificationRedirectData { get; set; }
-		public bool IdentificationSetupTitle { get; set; } = true;
-		public bool IdentificationClassicTestName { get; set; } = true;
-		public bool IdentificationApplicationTestName { get; set; } = true;
-		public bool IdentificationTestDate { get; set; } = true;
-		public bool IdentificationTestTime { get; set; } = true;
-		public bool IdentificationDeviceID { get; set; } = true;
-		public bool IdentificationCount { get; set; } = true;
-		public bool IdentificationFlags { get; set; } = true;
-		public bool IdentificationRemarks { get; set; } = true;
-		public bool IdentificationParameters { get; set; } = true;
+		private bool identificationSectionTurnOn = true;
+		public bool IdentificationSectionTurnOn { get { return identificationSectionTurnOn; } set { Set(ref identificationSectionTurnOn, value); } }
+		private ESaveMode identificationSectionSaveMode = ESaveMode.SaveWithMeasurementData;
+		public ESaveMode IdentificationSectionSaveMode { get { return identificationSectionSaveMode; } set { Set(ref identificationSectionSaveMode, value); } }
+		private bool identificationRedirectData;
+		public bool IdentificationRedirectData { get { return identificationRedirectData; } set { Set(ref identificationRedirectData, value); } }
+		private bool identificationSetupTitle = true;
+		public bool IdentificationSetupTitle { get { return identificationSetupTitle; } set { Set(ref identificationSetupTitle, value); } }
+		private bool identificationClassicTestName = true;
+		public bool IdentificationClassicTestName { get { return identificationClassicTestName; } set { Set(ref identificationClassicTestName, value); } }
+		private bool identificationApplicationTestName = true;
+		public bool IdentificationApplicationTestName { get { return identificationApplicationTestName; } set { Set(ref identificationApplicationTestName, value); } }
+		private bool identificationTestDate = true;
+		public bool IdentificationTestDate { get { return identificationTestDate; } set { Set(ref identificationTestDate, value); } }
+		private bool identificationTestTime = true;
+		public bool IdentificationTestTime { get { return identificationTestTime; } set { Set(ref identificationTestTime, value); } }
+		private bool identificationDeviceID = true;
+		public bool IdentificationDeviceID { get { return identificationDeviceID; } set { Set(ref identificationDeviceID, value); } }
+		private bool identificationCount = true;
+		public bool IdentificationCount { get { return identificationCount; } set { Set(ref identificationCount, value); } }
+		private bool identificationFlags = true;
+		public bool IdentificationFlags { get { return identificationFlags; } set { Set(ref identificationFlags, value); } }
+		private bool identificationRemarks = true;
+		public bool IdentificationRemarks { get { return identificationRemarks; } set { Set(ref identificationRemarks, value); } }
+		private bool identificationParameters = true;
+		public bool IdentificationParameters { get { return identificationParameters; } set { Set(ref identificationParameters, value); } }
 
-		public bool SetupDataSectionTurnOn { get; set; } = true;
-		public ESaveMode SetupDataSectionSaveMode { get; set; } = ESaveMode.SaveWithMeasurementData;
-		public bool SetupDataSectionRedirect { get; set; }
-		public bool SetupDataSectionTagInformation { get; set; } = true;
-		public bool SetupDataSectionTestParameters { get; set; } = true;
-		public bool SetupDataSectionDUTParameters { get; set; } = true;
-		public bool SetupDataSectionAnalysisSetup { get; set; } = true;
+		private bool setupDataSectionTurnOn = true;
+		public bool SetupDataSectionTurnOn { get { return setupDataSectionTurnOn; } set { Set(ref setupDataSectionTurnOn, value); } }
+		private ESaveMode setupDataSectionSaveMode = ESaveMode.SaveWithMeasurementData;
+		public ESaveMode SetupDataSectionSaveMode { get { return setupDataSectionSaveMode; } set { Set(ref setupDataSectionSaveMode, value); } }
+		private bool setupDataSectionRedirect;
+		public bool SetupDataSectionRedirect { get { return setupDataSectionRedirect; } set { Set(ref setupDataSectionRedirect, value); } }
+		private bool setupDataSectionTagInformation = true;
+		public bool SetupDataSectionTagInformation { get { return setupDataSectionTagInformation; } set { Set(ref setupDataSectionTagInformation, value); } }
+		private bool setupDataSectionTestParameters = true;
+		public bool SetupDataSectionTestParameters { get { return setupDataSectionTestParameters; } set { Set(ref setupDataSectionTestParameters, value); } }
+		private bool setupDataSectionDUTParameters = true;
+		public bool SetupDataSectionDUTParameters { get { return setupDataSectionDUTParameters; } set { Set(ref setupDataSectionDUTParameters, value); } }
+		private bool setupDataSectionAnalysisSetup = true;
+		public bool SetupDataSectionAnalysisSetup { get { return setupDataSectionAnalysisSetup; } set { Set(ref setupDataSectionAnalysisSetup, value); } }
 
-		public bool MeasurementDataSectionTagInformation { get; set; } = true;
-		public bool MeasurementDataSectionDimensions { get; set; } = true;
-		public bool MeasurementDataSectionDatanames { get; set; } = true;
-		public bool MeasurementDataSectionDataUnits { get; set; } = true;
-		public bool MeasurementDataSectionTwoDimensionalArray { get; set; }
+		private bool measurementDataSectionTagInformation = true;
+		public bool MeasurementDataSectionTagInformation { get { return measurementDataSectionTagInformation; } set { Set(ref measurementDataSectionTagInformation, value); } }
+		private bool measurementDataSectionDimensions = true;
+		public bool MeasurementDataSectionDimensions { get { return measurementDataSectionDimensions; } set { Set(ref measurementDataSectionDimensions, value); } }
+		private bool measurementDataSectionDatanames = true;
+		public bool MeasurementDataSectionDatanames { get { return measurementDataSectionDatanames; } set { Set(ref measurementDataSectionDatanames, value); } }
+		private bool measurementDataSectionDataUnits = true;
+		public bool MeasurementDataSectionDataUnits { get { return measurementDataSectionDataUnits; } set { Set(ref measurementDataSectionDataUnits, value); } }
+		private bool measurementDataSectionTwoDimensionalArray;
+		public bool MeasurementDataSectionTwoDimensionalArray { get { return measurementDataSectionTwoDimensionalArray; } set { Set(ref measurementDataSectionTwoDimensionalArray, value); } }
 
-		public bool DataValueXYGraph { get; set; } = true;
-		public bool DataValueListDisplay { get; set; } = true;
-		public bool DataValueParameterDisplay { get; set; } = true;
-		public bool DataValueUserFunctionDefined { get; set; } = true;
-		public bool DataValueUserFunctionIndirect { get; set; } = true;
-		public bool DataValueAnalysisFunctionDefined { get; set; } = true;
-		public bool DataValueAnalysisFunctionIndirect { get; set; } = true;
-		public EOrientation DataValueOrientation { get; set; } = EOrientation.RowInMeasNo;
+		private bool dataValueXYGraph = true;
+		public bool DataValueXYGraph { get { return dataValueXYGraph; } set { Set(ref dataValueXYGraph, value); } }
+		private bool dataValueListDisplay = true;
+		public bool DataValueListDisplay { get { return dataValueListDisplay; } set { Set(ref dataValueListDisplay, value); } }
+		private bool dataValueParameterDisplay = true;
+		public bool DataValueParameterDisplay { get { return dataValueParameterDisplay; } set { Set(ref dataValueParameterDisplay, value); } }
+		private bool dataValueUserFunctionDefined = true;
+		public bool DataValueUserFunctionDefined { get { return dataValueUserFunctionDefined; } set { Set(ref dataValueUserFunctionDefined, value); } }
+		private bool dataValueUserFunctionIndirect = true;
+		public bool DataValueUserFunctionIndirect { get { return dataValueUserFunctionIndirect; } set { Set(ref dataValueUserFunctionIndirect, value); } }
+		private bool dataValueAnalysisFunctionDefined = true;
+		public bool DataValueAnalysisFunctionDefined { get { return dataValueAnalysisFunctionDefined; } set { Set(ref dataValueAnalysisFunctionDefined, value); } }
+		private bool dataValueAnalysisFunctionIndirect = true;
+		public bool DataValueAnalysisFunctionIndirect { get { return dataValueAnalysisFunctionIndirect; } set { Set(ref dataValueAnalysisFunctionIndirect, value); } }
+		private EOrientation dataValueOrientation = EOrientation.RowInMeasNo;
+		public EOrientation DataValueOrientation { get { return dataValueOrientation; } set { Set(ref dataValueOrientation, value); } }
 
-		public EDelimiter Delimiter { get; set; } = EDelimiter.Comma;
-		public EQuotation Quotation { get; set; } = EQuotation.NoQuote;
+		private EDelimiter delimiter = EDelimiter.Comma;
+		public EDelimiter Delimiter { get { return delimiter; } set { Set(ref delimiter, value); } }
+		private EQuotation quotation = EQuotation.NoQuote;
+		public EQuotation Quotation { get { return quotation; } set { Set(ref quotation, value); } }
 
-		public bool IsExportParameters { get; set; } = true;
+		private bool isExportParameters = true;
+		public bool IsExportParameters { get { return isExportParameters; } set { Set(ref isExportParameters, value); } }
 
 		/// <summary>
 		/// A new object with the factory choices of this kind of settings.

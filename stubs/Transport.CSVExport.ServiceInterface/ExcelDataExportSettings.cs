@@ -36,16 +36,26 @@ namespace Agilent.B1500.Transport.CSVExport.ServiceInterface
 			}
 		}
 
-		public bool AutoList { get; set; }
-		public bool AutoGraph { get; set; }
-		public bool AutoCustomizedList { get; set; }
-		public bool ManualList { get; set; } = true;
-		public bool ManualGraph { get; set; } = true;
-		public bool ManualCustomizedList { get; set; }
-		public bool FileNameDeviceId { get; set; } = true;
-		public bool FileNameSetupName { get; set; } = true;
-		public bool FileNameDate { get; set; } = true;
-		public bool FileNameTime { get; set; } = true;
+		private bool autoList;
+		public bool AutoList { get { return autoList; } set { Set(ref autoList, value); } }
+		private bool autoGraph;
+		public bool AutoGraph { get { return autoGraph; } set { Set(ref autoGraph, value); } }
+		private bool autoCustomizedList;
+		public bool AutoCustomizedList { get { return autoCustomizedList; } set { Set(ref autoCustomizedList, value); } }
+		private bool manualList = true;
+		public bool ManualList { get { return manualList; } set { Set(ref manualList, value); } }
+		private bool manualGraph = true;
+		public bool ManualGraph { get { return manualGraph; } set { Set(ref manualGraph, value); } }
+		private bool manualCustomizedList;
+		public bool ManualCustomizedList { get { return manualCustomizedList; } set { Set(ref manualCustomizedList, value); } }
+		private bool fileNameDeviceId = true;
+		public bool FileNameDeviceId { get { return fileNameDeviceId; } set { Set(ref fileNameDeviceId, value); } }
+		private bool fileNameSetupName = true;
+		public bool FileNameSetupName { get { return fileNameSetupName; } set { Set(ref fileNameSetupName, value); } }
+		private bool fileNameDate = true;
+		public bool FileNameDate { get { return fileNameDate; } set { Set(ref fileNameDate, value); } }
+		private bool fileNameTime = true;
+		public bool FileNameTime { get { return fileNameTime; } set { Set(ref fileNameTime, value); } }
 
 		/// <summary>
 		/// A new object with the factory choices of the Excel export.
