@@ -180,7 +180,8 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Assert.DoesNotContain(lines, l => l.StartsWith("Remarks"));
 				TestRecord record = program.Session.Bench.Heap.ToArray()[0];
 				string first = record.Data[0].Key;
-				Assert.Contains(lines, l => l.StartsWith("DataValue\t\"" + first + "\"\t") && l.Split('\t').Length == 3 + record.Data[0].Value.Length);
+				// Column wise: one line per variable (its size, name, unit, then its values).
+				Assert.Contains(lines, l => l.Contains("\t\"" + first + "\"\t") && l.Split('\t').Length == 3 + record.Data[0].Value.Length);
 			}
 		}
 
