@@ -88,6 +88,15 @@ namespace Agilent.B1500.Test.Operation
 			remove { onGroupChanged -= value; }
 		}
 
+		/// <summary>
+		/// A favorite of the list was activated (double-click or Enter) to be recalled.
+		/// </summary>
+		public event EventHandler RecallRequested
+		{
+			add { listCoordinator.RecallRequested += value; }
+			remove { listCoordinator.RecallRequested -= value; }
+		}
+
 		public event EventHandler TemporaryUnlockRequest
 		{
 			add { onTemporaryUnlockRequest += value; }

@@ -137,12 +137,13 @@ namespace Agilent.B1500.Test.Operation
 		}
 
 		/// <summary>
-		/// Acts only on an OK close with no system close reason. If the name is not accepted, the
-		/// close is cancelled so the dialog stays open.
+		/// Acts only on an OK close with no system close reason (Mono reports a DialogResult close
+		/// as UserClosing). If the name is not accepted, the close is cancelled so the dialog stays
+		/// open.
 		/// </summary>
 		private	void	form_FormClosing( object sender, FormClosingEventArgs args )
 		{
-			if( args.CloseReason != CloseReason.None )
+			if( args.CloseReason != CloseReason.None && args.CloseReason != CloseReason.UserClosing )
 				return;
 			OnHandSetupNameInputForm form= sender as OnHandSetupNameInputForm;
 			if( form == null )
@@ -158,7 +159,7 @@ namespace Agilent.B1500.Test.Operation
 		/// </summary>
 		private	void	form_FormClosed( object sender, FormClosedEventArgs args )
 		{
-			if( args.CloseReason != CloseReason.None )
+			if( args.CloseReason != CloseReason.None && args.CloseReason != CloseReason.UserClosing )
 				return;
 			OnHandSetupNameInputForm form= sender as OnHandSetupNameInputForm;
 			if( form == null )

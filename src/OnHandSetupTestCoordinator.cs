@@ -137,6 +137,21 @@ namespace Agilent.B1500.Test.Operation
         }
 
         ///<summary>
+        /// Occurs when a favorite of the On Hand Setup List is activated to be recalled
+        ///</summary>
+        public event EventHandler OhsListRecallRequested
+        {
+            add
+            {
+                ohslCoord.RecallRequested += value;
+            }
+            remove
+            {
+                ohslCoord.RecallRequested -= value;
+            }
+        }
+
+        ///<summary>
         /// Occurs when request to run test setup is asserted
         ///</summary>
         public event SoftKeyEventHandler OhsRunRequested

@@ -303,6 +303,7 @@ namespace Agilent.B1500.Test.Operation
             this.ohsTestCoord.OhsListItemSelected += new EventHandler(this.PrepareForRecallingPresetSetup);
             this.ohsTestCoord.QuickTestSetupChanged += new EventHandler(this.TestSetupChanged);
             this.ohsTestCoord.OhsRecallRequested += new EventHandler(this.RecallPresetSetup);
+            this.ohsTestCoord.OhsListRecallRequested += new EventHandler(this.RecallOnhandSetup);
             this.ohsTestCoord.OhsRunRequested += new SoftKeyEventHandler(this.RunPresetSetup);
             this.ohsTestCoord.OhsTemporaryUnlockRequest += new EventHandler(this.TemporaryUnlockSetup);
             this.ohsTestCoord.OhsLockAgainRequest += new EventHandler(this.LockAgainRequestSetup);
@@ -766,6 +767,7 @@ namespace Agilent.B1500.Test.Operation
 
                 this.ohsTestCoord.OhsRunRequested -= new SoftKeyEventHandler(this.RunPresetSetup);
                 this.ohsTestCoord.OhsRecallRequested -= new EventHandler(this.RecallPresetSetup);
+                this.ohsTestCoord.OhsListRecallRequested -= new EventHandler(this.RecallOnhandSetup);
                 this.ohsTestCoord.QuickTestSetupChanged -= new EventHandler(this.TestSetupChanged);
                 this.ohsTestCoord.OhsListItemSelected -= new EventHandler(this.PrepareForRecallingPresetSetup);
                 this.ohsTestCoord.OhsTemporaryUnlockRequest -= new EventHandler(this.TemporaryUnlockSetup);

@@ -1,0 +1,216 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Agilent.B1500.Test.Bench;
+using Xunit;
+
+namespace Agilent.B1500.Test.Operation.Tests
+{
+	/// <summary>
+	/// Favorites (on-hand setups) and preset groups, driven through the favorites panel, its menus
+	/// and the main window as Program.Main joins them.
+	/// </summary>
+	public class FavoritesTests
+	{
+		private static OnHandSetupListSetUI Panel(ProgramFixture program)
+		{
+			return (OnHandSetupListSetUI)program.Session.Gui.OHSLSetUI;
+		}
+
+		private static ListView List(ProgramFixture program)
+		{
+			return ProgramFixture.Field<ListView>(ProgramFixture.Field<OnHandSetupListUI>(Panel(program), "onHandSetupListUI"), "onHandSetupListView");
+		}
+
+		private static string[] Names(ProgramFixture program)
+		{
+			return List(program).Items.Cast<ListViewItem>().Select(item => item.Text).ToArray();
+		}
+
+		private static OnhandSetupListSet Groups(ProgramFixture program)
+		{
+			return program.Session.Bench.Groups;
+		}
+
+		private static TestSetup Working(ProgramFixture program)
+		{
+			return program.Session.Bench.FixtureSet.WorkingFixture.TestSetup;
+		}
+
+		/// <summary>Stores the working setup, named name, with the panel's Store button.</summary>
+		private static void Store(ProgramFixture program, string name)
+		{
+			Working(program).Rename(name);
+			ProgramFixture.Field<Button>(ProgramFixture.Field<OnHandSetupRegisterUI>(Panel(program), "onHandSetupRegisterUI"), "setupStoreButton").PerformClick();
+			Pump.Until(() => Names(program).Contains(name));
+		}
+
+		/// <summary>Picks the preset group in the panel's group combo, as the user does.</summary>
+		private static void PickGroup(ProgramFixture program, string name)
+		{
+			ComboBox combo = ProgramFixture.Field<ComboBox>(Panel(program), "groupComboBox");
+			combo.SelectedIndex = combo.Items.Cast<object>().Select(item => item.ToString()).ToList().IndexOf(name);
+			Protected(combo, "OnSelectionChangeCommitted", EventArgs.Empty);
+		}
+
+		/// <summary>Calls a control's protected On... method: what the control does on the user's gesture.</summary>
+		private static void Protected(Control control, string method, EventArgs args)
+		{
+			control.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
+			Pump.Events();
+		}
+
+		/// <summary>Selects the favorites of these names (only them).</summary>
+		private static void Select(ProgramFixture program, params string[] names)
+		{
+			foreach (ListViewItem item in List(program).Items)
+				item.Selected = names.Contains(item.Text);
+			Pump.Events();
+		}
+
+		/// <summary>Fills in a name input dialog and presses OK.</summary>
+		private static void EnterName(Form form, string name)
+		{
+			TextBox box = ProgramFixture.Field<TextBox>(form, "textBoxString");
+			box.Text = name;
+			ProgramFixture.Field<Button>(form, "buttonOK").PerformClick();
+		}
+
+		[Fact]
+		public void SavingADuplicateNameFromTheFileMenuAsksBeforeOverwriting()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Working(program).Points = 21;
+				Store(program, Working(program).Name);
+				Working(program).Points = 33;
+				Dialogs.Answer(() => program.ClickMenu("File", "Save Setup to My Favorite"), DialogResult.Cancel);
+				Assert.Equal(21, Groups(program).Effective.Sequence.ItemAt(0).Setup.Points);
+
+				Dialogs.Answer(() => program.ClickMenu("File", "Save Setup to My Favorite"), DialogResult.OK);
+				Assert.Single(Names(program));
+				Assert.Equal(33, Groups(program).Effective.Sequence.ItemAt(0).Setup.Points);
+			}
+		}
+
+		[Fact]
+		public void DoubleClickAndTheFileMenuRecallTheSelectedFavorite()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Store(program, "First");
+				Store(program, "Second");
+
+				Select(program, "First");
+				Protected(List(program), "OnItemActivate", EventArgs.Empty);
+				Pump.Events();
+				Assert.Equal("First", Working(program).Name);
+
+				Select(program, "Second");
+				program.ClickMenu("File", "Recall Setup from My Favorite");
+				Assert.Equal("Second", Working(program).Name);
+			}
+		}
+
+		[Fact]
+		public void RenameDuplicateDeleteAndDeleteAllChangeTheFavorites()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Store(program, "A");
+				Store(program, "B");
+
+				Select(program, "A");
+				Panel(program).Rename();
+				Protected(List(program), "OnAfterLabelEdit", new LabelEditEventArgs(0, "Renamed"));
+				Pump.Until(() => Names(program).SequenceEqual(new[] { "Renamed", "B" }));
+
+				Select(program, "B");
+				Panel(program).Duplicate();
+				Pump.Until(() => Names(program).SequenceEqual(new[] { "Renamed", "B", "B (2)" }));
+
+				Select(program, "Renamed");
+				Dialogs.Answer(() => Panel(program).Delete(), DialogResult.Cancel);
+				Assert.Equal(3, Names(program).Length);
+				Dialogs.Answer(() => Panel(program).Delete(), DialogResult.OK);
+				Pump.Until(() => Names(program).SequenceEqual(new[] { "B", "B (2)" }));
+
+				Dialogs.Answer(() => Panel(program).DeleteAll(), DialogResult.OK);
+				Pump.Until(() => Names(program).Length == 0);
+				Assert.Equal(0, Groups(program).Effective.Sequence.Count);
+			}
+		}
+
+		[Fact]
+		public void RenamingToANameInUseIsRefused()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Store(program, "A");
+				Store(program, "B");
+				Select(program, "A");
+				Panel(program).Rename();
+				Dialogs.Answer(() => Protected(List(program), "OnAfterLabelEdit", new LabelEditEventArgs(0, "B")), DialogResult.OK);
+				Pump.Events();
+				Assert.Equal(new[] { "A", "B" }, Groups(program).Effective.Sequence.ToArray().Select(item => item.Key).ToArray());
+			}
+		}
+
+		[Fact]
+		public void PresetGroupsAreCreatedRenamedSwitchedDuplicatedAndDeleted()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Store(program, "Kept");
+				Dialogs.Answer(() => Panel(program).GroupNew(), form => EnterName(form, "Second"));
+				Pump.Until(() => Groups(program).Effective.Name == "Second" && Names(program).Length == 0);
+
+				Dialogs.Answer(() => Panel(program).GroupRename(), form => EnterName(form, "Renamed"));
+				Pump.Until(() => Groups(program).Effective.Name == "Renamed");
+				Assert.True(File.Exists(Groups(program).Effective.FilePath));
+
+				PickGroup(program, "My Favorite");
+				Pump.Until(() => Groups(program).Effective.Name == "My Favorite" && Names(program).SequenceEqual(new[] { "Kept" }));
+
+				Dialogs.Answer(() => Panel(program).GroupDuplicate(), form => EnterName(form, "Copy"));
+				Pump.Until(() => Groups(program).Find("Copy") != null);
+				Assert.Equal("Kept", Groups(program).Find("Copy").Sequence.ItemAt(0).Key);
+
+				string deleted = Groups(program).Effective.Name;
+				Dialogs.Answer(() => Panel(program).GroupDelete(), DialogResult.OK);
+				Pump.Until(() => Groups(program).Find(deleted) == null);
+				Assert.Equal(2, Groups(program).Enumerate().Length);
+			}
+		}
+
+		[Fact]
+		public void StoreThenRecallReplacesTheWorkingSetupAndKeepsTheFavoriteAcrossARestart()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Working(program).Points = 21;
+				Store(program, "Gate leak");
+				Working(program).Rename("Changed");
+				Working(program).Points = 99;
+
+				Select(program, "Gate leak");
+				ProgramFixture.Field<Button>(ProgramFixture.Field<OnHandSetupRegisterUI>(Panel(program), "onHandSetupRegisterUI"), "setupRecallButton").PerformClick();
+				Pump.Events();
+				Assert.Equal("Gate leak", Working(program).Name);
+				Assert.Equal(21, Working(program).Points);
+
+				Session again = Session.Start();
+				try
+				{
+					Assert.Equal(new[] { "Gate leak" }, again.Bench.Groups.Effective.Sequence.ToArray().Select(item => item.Key).ToArray());
+				}
+				finally
+				{
+					again.Window.Close();
+					again.Dispose();
+				}
+			}
+		}
+	}
+}
