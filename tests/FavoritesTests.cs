@@ -184,6 +184,99 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
+		private static MenuItem PanelMenu(ProgramFixture program, string name)
+		{
+			return ProgramFixture.Field<MenuItem>(Panel(program), name);
+		}
+
+		/// <summary>Answers the password dialog with password (OK), then cancels it when it comes back (after a refusal).</summary>
+		private static Action<Form> Password(string password)
+		{
+			int shown = 0;
+			Form last = null;
+			return form =>
+			{
+				Form message = Application.OpenForms.OfType<Agilent.B1500.GuiModels.MessageDialog>().FirstOrDefault(shownMessage => shownMessage.Visible);
+				if (message != null)
+					message.DialogResult = DialogResult.OK;
+				else if (form is OnHandSetupPasswordInputDialog)
+				{
+					if (form != last || shown == 0)
+					{
+						shown++;
+						last = form;
+						ProgramFixture.Field<TextBox>(form, "passwordTextBox").Text = password;
+						// Clicked after this answer returns: a refusal opens a message box of its own.
+						form.BeginInvoke(new MethodInvoker(ProgramFixture.Field<Button>(form, "buttonOK").PerformClick));
+					}
+					else
+					{
+						ProgramFixture.Field<Button>(form, "buttonCancel").PerformClick();
+					}
+				}
+				else
+				{
+					form.DialogResult = DialogResult.OK;
+				}
+			};
+		}
+
+		[Fact]
+		public void ALockedGroupIsUnlockedOnlyWithItsPassword()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Dialogs.Answer(() => PanelMenu(program, "menuPasswordSetting").PerformClick(), form =>
+				{
+					ProgramFixture.Field<TextBox>(form, "newPasswordTextBox").Text = "secret";
+					ProgramFixture.Field<TextBox>(form, "confirmPasswordTextBox").Text = "secret";
+					ProgramFixture.Field<Button>(form, "buttonOK").PerformClick();
+				});
+				Assert.Equal(OnhandSetupList.Hash("secret"), Groups(program).Effective.GetPassword());
+				Assert.NotNull(ProgramFixture.Field<PictureBox>(Panel(program), "passwordLockPictureBox").Image);
+
+				Dialogs.Answer(() => PanelMenu(program, "menuPasswordUnlock").PerformClick(), Password("wrong"));
+				Assert.Equal(OnhandSetupList.Hash("secret"), Groups(program).Effective.GetPassword());
+
+				Dialogs.Answer(() => PanelMenu(program, "menuPasswordUnlock").PerformClick(), Password("secret"));
+				Assert.Equal(string.Empty, Groups(program).Effective.GetPassword());
+				Assert.Null(ProgramFixture.Field<PictureBox>(Panel(program), "passwordLockPictureBox").Image);
+			}
+		}
+
+		[Fact]
+		public void ALockedGroupAsksThePasswordBeforeAFavoriteIsDeleted()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Store(program, "A");
+				Dialogs.Answer(() => PanelMenu(program, "menuPasswordSetting").PerformClick(), form =>
+				{
+					ProgramFixture.Field<TextBox>(form, "newPasswordTextBox").Text = "secret";
+					ProgramFixture.Field<TextBox>(form, "confirmPasswordTextBox").Text = "secret";
+					ProgramFixture.Field<Button>(form, "buttonOK").PerformClick();
+				});
+				Select(program, "A");
+				Dialogs.Answer(() => Panel(program).Delete(), Password("wrong"));
+				Assert.Equal(1, Groups(program).Effective.Sequence.Count);
+				Dialogs.Answer(() => Panel(program).Delete(), Password("secret"));
+				Assert.Equal(0, Groups(program).Effective.Sequence.Count);
+			}
+		}
+
+		[Fact]
+		public void AReadOnlyGroupRefusesAStore()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				PanelMenu(program, "menuReadOnly").PerformClick();
+				Pump.Events();
+				Assert.True(Groups(program).Effective.GetReadOnly());
+				Assert.False(program.Session.Gui.OHSRegisterUI.StoreEnabled);
+				Assert.False(program.Window.FavoriteSaveEnabled);
+			}
+		}
+
 		[Fact]
 		public void StoreThenRecallReplacesTheWorkingSetupAndKeepsTheFavoriteAcrossARestart()
 		{
