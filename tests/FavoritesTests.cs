@@ -277,6 +277,84 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
+		private static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
+		{
+			foreach (Control child in parent.Controls)
+			{
+				yield return child;
+				foreach (Control grandChild in Controls(child))
+					yield return grandChild;
+			}
+		}
+
+		/// <summary>Answers the file dialog that action opens with path (typed into its name box, then Save/Open); then answers what follows with then.</summary>
+		private static void FileDialog(Action action, string path, Action<Form> then)
+		{
+			bool answered = false;
+			Dialogs.Answer(action, form =>
+			{
+				ComboBox name = Controls(form).OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
+				Button ok = Controls(form).OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "Save" || button.Text.Replace("&", "") == "Open");
+				if (answered || name == null || ok == null)
+				{
+					then(form);
+					return;
+				}
+				answered = true;
+				name.Text = path;
+				form.BeginInvoke(new MethodInvoker(ok.PerformClick));
+			});
+		}
+
+		[Fact]
+		public void APresetGroupExportedToAFileIsImportedUnderANewNameOnANameClash()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Store(program, "A");
+				string file = Path.Combine(program.DataFolder, "group.xml");
+				FileDialog(() => Panel(program).GroupExport(), file, form => form.DialogResult = DialogResult.OK);
+				Pump.Until(() => File.Exists(file));
+				Assert.Contains("\"A\"", File.ReadAllText(file));
+
+				FileDialog(() => Panel(program).GroupImport(), file, form => EnterName(form, "Imported"));
+				Pump.Until(() => Groups(program).Find("Imported") != null);
+				Assert.Equal("A", Groups(program).Find("Imported").Sequence.ItemAt(0).Key);
+				Assert.Equal(2, Groups(program).Enumerate().Length);
+			}
+		}
+
+		[Fact]
+		public void FavoriteSetupsAreExportedOneOrSeveralAtOnceAndImportedBack()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Working(program).Points = 17;
+				Store(program, "A");
+				Store(program, "B");
+				string single = Path.Combine(program.DataFolder, "single.xts");
+				Select(program, "A");
+				FileDialog(() => Panel(program).Export(), single, form => form.DialogResult = DialogResult.OK);
+				Pump.Until(() => File.Exists(single));
+
+				string folder = Path.Combine(program.DataFolder, "several");
+				Select(program, "A", "B");
+				Dialogs.Answer(() => Panel(program).Export(), form =>
+				{
+					ApplicationTest.TestDefinitionFolderExportForm exportForm = (ApplicationTest.TestDefinitionFolderExportForm)form;
+					exportForm.FolderPathUI.ExportPathName = folder;
+					ProgramFixture.Field<Button>(exportForm, "buttonOK").PerformClick();
+				});
+				Pump.Until(() => File.Exists(Path.Combine(folder, "A.xts")) && File.Exists(Path.Combine(folder, "B.xts")));
+
+				Dialogs.Answer(() => Panel(program).DeleteAll(), DialogResult.OK);
+				Pump.Until(() => Names(program).Length == 0);
+				FileDialog(() => Panel(program).Import(), single, form => form.DialogResult = DialogResult.OK);
+				Pump.Until(() => Names(program).SequenceEqual(new[] { "A" }));
+				Assert.Equal(17, Groups(program).Effective.Sequence.ItemAt(0).Setup.Points);
+			}
+		}
+
 		[Fact]
 		public void StoreThenRecallReplacesTheWorkingSetupAndKeepsTheFavoriteAcrossARestart()
 		{
