@@ -356,6 +356,49 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
+		public void TheOrganizerMovesAndCopiesFavoritesBetweenGroups()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Store(program, "A");
+				Dialogs.Answer(() => Panel(program).GroupNew(), form => EnterName(form, "Other"));
+				Pump.Until(() => Groups(program).Effective.Name == "Other");
+				OnhandSetupList favorite = Groups(program).Find("My Favorite");
+				OnhandSetupList other = Groups(program).Find("Other");
+
+				int step = 0, leftAfterMove = -1;
+				Dialogs.Answer(() => Panel(program).GroupOrganize(), form =>
+				{
+					OnHandSetupMoveCopyUI moveCopy = ((OnHandSetupOrganaizeForm)form).MoveCopyUI;
+					ListView left = Controls(ProgramFixture.Field<Control>(moveCopy, "onHandSetupListL")).OfType<ListView>().First();
+					ListView right = Controls(ProgramFixture.Field<Control>(moveCopy, "onHandSetupListR")).OfType<ListView>().First();
+					if (step == 0)
+					{
+						ProgramFixture.Field<CheckBox>(moveCopy, "copyCheckBox").Checked = false;
+						left.Items[0].Selected = true;
+						ProgramFixture.Field<Button>(moveCopy, "moveRightButton").PerformClick();
+						leftAfterMove = left.Items.Count;
+					}
+					else if (step == 1)
+					{
+						ProgramFixture.Field<CheckBox>(moveCopy, "copyCheckBox").Checked = true;
+						right.Items[0].Selected = true;
+						ProgramFixture.Field<Button>(moveCopy, "moveLeftButton").PerformClick();
+					}
+					else
+					{
+						ProgramFixture.Field<Button>(form, "closeButton").PerformClick();
+					}
+					step++;
+				});
+				Assert.Equal(0, leftAfterMove);
+				Assert.Equal(new[] { "A" }, other.Sequence.ToArray().Select(item => item.Key).ToArray());
+				Assert.Equal(new[] { "A" }, favorite.Sequence.ToArray().Select(item => item.Key).ToArray());
+				Pump.Until(() => Names(program).SequenceEqual(new[] { "A" }));
+			}
+		}
+
+		[Fact]
 		public void StoreThenRecallReplacesTheWorkingSetupAndKeepsTheFavoriteAcrossARestart()
 		{
 			using (ProgramFixture program = new ProgramFixture())
