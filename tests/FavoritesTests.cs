@@ -399,6 +399,50 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
+		public void DraggingAFavoriteOntoAnotherReordersTheGroup()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Store(program, "A");
+				Store(program, "B");
+				Store(program, "C");
+				ListView list = List(program);
+				System.Drawing.Rectangle target = list.Items[2].GetBounds(ItemBoundsPortion.Entire);
+				System.Drawing.Point drop = list.PointToScreen(new System.Drawing.Point(target.X + target.Width / 2, target.Y + target.Height / 2));
+				Protected(list, "OnDragDrop", new DragEventArgs(new DataObject(list.Items[0]), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
+				Pump.Until(() => Names(program).SequenceEqual(new[] { "B", "C", "A" }));
+				Assert.Equal(new[] { "B", "C", "A" }, Groups(program).Effective.Sequence.ToArray().Select(item => item.Key).ToArray());
+			}
+		}
+
+		[Fact]
+		public void TheViewMenuSwitchesLargeAndSmallIconsAndPropertiesDescribeTheGroup()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				Store(program, "A");
+				PanelMenu(program, "menuViewSmallIcons").PerformClick();
+				Pump.Events();
+				Assert.Equal(View.Details, List(program).View);
+				PanelMenu(program, "menuViewLargeIcons").PerformClick();
+				Pump.Events();
+				Assert.Equal(View.LargeIcon, List(program).View);
+
+				Button banner = ProgramFixture.Field<Button>(Panel(program), "onHandSetupAreaBanner");
+				Cursor.Position = banner.PointToScreen(new System.Drawing.Point(banner.Width / 2, banner.Height / 2));
+				ContextMenu menu = ProgramFixture.Field<ContextMenu>(Panel(program), "onHandSetupMenu");
+				typeof(Menu).Assembly.GetType("System.Windows.Forms.ContextMenu").GetMethod("OnPopup", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(menu, new object[] { EventArgs.Empty });
+				PanelMenu(program, "menuProperties").PerformClick();
+				Pump.Events();
+				Form properties = Application.OpenForms.Cast<Form>().First(form => form.GetType().Name == "PropertyDialog" && form.Visible);
+				string[] texts = Controls(properties).Select(control => control.Text).ToArray();
+				Assert.Contains("My Favorite", texts);
+				Assert.Contains(texts, text => text.StartsWith("1 favorite"));
+				properties.Close();
+			}
+		}
+
+		[Fact]
 		public void StoreThenRecallReplacesTheWorkingSetupAndKeepsTheFavoriteAcrossARestart()
 		{
 			using (ProgramFixture program = new ProgramFixture())
