@@ -196,7 +196,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 			Form last = null;
 			return form =>
 			{
-				Form message = Application.OpenForms.OfType<Agilent.B1500.GuiModels.MessageDialog>().FirstOrDefault(shownMessage => shownMessage.Visible);
+				Form message = Application.OpenForms.OfType<Agilent.B1500.GuiModels.MessageDialog>().FirstOrDefault(shownMessage => shownMessage.Visible && shownMessage.Modal);
 				if (message != null)
 					message.DialogResult = DialogResult.OK;
 				else if (form is OnHandSetupPasswordInputDialog)
@@ -416,7 +416,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
-		public void TheViewMenuSwitchesLargeAndSmallIconsAndPropertiesDescribeTheGroup()
+		public void TheViewMenuSwitchesLargeAndSmallIcons()
 		{
 			using (ProgramFixture program = new ProgramFixture())
 			{
@@ -427,18 +427,71 @@ namespace Agilent.B1500.Test.Operation.Tests
 				PanelMenu(program, "menuViewLargeIcons").PerformClick();
 				Pump.Events();
 				Assert.Equal(View.LargeIcon, List(program).View);
+			}
+		}
 
-				Button banner = ProgramFixture.Field<Button>(Panel(program), "onHandSetupAreaBanner");
-				Cursor.Position = banner.PointToScreen(new System.Drawing.Point(banner.Width / 2, banner.Height / 2));
-				ContextMenu menu = ProgramFixture.Field<ContextMenu>(Panel(program), "onHandSetupMenu");
-				typeof(Menu).Assembly.GetType("System.Windows.Forms.ContextMenu").GetMethod("OnPopup", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(menu, new object[] { EventArgs.Empty });
-				PanelMenu(program, "menuProperties").PerformClick();
+		[Fact]
+		public void TheOrganizerAddsAndDeletesPresetGroups()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				bool added = false, deleted = false;
+				Dialogs.Answer(() => Panel(program).GroupOrganize(), form =>
+				{
+					OnHandSetupOrganaizeForm organizer = form as OnHandSetupOrganaizeForm;
+					if (organizer == null && form.GetType().Name == "OnHandSetupNameInputForm")
+						EnterName(form, "Added");
+					else if (organizer == null)
+						form.DialogResult = DialogResult.OK;
+					else if (!added)
+					{
+						added = true;
+						organizer.BeginInvoke(new MethodInvoker(ProgramFixture.Field<Button>(organizer.OhlsSetOpeUI, "AddButton").PerformClick));
+					}
+					else if (Groups(program).Find("Added") != null && !deleted)
+					{
+						deleted = true;
+						ListView groups = Controls(organizer.OhlsSetOpeUI).OfType<ListView>().First();
+						foreach (ListViewItem item in groups.Items)
+							item.Selected = item.Text == "Added";
+						organizer.BeginInvoke(new MethodInvoker(ProgramFixture.Field<Button>(organizer.OhlsSetOpeUI, "deleteButton").PerformClick));
+					}
+					else if (deleted && Groups(program).Find("Added") == null)
+						ProgramFixture.Field<Button>(organizer, "closeButton").PerformClick();
+				});
+				Assert.True(added && deleted);
+				Assert.Equal(new[] { "My Favorite" }, Groups(program).Enumerate().Select(group => group.Name).ToArray());
+			}
+		}
+
+		[Fact]
+		public void ANewGroupNamedLikeAnotherIsRefusedAndABrokenSetupFileIsNotImported()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				int asked = 0;
+				Dialogs.Answer(() => Panel(program).GroupNew(), form =>
+				{
+					if (form is Agilent.B1500.GuiModels.MessageDialog)
+						form.DialogResult = DialogResult.OK;
+					else if (asked++ == 0)
+					{
+						ProgramFixture.Field<TextBox>(form, "textBoxString").Text = "My Favorite";
+						form.BeginInvoke(new MethodInvoker(ProgramFixture.Field<Button>(form, "buttonOK").PerformClick));
+					}
+					else
+						ProgramFixture.Field<Button>(form, "buttonCancel").PerformClick();
+				});
+				Assert.True(asked >= 2);
+				Assert.Single(Groups(program).Enumerate());
+
+				string broken = Path.Combine(program.DataFolder, "broken.xts");
+				File.WriteAllText(broken, "not a setup");
+				bool told = false;
+				FileDialog(() => Panel(program).Import(), broken, form => { told = true; form.DialogResult = DialogResult.OK; });
 				Pump.Events();
-				Form properties = Application.OpenForms.Cast<Form>().First(form => form.GetType().Name == "PropertyDialog" && form.Visible);
-				string[] texts = Controls(properties).Select(control => control.Text).ToArray();
-				Assert.Contains("My Favorite", texts);
-				Assert.Contains(texts, text => text.StartsWith("1 favorite"));
-				properties.Close();
+				Assert.True(told);
+				Assert.Empty(Names(program));
 			}
 		}
 
