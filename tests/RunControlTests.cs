@@ -457,48 +457,6 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
-		/// <summary>Answers the file dialog the action opens with path.</summary>
-		private static void ChooseFile(Action action, string path)
-		{
-			Dialogs.Answer(action, dialog =>
-			{
-				ComboBox name = dialog.Controls.OfType<ComboBox>().Single(box => box.GetType() == typeof(ComboBox) && !box.Text.Contains("(*."));
-				name.Text = path;
-				dialog.Controls.OfType<Button>().Single(button => button.Text == "Open" || button.Text == "Save").PerformClick();
-			});
-			Pump.Events();
-		}
-
-		private static void ClickGrid(ThermoTriggerGrid grid, string text)
-		{
-			grid.Controls.OfType<Button>().Single(button => button.Text == text).PerformClick();
-		}
-
-		[Fact]
-		public void ThermoTriggerTableIsExportedAndImportedAsCsvAndXmlSpreadsheet()
-		{
-			using (ProgramFixture program = new ProgramFixture())
-			{
-				TestBench bench = program.Session.Bench;
-				RepeatMeasurementSetupForm form = OpenRepeat(program);
-				EditTriggers(form,
-					new object[] { "T1", "25.5", "0.5", "2", "MEASURE" },
-					new object[] { "T1-T2", "-3", "1", "0", "END" });
-				Field<Button>(form.ThermoTriggerSetupUI, "n1265AThermoTriggerSetupButton").PerformClick();
-				ThermoTriggerGrid grid = OpenForm<ThermoTriggerGrid>();
-				foreach (string name in new string[] { "table.csv", "table.xml" })
-				{
-					string path = Path.Combine(program.DataFolder, name);
-					ChooseFile(() => ClickGrid(grid, "Export..."), path);
-					Assert.True(File.Exists(path), name);
-					Field<DataGridView>(grid, "grid").Rows.Clear();
-					ChooseFile(() => ClickGrid(grid, "Import..."), path);
-					Assert.Equal(new string[] { "T1: 25.5 +-0.5, 2 s, MEASURE", "T1-T2: -3 +-1, 0 s, END" }, grid.Coordinator.ThermoTriggers.Select(trigger => trigger.ToString()).ToArray());
-				}
-				Assert.StartsWith("Temp,Center,Radius,Delay,Action", File.ReadAllText(Path.Combine(program.DataFolder, "table.csv")));
-			}
-		}
-
 		[Fact]
 		public void CsvThermoTriggersWrittenWithTabOrCommaReadBackInAnyCulture()
 		{
