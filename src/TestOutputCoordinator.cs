@@ -504,6 +504,9 @@ namespace Agilent.B1500.Test.Operation
         else
         {
           this.NoResultsListRecordGetter = this.abs.Find(analysis);
+          // A record kept out of the results list (recording off) is asked of the host.
+          if (this.NoResultsListRecordGetter == null)
+            this.onNoResultsListRecordRequested?.Invoke((object) this, EventArgs.Empty);
           if (this.NoResultsListRecordGetter == null)
             Thread.Sleep(100);
         }
@@ -663,7 +666,7 @@ namespace Agilent.B1500.Test.Operation
             // With no image folder configured, images go next to the executable.
             if (saveImagePath.Length <= 0)
               saveImagePath = Path.GetDirectoryName(Application.ExecutablePath);
-            string imgFileNamePath = string.Format("{0}\\{1}{2}", (object) saveImagePath, (object) str3, (object) fileExtension);
+            string imgFileNamePath = Path.Combine(saveImagePath, str3 + fileExtension);
             try
             {
               FileInfo fileInfo = new FileInfo(str1);
@@ -986,7 +989,7 @@ namespace Agilent.B1500.Test.Operation
         }
         filename = str1;
       }
-      string path = directory + "\\" + filename + extension;
+      string path = Path.Combine(directory, filename + extension);
       this.saveImageToFile(image, path, extension);
       image.Dispose();
       image = (Bitmap) null;

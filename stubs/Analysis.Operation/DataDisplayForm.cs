@@ -36,10 +36,11 @@ namespace Agilent.B1500.Analysis.Operation
 			MenuItem store = new MenuItem("&Store Result", delegate { this.display.RequestUpdate(); });
 			MenuItem remove = new MenuItem("&Delete Result", delegate { this.display.RequestRemove(); });
 			MenuItem setup = new MenuItem("Analysis &Setup...", this.AnalysisSetupClicked);
+			MenuItem annotate = new MenuItem("Add A&nnotation...", this.AddAnnotationClicked);
 			this.Menu = new MainMenu(new MenuItem[]
 			{
 				new MenuItem("&File", new MenuItem[] { saveImage, export, new MenuItem("-"), close }),
-				new MenuItem("&Data", new MenuItem[] { this.appendHere, setup, new MenuItem("-"), store, remove }),
+				new MenuItem("&Data", new MenuItem[] { this.appendHere, setup, annotate, new MenuItem("-"), store, remove }),
 			});
 			// The handle exists from the start, so that a measurement's read completes after the
 			// caller's work on the UI thread (see DataDisplay.Start).
@@ -77,6 +78,28 @@ namespace Agilent.B1500.Analysis.Operation
 			{
 				this.Close();
 				this.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// Closes the window as its close box does (also while another window is modal, where
+		/// Close is not delivered).
+		/// </summary>
+		internal void CloseWindow()
+		{
+			if (this.IsDisposed)
+			{
+				return;
+			}
+			if (this.display.IsBase)
+			{
+				this.Hide();
+				this.display.OnWindowClosed();
+			}
+			else
+			{
+				this.display.OnWindowClosed();
+				this.display.Dispose();
 			}
 		}
 
@@ -210,6 +233,50 @@ namespace Agilent.B1500.Analysis.Operation
 						changed(form, EventArgs.Empty);
 					}
 				}
+			}
+		}
+
+		/// <summary>Puts a text on the last point of the shown result (kept as an annotation of its graph).</summary>
+		private void AddAnnotationClicked(object sender, EventArgs e)
+		{
+			IAnalysisSuite suite = this.display.AnalysisSuite;
+			if (suite == null)
+			{
+				return;
+			}
+			using (Form form = new Form())
+			{
+				form.Text = "Add Annotation";
+				form.FormBorderStyle = FormBorderStyle.FixedDialog;
+				form.MinimizeBox = false;
+				form.MaximizeBox = false;
+				form.ClientSize = new Size(300, 80);
+				TextBox text = new TextBox();
+				text.Bounds = new Rectangle(10, 12, 280, 22);
+				Button ok = new Button();
+				ok.Text = "OK";
+				ok.DialogResult = DialogResult.OK;
+				ok.Bounds = new Rectangle(130, 46, 75, 26);
+				Button cancel = new Button();
+				cancel.Text = "Cancel";
+				cancel.DialogResult = DialogResult.Cancel;
+				cancel.Bounds = new Rectangle(215, 46, 75, 26);
+				form.Controls.AddRange(new Control[] { text, ok, cancel });
+				form.AcceptButton = ok;
+				form.CancelButton = cancel;
+				if (form.ShowDialog(this) != DialogResult.OK || text.Text.Length == 0)
+				{
+					return;
+				}
+				System.Collections.Generic.IList<System.Collections.Generic.KeyValuePair<string, double[]>> data = AnalysisCoordinator.Query(suite);
+				double x = 0, y = 0;
+				if (data.Count > 1 && data[0].Value.Length > 0 && data[1].Value.Length > 0)
+				{
+					x = data[0].Value[data[0].Value.Length - 1];
+					y = data[1].Value[data[1].Value.Length - 1];
+				}
+				suite.Setup.Vector.Graph.Annotations.Add(text.Text, x, y);
+				this.display.Refresh();
 			}
 		}
 

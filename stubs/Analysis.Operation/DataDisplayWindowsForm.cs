@@ -26,12 +26,12 @@ namespace Agilent.B1500.Analysis.Operation
 			this.list = new ListBox();
 			this.list.Bounds = new Rectangle(10, 10, 270, 240);
 			Button show = this.AddButton("&Show", 10, delegate { this.Selected(d => d.Replay()); });
-			Button close = this.AddButton("&Close", 44, delegate { this.Selected(d => d.Form.Close()); });
+			Button close = this.AddButton("&Close", 44, delegate { this.Selected(d => ((DataDisplayForm)d.Form).CloseWindow()); });
 			Button closeAll = this.AddButton("Close &All", 78, delegate
 			{
 				foreach (DataDisplay display in new List<DataDisplay>(this.shown))
 				{
-					display.Form.Close();
+					((DataDisplayForm)display.Form).CloseWindow();
 				}
 				this.Fill();
 			});

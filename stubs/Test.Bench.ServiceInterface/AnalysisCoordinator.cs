@@ -109,10 +109,17 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 		public void Show(IList<IAnalysisSuite> suites)
 		{
 			List<IList<KeyValuePair<string, double[]>>> layers = new List<IList<KeyValuePair<string, double[]>>>();
+			List<KeyValuePair<string, double[]>> marks = new List<KeyValuePair<string, double[]>>();
 			foreach (IAnalysisSuite suite in suites)
 			{
 				layers.Add(Query(suite));
+				IGraphAnalysisSetup graph = suite == null || suite.Setup == null || suite.Setup.Vector == null ? null : suite.Setup.Vector.Graph;
+				if (graph != null && graph.Annotations != null)
+				{
+					marks.AddRange(graph.Annotations.Items);
+				}
 			}
+			this.UI.GraphCanvas.Marks = marks;
 			this.UI.GraphCanvas.SetLayers(layers);
 			this.Vector.List.Show(layers.Count > 0 ? layers[layers.Count - 1] : null);
 		}

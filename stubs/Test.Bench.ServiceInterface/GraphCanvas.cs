@@ -46,6 +46,11 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 		public object Preferences { get; private set; }
 
 		/// <summary>
+		/// Texts drawn at their X, Y places (annotations of the shown results).
+		/// </summary>
+		public IList<KeyValuePair<string, double[]>> Marks { get; set; } = new List<KeyValuePair<string, double[]>>();
+
+		/// <summary>
 		/// Stores a graph preference snapshot and redraws.
 		/// </summary>
 		public void ApplyPreferences(object snapshot)
@@ -247,6 +252,13 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 						legendY += 14;
 						colour++;
 					}
+				}
+				foreach (KeyValuePair<string, double[]> mark in this.Marks)
+				{
+					float mx = (float)(plot.Left + (mark.Value[0] - xMin) / (xMax - xMin) * plot.Width);
+					float my = (float)(plot.Bottom - (mark.Value[1] - yMin) / (yMax - yMin) * plot.Height);
+					g.DrawEllipse(Pens.Black, mx - 3, my - 3, 6, 6);
+					g.DrawString(mark.Key, font, Brushes.Black, mx - g.MeasureString(mark.Key, font).Width - 4, my - 14);
 				}
 			}
 		}

@@ -22,13 +22,13 @@ namespace Agilent.B1500.Test.Bench
 		private bool exportToExcel;
 		private bool saveExcel;
 		private string saveExcelPath = string.Empty;
-		private string saveExcelFormat = "xlsx";
+		private string saveExcelFormat = ".xlsx";
 		private bool saveImage;
 		private string saveImagePath = string.Empty;
-		private string saveImageExtension = "png";
+		private string saveImageExtension = ".png";
 		private bool saveDataOnFolderExport = true;
 		private bool saveImageOnFolderExport;
-		private string saveImageExtensionOnFolderExport = "png";
+		private string saveImageExtensionOnFolderExport = ".png";
 		private bool saveExcelOnFolderExport;
 		private bool customizing;
 		private string customFormat = DefaultFormat;
