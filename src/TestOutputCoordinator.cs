@@ -1200,7 +1200,8 @@ namespace Agilent.B1500.Test.Operation
             this.displayPool.AddPreviewDisplay();
             this.display = (DataDisplay) null;
           }
-          this.onDisplayRequested(sender, new DisplayPreviewForm.DisplayPreviewEventArgs((ITestRecord) testRecord1));
+          // The result is shown here already; asking the host to display it again would open it
+          // a second time.
         }
       }
       else

@@ -70,6 +70,16 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
+		/// <summary>Answers message boxes only (a progress window closes by itself).</summary>
+		private static Action<Form> Box(DialogResult result)
+		{
+			return form =>
+			{
+				if (form.GetType().Name.Contains("MessageBox"))
+					form.DialogResult = result;
+			};
+		}
+
 		private static int ColouredPixels(Bitmap image)
 		{
 			int count = 0;
@@ -140,19 +150,26 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
-		public void MultipleDisplaysGiveEachRunItsOwnDisplayAndLightTheIndicator()
+		public void MultipleDisplaysGiveEachSetupItsOwnDisplayAndLightTheIndicator()
 		{
 			using (ProgramFixture program = new ProgramFixture())
 			{
-				RunAndDisplay(program);
-				program.RunSingle();
-				Assert.Single(Pool(program).BaseDisplays);
-				program.ClickMenu("Display", "Multiple Data Displays");
+				Agilent.B1500.Test.Bench.TestSetup setup = (Agilent.B1500.Test.Bench.TestSetup)program.Session.Bench.Fixtures.Working.Setup;
 				Assert.True(program.Window.MultiDisplayIndicator.Applied);
+				RunAndDisplay(program);
+				setup.Rename("Second");
 				program.RunSingle();
 				Pump.Until(() => Pool(program).BaseDisplays.Length == 2);
+
 				program.ClickMenu("Display", "Multiple Data Displays");
 				Assert.False(program.Window.MultiDisplayIndicator.Applied);
+				setup.Rename("Third");
+				program.RunSingle();
+				setup.Rename("Fourth");
+				program.RunSingle();
+				Pump.Events();
+				Assert.Equal(3, Pool(program).BaseDisplays.Length);
+				Assert.Equal("Fourth", Pool(program).BaseDisplays[2].AnalysisSuite.Setup.Vector.Graph.Name);
 			}
 		}
 
@@ -171,7 +188,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Assert.True(first.Setup.Vector.Graph.Annotations.Modified);
 				// The next run takes the display: the annotation would be lost, so the user is asked.
 				int asked = 0;
-				Dialogs.Answer(() => program.RunSingle(), form => { asked++; form.DialogResult = DialogResult.Yes; });
+				Dialogs.Answer(() => program.RunSingle(), form => { if (form.GetType().Name.Contains("MessageBox")) { asked++; form.DialogResult = DialogResult.Yes; } });
 				Assert.Equal(1, asked);
 				Assert.False(first.Setup.Vector.Graph.Annotations.Modified);
 				var record = program.Session.Bench.Heap.Find(first.StoreKey);
@@ -188,10 +205,10 @@ namespace Agilent.B1500.Test.Operation.Tests
 				DataDisplay display = RunAndDisplay(program);
 				ListView list = program.ResultList();
 				Pump.Until(() => list.Items.Count == 1);
-				Dialogs.Answer(() => Menu(display.Form, "Data", "Delete Result").PerformClick(), DialogResult.No);
+				Dialogs.Answer(() => Menu(display.Form, "Data", "Delete Result").PerformClick(), Box(DialogResult.Cancel));
 				Assert.Single(list.Items);
 				Assert.NotNull(display.AnalysisSuite);
-				Dialogs.Answer(() => Menu(display.Form, "Data", "Delete Result").PerformClick(), DialogResult.Yes);
+				Dialogs.Answer(() => Menu(display.Form, "Data", "Delete Result").PerformClick(), Box(DialogResult.OK));
 				Pump.Until(() => list.Items.Count == 0);
 				Assert.Null(display.AnalysisSuite);
 			}

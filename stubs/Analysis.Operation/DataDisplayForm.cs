@@ -51,6 +51,11 @@ namespace Agilent.B1500.Analysis.Operation
 		public string Caption()
 		{
 			string name = this.display.Coordinator.Vector.Graph.Canvas.Renders.Texts.SetupNameText;
+			IAnalysisSuite suite = this.display.AnalysisSuite;
+			if (string.IsNullOrEmpty(name) && suite != null && suite.Setup != null)
+			{
+				name = suite.Setup.Title;
+			}
 			int count = this.display.Suites.Count;
 			string caption = "Data Display";
 			if (!string.IsNullOrEmpty(name))

@@ -31,6 +31,19 @@ namespace Agilent.B1500.Test.Bench.ServiceInterface
 
 		public GraphCanvas GraphCanvas { get; private set; }
 
+		/// <summary>
+		/// Paints the whole display (graph and list) on the control's own surface, which its
+		/// children cover on screen; DrawToBitmap, which paints only this control, gets the picture.
+		/// </summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			using (Bitmap image = this.CaptureImage())
+			{
+				e.Graphics.DrawImage(image, 0, 0, this.Width, this.Height);
+			}
+		}
+
 		public ListView DataList { get; private set; }
 
 		/// <summary>

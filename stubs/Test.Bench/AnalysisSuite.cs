@@ -40,11 +40,16 @@ namespace Agilent.B1500.Test.Bench
 			}
 		}
 
-		/// <summary>The suite's data belongs to setup title; OutputKey follows it.</summary>
+		/// <summary>The suite's data belongs to setup title; OutputKey follows it unless set.</summary>
 		public string Title { get; set; }
+
+		private string outputKey;
+
+		/// <summary>The data display the suite goes to: one per setup title, or a shared one when set so.</summary>
 		public string OutputKey
 		{
-			get { return this.Title; }
+			get { return this.outputKey ?? this.Title; }
+			set { this.outputKey = value; }
 		}
 
 		public Guid StoreKey { get; set; }

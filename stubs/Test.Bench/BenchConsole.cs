@@ -278,6 +278,8 @@ namespace Agilent.B1500.Test.Bench
 			record.SetupXml = setup.ToXmlText();
 
 			AnalysisSuite analysis = new AnalysisSuite(setup.Name, this.bench.Preferences);
+			// Multiple displays: one display per setup; otherwise every run shares one display.
+			analysis.OutputKey = this.bench.AnalysisSuiteControl.Multiple ? setup.Name : "Data Display";
 			analysis.SetData(data);
 			analysis.RecordTime = record.RecordTime;
 			analysis.IterationCount = record.IterationIndex;
