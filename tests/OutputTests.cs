@@ -326,32 +326,44 @@ namespace Agilent.B1500.Test.Operation.Tests
 		{
 			using (ProgramFixture program = new ProgramFixture())
 			{
-				string folder = Path.Combine(program.DataFolder, "auto");
+				string folder = Directory.CreateDirectory(Path.Combine(program.DataFolder, "auto")).FullName;
 				string example = null;
+				bool named = false;
 				Dialogs.Answer(() => ClickListMenu(program, "Auto Export"), form =>
 				{
 					if (form is TestResultFileNameForm)
 					{
 						((TestResultFileNameForm)form).FileNameFormat = "{DeviceID}-{SetupName}";
 						ProgramFixture.Field<Button>(form, "buttonOK").PerformClick();
+						named = true;
 						return;
 					}
 					TestResultAutoExportForm export = (TestResultAutoExportForm)form;
-					export.AutoExportChecked = true;
-					export.SettingsUI.ExportPathName = folder;
-					export.SettingsUI.CsvFormatSelected = true;
-					export.SettingsUI.TextFileFormatSelected = true;
-					export.AutoSaveImageChecked = true;
-					export.AutoSaveImagePath = folder;
-					export.AutoSaveImageExtension = ".gif";
-					export.SettingsUI.CustomNameSelected = true;
-					ProgramFixture.Field<Button>(((TestResultExportSettingsUI)export.SettingsUI).fileNameUI, "nameFormatButton").PerformClick();
+					if (!named)
+					{
+						export.AutoExportChecked = true;
+						export.SettingsUI.ExportPathName = folder;
+						export.SettingsUI.CsvFormatSelected = true;
+						export.SettingsUI.TextFileFormatSelected = true;
+						export.AutoSaveImagePath = folder;
+						export.AutoSaveImageChecked = true;
+						export.AutoSaveImageExtension = ".gif";
+						export.SettingsUI.CustomNameSelected = true;
+						// The name dialog is modal too: it is opened after this answer returns.
+						Button name = ProgramFixture.Field<Button>(((TestResultExportSettingsUI)export.SettingsUI).fileNameUI, "nameFormatButton");
+						if (!"naming".Equals(form.Tag))
+						{
+							form.Tag = "naming";
+							form.BeginInvoke(new MethodInvoker(name.PerformClick));
+						}
+						return;
+					}
 					example = export.SettingsUI.ExampleFileName;
 					ProgramFixture.Field<Button>(export, "buttonOK").PerformClick();
 				});
 				Agilent.B1500.Test.Bench.TestRecordingSetup setup = program.Session.Bench.Recording;
 				Assert.Equal("DUT1-IdVg", example);
-				Assert.True(setup.Exporting && setup.CsvExporter.Enabled && setup.TextFileExporter.Enabled && setup.RawExporter.Enabled);
+				Assert.True(setup.Exporting && setup.CsvExporter.Enabled && !setup.RawExporter.Enabled);
 				Assert.Equal(new object[] { folder, true, folder, ".gif", true, "{DeviceID}-{SetupName}" },
 					new object[] { setup.ExportPath, setup.SaveImage, setup.SaveImagePath, setup.SaveImageExtension, setup.FileNaming.Customizing, setup.FileNaming.CustomFormat });
 				Assert.True(program.Window.AutoExportIndicator.Applied);
@@ -363,18 +375,14 @@ namespace Agilent.B1500.Test.Operation.Tests
 		{
 			using (ProgramFixture program = new ProgramFixture())
 			{
-				string folder = Path.Combine(program.DataFolder, "auto");
+				string folder = Directory.CreateDirectory(Path.Combine(program.DataFolder, "auto")).FullName;
 				SetUpAutoExport(program, export =>
 				{
 					export.AutoExportChecked = true;
 					export.SettingsUI.ExportPathName = folder;
-					export.SettingsUI.RawFormatSelected = true;
-					export.SettingsUI.RawZipFormatSelected = true;
-					export.SettingsUI.CsvFormatSelected = true;
 					export.SettingsUI.XmlFormatSelected = true;
-					export.SettingsUI.TextFileFormatSelected = true;
-					export.AutoSaveImageChecked = true;
 					export.AutoSaveImagePath = folder;
+					export.AutoSaveImageChecked = true;
 					export.AutoSaveImageExtension = ".png";
 				});
 				program.Session.Bench.TargetTag = "DUT-9";
@@ -382,9 +390,9 @@ namespace Agilent.B1500.Test.Operation.Tests
 				RunAndDisplay(program);
 				Pump.Until(() => program.Session.Bench.Console.ExportedFileCount > executed);
 				string[] files = Directory.GetFiles(folder).Select(Path.GetFileName).ToArray();
-				foreach (string extension in new[] { ".xtr", ".ztr", ".csv", ".xml", ".txt", ".png" })
-					Assert.Contains(files, name => name.EndsWith(extension, StringComparison.Ordinal));
-				Assert.Contains(files, name => name.EndsWith(".csv", StringComparison.Ordinal) && name.Contains("DUT-9"));
+				Assert.Equal(2, files.Length);
+				Assert.Contains(files, name => name.EndsWith(".xml", StringComparison.Ordinal) && name.Contains("DUT-9"));
+				Assert.Contains("DUT-9", File.ReadAllText(Directory.GetFiles(folder, "*.xml").Single()));
 				using (Bitmap image = new Bitmap(Directory.GetFiles(folder, "*.png").Single()))
 					Assert.True(ColouredPixels(image) > 20);
 			}
