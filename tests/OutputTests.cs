@@ -344,7 +344,6 @@ namespace Agilent.B1500.Test.Operation.Tests
 						export.AutoExportChecked = true;
 						export.SettingsUI.ExportPathName = folder;
 						export.SettingsUI.CsvFormatSelected = true;
-						export.SettingsUI.TextFileFormatSelected = true;
 						export.AutoSaveImagePath = folder;
 						export.AutoSaveImageChecked = true;
 						export.AutoSaveImageExtension = ".gif";
@@ -363,7 +362,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 				});
 				Agilent.B1500.Test.Bench.TestRecordingSetup setup = program.Session.Bench.Recording;
 				Assert.Equal("DUT1-IdVg", example);
-				Assert.True(setup.Exporting && setup.CsvExporter.Enabled && !setup.RawExporter.Enabled);
+				Assert.Equal(new[] { true, false, false, true, false, false, false }, new[] { setup.Exporting, setup.RawExporter.Enabled, setup.RawZipExporter.Enabled, setup.CsvExporter.Enabled, setup.XmlssExporter.Enabled, setup.TextFileExporter.Enabled, setup.CustomExporter.Enabled });
 				Assert.Equal(new object[] { folder, true, folder, ".gif", true, "{DeviceID}-{SetupName}" },
 					new object[] { setup.ExportPath, setup.SaveImage, setup.SaveImagePath, setup.SaveImageExtension, setup.FileNaming.Customizing, setup.FileNaming.CustomFormat });
 				Assert.True(program.Window.AutoExportIndicator.Applied);

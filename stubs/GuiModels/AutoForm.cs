@@ -17,6 +17,20 @@ namespace Agilent.B1500.GuiModels
 		}
 
 		/// <summary>
+		/// A modal dialog that hides itself ends with a dialog result: Mono ends the modal loop on
+		/// a hide without enabling again the windows that the dialog disabled.
+		/// </summary>
+		protected override void SetVisibleCore(bool value)
+		{
+			if (!value && this.Modal && this.DialogResult == DialogResult.None)
+			{
+				this.DialogResult = DialogResult.Cancel;
+				return;
+			}
+			base.SetVisibleCore(value);
+		}
+
+		/// <summary>
 		/// Makes the focused editor of a window validate (and so commit) its value.
 		/// </summary>
 		public static class ActiveControlValidater
