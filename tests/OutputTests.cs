@@ -192,7 +192,6 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Assert.Equal(1, asked);
 				Assert.False(first.Setup.Vector.Graph.Annotations.Modified);
 				var record = program.Session.Bench.Heap.Find(first.StoreKey);
-				program.Session.Bench.Heap.Find(first.StoreKey);
 				Assert.Contains("knee", program.Session.Bench.AnalysisOf(record).Annotations.Items.Select(item => item.Key));
 			}
 		}
@@ -370,7 +369,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
-		public void ARunThenExportsEachChosenFormatAndItsImageIntoTheFolder()
+		public void ARunThenExportsTheChosenFormatAndItsImageIntoTheFolder()
 		{
 			using (ProgramFixture program = new ProgramFixture())
 			{
