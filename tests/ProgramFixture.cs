@@ -78,6 +78,9 @@ namespace Agilent.B1500.Test.Operation.Tests
 			Dialogs.CloseAll();
 			Session.Window.Close();
 			Session.Dispose();
+			// Windows the session leaves open (messages, displays) go with it.
+			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+				form.Dispose();
 			Pump.Events();
 			try
 			{
