@@ -39,6 +39,7 @@ namespace Agilent.B1500.Test.Operation
 		private readonly MenuItem optionMenu = new MenuItem("&Options");
 		private readonly MenuItem displayMenu = new MenuItem("&Display");
 		private readonly MenuItem resultEditorItem;
+		private readonly MenuItem tracerOptionMenu;
 		private readonly MenuItem[] layoutItems;
 
 		private readonly IndicatorLabel multiDisplayIndicator = new IndicatorLabel("Multi Display");
@@ -48,6 +49,7 @@ namespace Agilent.B1500.Test.Operation
 		private readonly ToolStripStatusLabel stateLabel = new ToolStripStatusLabel("Ready");
 
 		private TestOperationCoordinator coordinator;
+		private bool running;
 
 		private readonly MenuItem[] editItems;
 		private readonly MenuItem[] favoriteItems;
@@ -177,7 +179,11 @@ namespace Agilent.B1500.Test.Operation
 				item.Checked = item != layoutItems[3];
 			Item(viewMenu, "&Default Layout", delegate { if (coordinator != null) coordinator.SetDefault(true); });
 			Item(viewMenu, "Test &Information...", delegate { if (coordinator != null) coordinator.ShowTestInformation(); });
-			Item(viewMenu, "Switching &Matrix...", delegate { if (coordinator != null) coordinator.ShowMatrixOperation(true); });
+			Item(viewMenu, "Switching &Matrix...", delegate { if (coordinator != null) coordinator.ShowMatrixOperation(!running); });
+			MenuItem categoryItem = null, libraryItem = null;
+			categoryItem = Item(viewMenu, "Test Ca&tegories", delegate { Toggle(categoryItem).CategoryVisible(categoryItem.Checked, libraryItem.Checked); });
+			libraryItem = Item(viewMenu, "Test &Library", delegate { Toggle(libraryItem).LibraryVisible(categoryItem.Checked, libraryItem.Checked); });
+			categoryItem.Checked = libraryItem.Checked = true;
 
 			Item(displayMenu, "Show/Hide &Base Data Display", delegate { if (coordinator != null) coordinator.ShowBaseDataDisplay(); });
 			Item(displayMenu, "&Manage Data Displays...", delegate { if (coordinator != null) coordinator.ManageDataDisplay(); });
@@ -189,6 +195,7 @@ namespace Agilent.B1500.Test.Operation
 			Item(optionMenu, "&Excel Export Settings...", delegate { Raise(ExcelExportSettingSelected); });
 			Item(optionMenu, "&Auto Export...", delegate { if (coordinator != null) coordinator.ShowAutoExportSetup(); });
 			Item(optionMenu, "Abort &Thermometer", delegate { if (coordinator != null) coordinator.AbortThermometer(); });
+			tracerOptionMenu = Item(optionMenu, "T&racer", null);
 
 			mainMenu.MenuItems.AddRange(new MenuItem[] { fileMenu, editMenu, viewMenu, measurementMenu, favoriteMenu, exportMenu, importMenu, displayMenu, optionMenu });
 
@@ -228,7 +235,7 @@ namespace Agilent.B1500.Test.Operation
 		{
 			this.coordinator = coordinator;
 			resultEditorItem.Checked = coordinator.GetResultEditortVisible();
-			toolbar.MatrixOperation += delegate { coordinator.ShowMatrixOperation(true); };
+			toolbar.MatrixOperation += delegate { coordinator.ShowMatrixOperation(!running); };
 			toolbar.GraphList += delegate { coordinator.ManageDataDisplay(); };
 			Resize += delegate { coordinator.UpdateWindowSize(); };
 		}
@@ -237,6 +244,9 @@ namespace Agilent.B1500.Test.Operation
 		public void ShowState(string state)
 		{
 			stateLabel.Text = state;
+			running = state != "Stand";
+			if (coordinator != null)
+				coordinator.SetMatrixOperability(!running);
 		}
 
 		/// <summary>Checks the result-editor item as the module's run options set it.</summary>
@@ -265,10 +275,10 @@ namespace Agilent.B1500.Test.Operation
 			get { return thermometerIndicator; }
 		}
 
-		/// <summary>The Options menu, which the module's setup pages extend.</summary>
+		/// <summary>The Options menu's Tracer item, which the tracer page fills and shows while it is the working page.</summary>
 		public MenuItem OptionMenu
 		{
-			get { return optionMenu; }
+			get { return tracerOptionMenu; }
 		}
 
 		/// <summary>The status strip, where the module's indicators are shown.</summary>

@@ -281,6 +281,7 @@ namespace Agilent.B1500.Test.Operation
             this.setupCoord.ApplicationTestDebugModeCleared += new EventHandler(this.HandleAppTestDebugModeClearance);
             this.setupCoord.TestSetupChanged += new EventHandler(this.TestSetupChanged);
             this.setupCoord.LockSetupRequested += new EventHandler(this.LockSetupRequested);
+            this.setupCoord.AnalysisAttachRequested += new EventHandler(this.AnalysisAttachRequested);
             this.setupCoord.UnlockSetupRequested += new EventHandler(this.UnlockSetupRequested);
             this.setupCoord.FunctionSetupChanged += new EventHandler(FunctionSetupChanged);
             this.setupCoord.AutoAnalysisSetupChanged += new EventHandler(AutoAnalysisSetupChanged);
@@ -779,6 +780,7 @@ namespace Agilent.B1500.Test.Operation
                 this.setupCoord.FunctionSetupChanged -= new EventHandler(this.FunctionSetupChanged);
                 this.setupCoord.AutoAnalysisSetupChanged -= new EventHandler(this.AutoAnalysisSetupChanged);
                 this.setupCoord.LockSetupRequested -= new EventHandler(this.LockSetupRequested);
+                this.setupCoord.AnalysisAttachRequested -= new EventHandler(this.AnalysisAttachRequested);
                 this.setupCoord.UnlockSetupRequested -= new EventHandler(this.UnlockSetupRequested);
                 this.setupCoord.TestSetupChanged -= new EventHandler(this.TestSetupChanged);
                 this.setupCoord.ApplicationTestDebugModeCleared -= new EventHandler(this.HandleAppTestDebugModeClearance);
@@ -3383,6 +3385,15 @@ namespace Agilent.B1500.Test.Operation
         {
             this.LockCurrentSetup(true);
 
+            IAnalysisSuite suite = this.bench.Fixtures.Working.Analysis;
+            if (suite != null)
+            {
+                using (new AutoRef(suite)) { this.outputCoord.Attach(suite); }
+            }
+        }
+
+        private void AnalysisAttachRequested(object sender, EventArgs e)
+        {
             IAnalysisSuite suite = this.bench.Fixtures.Working.Analysis;
             if (suite != null)
             {

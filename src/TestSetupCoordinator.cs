@@ -1168,6 +1168,9 @@ namespace Agilent.B1500.Test.Operation {
         this.tracerCoord.SetStatusIndicatorLocationGetter(GetStatusIndicatorLocation);
 
       }
+      // Before the window is shown the tab control raises no selection event, so the page shown
+      // here is also the one a refused switch falls back to.
+      this.previousPage                                = this.gui.CurrentPage;
 
     }
 

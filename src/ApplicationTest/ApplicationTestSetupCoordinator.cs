@@ -52,7 +52,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			gui.LargeIconsRequested += Gui_LargeIconsRequested;
 			gui.SmallIconsRequested += Gui_SmallIconsRequested;
 			gui.DebugModeChanged += Gui_DebugModeChanged;
-			RefreshLibrary();
+			gui.DefinitionOpenRequested += Gui_DefinitionOpenRequested;
+			UpdateTestSetupEditor();
 		}
 
 		public event EventHandler DebugModeAsserted;
@@ -326,6 +327,7 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			gui.LargeIconsRequested -= Gui_LargeIconsRequested;
 			gui.SmallIconsRequested -= Gui_SmallIconsRequested;
 			gui.DebugModeChanged -= Gui_DebugModeChanged;
+			gui.DefinitionOpenRequested -= Gui_DefinitionOpenRequested;
 			DisposeEditor();
 		}
 
@@ -480,6 +482,14 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			}
 			UpdateTestSetupEditor();
 			TestSeupChanged?.Invoke(this, EventArgs.Empty);
+		}
+
+		private void Gui_DefinitionOpenRequested(object sender, EventArgs e)
+		{
+			if (Editable)
+			{
+				OpenExistingDefinitionEditor();
+			}
 		}
 
 		private void Gui_LargeIconsRequested(object sender, EventArgs e)

@@ -55,6 +55,9 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 			ContextMenu menu = new ContextMenu();
 			menu.MenuItems.Add("Large Icons", (s, e) => LargeIconsRequested?.Invoke(this, EventArgs.Empty));
 			menu.MenuItems.Add("Small Icons", (s, e) => SmallIconsRequested?.Invoke(this, EventArgs.Empty));
+			menu.MenuItems.Add("-");
+			menu.MenuItems.Add("Open Test Definition...", (s, e) => DefinitionOpenRequested?.Invoke(this, EventArgs.Empty));
+			library.ItemActivate += (s, e) => DefinitionOpenRequested?.Invoke(this, EventArgs.Empty);
 			library.ContextMenu = menu;
 			debugBox.Text = "Debug mode";
 			debugBox.Dock = DockStyle.Top;
@@ -85,6 +88,8 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		public event EventHandler SmallIconsRequested;
 
 		public event EventHandler DebugModeChanged;
+
+		public event EventHandler DefinitionOpenRequested;
 
 		public IApplicationTestDescriptor SelectedDefinition
 		{

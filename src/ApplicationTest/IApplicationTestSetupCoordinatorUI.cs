@@ -28,6 +28,11 @@ namespace Agilent.B1500.Test.Operation.ApplicationTest
 		event EventHandler DebugModeChanged;
 
 		/// <summary>
+		/// Raised when the user asks to open the working definition with its component groups.
+		/// </summary>
+		event EventHandler DefinitionOpenRequested;
+
+		/// <summary>
 		/// Gets the definition selected in the library, or null.
 		/// </summary>
 		IApplicationTestDescriptor SelectedDefinition { get; set; }

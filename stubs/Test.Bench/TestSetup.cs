@@ -1,8 +1,10 @@
 // Stand-in for Agilent.B1500.Test.Bench.TestSetup: a test setup (an I-V sweep of a simulated device) with its title and description.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 using Agilent.B1500.Test.Bench.ServiceInterface;
+using Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface;
 using Agilent.B1500.Test.Methods.ServiceInterface;
 
 namespace Agilent.B1500.Test.Bench
@@ -105,7 +107,7 @@ namespace Agilent.B1500.Test.Bench
 		{
 			get
 			{
-				return new object[]
+				object[] sweep = new object[]
 				{
 					new Parameter(this, "Start", "V", () => this.Start, value => this.Start = value),
 					new Parameter(this, "Stop", "V", () => this.Stop, value => this.Stop = value),
@@ -116,14 +118,18 @@ namespace Agilent.B1500.Test.Bench
 					new Parameter(this, "Var2 Step", "V", () => this.Var2Step, value => this.Var2Step = value),
 					new Parameter(this, "Var2 Points", string.Empty, () => this.Var2Points, value => this.Var2Points = Math.Max(1, (int)Math.Round(value))),
 				};
+				return this.Waveforms == null ? sweep : sweep.Concat(this.Waveforms).ToArray();
 			}
 		}
 
-		/// <summary>A classic setup has no statements.</summary>
-		public object[] Statements
-		{
-			get { return null; }
-		}
+		/// <summary>The statements of an application test (test setup, data setup, data control); null for a classic setup.</summary>
+		public object[] Statements { get; set; }
+
+		/// <summary>The ALWG parameters of an application test, edited after the sweep values; none for a classic setup.</summary>
+		public IALWaveformParameter[] Waveforms { get; set; }
+
+		/// <summary>The name of the application test definition the setup was made from, or empty.</summary>
+		public string Definition { get; set; }
 
 		/// <summary>One sweep value of a setup, read and written through the setup.</summary>
 		private class Parameter : ITestSetupParameter
@@ -227,6 +233,10 @@ namespace Agilent.B1500.Test.Bench
 			element.SetAttribute("Var2Start", BenchFiles.Text(this.Var2Start));
 			element.SetAttribute("Var2Step", BenchFiles.Text(this.Var2Step));
 			element.SetAttribute("Var2Points", BenchFiles.Text(this.Var2Points));
+			if (!string.IsNullOrEmpty(this.Definition))
+			{
+				element.SetAttribute("Definition", this.Definition);
+			}
 			return element;
 		}
 
@@ -246,6 +256,7 @@ namespace Agilent.B1500.Test.Bench
 			setup.Var2Start = BenchFiles.Number(element, "Var2Start", setup.Var2Start);
 			setup.Var2Step = BenchFiles.Number(element, "Var2Step", setup.Var2Step);
 			setup.Var2Points = BenchFiles.Integer(element, "Var2Points", setup.Var2Points);
+			setup.Definition = element.GetAttribute("Definition");
 			return setup;
 		}
 

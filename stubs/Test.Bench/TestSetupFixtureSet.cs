@@ -16,7 +16,7 @@ namespace Agilent.B1500.Test.Bench
 		public TestSetupFixtureSet(OnhandSetupListSet groups, IGraphPreferenceSetup preference)
 		{
 			this.PrimitiveTest = new PrimitiveTestSetupFixture(preference);
-			this.ApplicationTest = new ApplicationTestSetupFixture(preference);
+			this.ApplicationTest = new ApplicationTestSetupFixture(groups, preference);
 			this.TracerTest = new TracerTestSetupFixture(preference);
 			this.PresetTest = new PresetTestSetupFixture(groups, preference);
 			this.MatrixManipulationService = new MatrixManipulationService();

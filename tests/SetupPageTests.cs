@@ -1,0 +1,377 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Agilent.B1500.GuiModels;
+using Agilent.B1500.GuiModels.Applications;
+using Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterface;
+using Agilent.B1500.Profile;
+using Agilent.B1500.Test.Bench;
+using Agilent.B1500.Test.Methods.ServiceInterface;
+using Agilent.B1500.Test.Products.ServiceInterface;
+using Agilent.B1500.Test.Operation.PrimitiveTest;
+using Agilent.B1500.Transport.ServiceInterface;
+using Xunit;
+
+namespace Agilent.B1500.Test.Operation.Tests
+{
+	/// <summary>
+	/// The setup pages, their editors, ALWG patterns and the switching matrix, driven through the
+	/// started program.
+	/// </summary>
+	public class SetupPageTests
+	{
+		private static TestSetupUI SetupUI(ProgramFixture program)
+		{
+			return (TestSetupUI)program.Session.Gui.SetupUI;
+		}
+
+		/// <summary>The first control of that type (and name, when given) under root.</summary>
+		private static T Find<T>(Control root, string name = null) where T : Control
+		{
+			foreach (Control child in root.Controls)
+			{
+				T found = child as T;
+				if (found != null && (name == null || found.Name == name))
+					return found;
+				found = Find<T>(child, name);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		/// <summary>Types text into a box and leaves it, as the user does.</summary>
+		private static void Type(TextBox box, string text)
+		{
+			box.Text = text;
+			typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+			Pump.Events();
+		}
+
+
+		/// <summary>What a dialog says: its controls' texts and, for a drawn message box, its text fields.</summary>
+		private static string TextOf(Form form)
+		{
+			string fields = string.Join(" ", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+				.Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form)));
+			return form.Text + " " + fields + " " + string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text));
+		}
+
+		/// <summary>The messages the program shows beside its window.</summary>
+		private static string[] Messages()
+		{
+			return Application.OpenForms.OfType<MessageDialog>().Where(d => d.Visible).Select(d => d.Message).ToArray();
+		}
+
+		/// <summary>Answers a file dialog with a path, as the user types it and confirms.</summary>
+		private static void ChooseFile(Form dialog, string path)
+		{
+			Control name = All(dialog).First(c => c is ComboBox && c.Visible && c.Enabled && c.Name != "dirComboBox" && !(c.Parent is ToolStrip) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown);
+			name.Text = path;
+			All(dialog).OfType<Button>().First(b => b.Text.Replace("&", string.Empty) == "Save" || b.Text.Replace("&", string.Empty) == "Open").PerformClick();
+		}
+
+		private static System.Collections.Generic.IEnumerable<Control> All(Control root)
+		{
+			foreach (Control child in root.Controls)
+			{
+				yield return child;
+				foreach (Control grandChild in All(child))
+					yield return grandChild;
+			}
+		}
+
+		[Fact]
+		public void ViewMenuAndTabsSwitchThePageAndTheWorkingFixture()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				TestSetupFixtureSet fixtures = program.Session.Bench.FixtureSet;
+				TestSetupUI ui = SetupUI(program);
+				program.ClickMenu("View", "Application Test");
+				Assert.Same(fixtures.ApplicationTest, fixtures.Working);
+				Assert.Same(ui.ApplicationTestPage, ui.CurrentPage);
+				Assert.True(program.Window.AppTestChecked);
+				ui.CurrentPage = ui.QuickTestPage;
+				Pump.Events();
+				Assert.Same(fixtures.PresetTest, fixtures.Working);
+				Assert.True(program.Window.QuickTestChecked);
+				program.ClickMenu("View", "Tracer Test");
+				Assert.Same(fixtures.TracerTest, fixtures.Working);
+				program.ClickMenu("View", "Classic Test");
+				Assert.Same(fixtures.PrimitiveTest, fixtures.Working);
+				Assert.Same(ui.PrimitiveTestPage, ui.CurrentPage);
+			}
+		}
+
+		[Fact]
+		public void ThePageCannotBeSwitchedWhileATestRuns()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				TestSetupFixtureSet fixtures = program.Session.Bench.FixtureSet;
+				program.Session.Bench.FixtureSet.PrimitiveTest.TestSetup.Points = 400;
+				program.ClickMenu("Measurement", "Single");
+				Pump.Until(() => program.Session.Bench.Console.State.ToString() == "Running");
+				program.ClickMenu("View", "Application Test");
+				SetupUI(program).CurrentPage = SetupUI(program).QuickTestPage;
+				Pump.Events();
+				Assert.Same(fixtures.PrimitiveTest, fixtures.Working);
+				Assert.Same(SetupUI(program).PrimitiveTestPage, SetupUI(program).CurrentPage);
+				Assert.Contains("The test setup cannot be changed while a measurement is running.", Messages());
+				program.ClickMenu("Measurement", "Stop");
+				Pump.Until(() => program.Session.Bench.Console.State.ToString() == "Stand");
+			}
+		}
+
+		[Fact]
+		public void AClassicEditIsMeasuredByTheNextSingle()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				PrimitiveTestSetupUI page = (PrimitiveTestSetupUI)SetupUI(program).PrimTestSetupUI;
+				Type(Find<TextBox>(page, "titleBox"), "Gate Leak");
+				Type(Find<TextBox>(page, "paramStop"), "0.5");
+				Type(Find<TextBox>(page, "paramPoints"), "6");
+				program.RunSingle();
+				TestRecord record = (TestRecord)program.Session.Bench.Records.GetRange(program.Session.Bench.Records.Count - 1, 1)[0];
+				Assert.Equal("Gate Leak", record.LeafTestSetup);
+				Assert.Equal(new[] { 0, 0.1, 0.2, 0.3, 0.4, 0.5 }, record.Data[0].Value.Select(v => Math.Round(v, 6)));
+			}
+		}
+
+		[Fact]
+		public void FileMenuExportsTheWorkingSetupAndImportsItBack()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				PrimitiveTestSetupUI page = (PrimitiveTestSetupUI)SetupUI(program).PrimTestSetupUI;
+				Type(Find<TextBox>(page, "titleBox"), "Leak Test");
+				Type(Find<TextBox>(page, "paramStart"), "0.2");
+				string path = Path.Combine(program.DataFolder, "setup.xml");
+				Dialogs.Answer(() => program.ClickMenu("File", "Export Setup"), dialog => ChooseFile(dialog, path));
+				Assert.Contains("Leak Test", File.ReadAllText(path));
+				Type(Find<TextBox>(page, "titleBox"), "Other");
+				Type(Find<TextBox>(page, "paramStart"), "0.7");
+				Dialogs.Answer(() => program.ClickMenu("File", "Import Setup"), dialog => ChooseFile(dialog, path));
+				Pump.Until(() => program.Session.Bench.FixtureSet.PrimitiveTest.TestSetup.Name == "Leak Test");
+				Assert.Equal(0.2, program.Session.Bench.FixtureSet.PrimitiveTest.TestSetup.Start);
+				Pump.Until(() => Find<TextBox>(page, "titleBox").Text == "Leak Test");
+				Assert.Equal("0.2", Find<TextBox>(page, "paramStart").Text);
+			}
+		}
+
+		[Fact]
+		public void AnInvalidTitleOrNumberIsRefused()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				PrimitiveTestSetupUI page = (PrimitiveTestSetupUI)SetupUI(program).PrimTestSetupUI;
+				TestSetup setup = program.Session.Bench.FixtureSet.PrimitiveTest.TestSetup;
+				Find<TextBox>(page, "titleBox").Text = "bad/title";
+				program.ClickMenu("File", "Save Setup");
+				Assert.Equal("Diode IV", setup.Name);
+				Assert.Equal(0, program.Session.Bench.Groups.Effective.Sequence.Count);
+				Assert.Contains(Messages(), m => m.Contains("bad/title"));
+				Type(Find<TextBox>(page, "paramStop"), "abc");
+				Assert.Equal(1.0, setup.Stop);
+				Assert.Equal("1", Find<TextBox>(page, "paramStop").Text);
+			}
+		}
+
+		[Fact]
+		public void TheTracerWorkingDataIsSaved()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				program.ClickMenu("View", "Tracer Test");
+				program.RunSingle();
+				string path = Path.Combine(program.DataFolder, "trace.csv");
+				program.Coordinator.SaveWorkingTestData(path);
+				string[] lines = File.ReadAllLines(path);
+				Assert.StartsWith("V,I", lines[0]);
+				Assert.Equal(51 + 1, lines.Length);
+			}
+		}
+
+		[Fact]
+		public void TestInformationShowsTheWorkingSetup()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				string shown = null;
+				Dialogs.Answer(() => program.ClickMenu("View", "Test Information"), form =>
+				{
+					shown = TextOf(form);
+					form.DialogResult = DialogResult.OK;
+				});
+				Assert.Contains("Test Information", shown);
+				Assert.Contains("Diode IV", shown);
+			}
+		}
+
+		[Fact]
+		public void PickingADefinitionMakesItTheApplicationSetupThatRuns()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				program.ClickMenu("View", "Application Test");
+				ListView library = Find<ListView>(SetupUI(program), "library");
+				Assert.Equal(new[] { "Diode Series Resistance", "Diode Forward", "Resistor I-V" }, library.Items.Cast<ListViewItem>().Select(i => i.Text));
+				library.Items.Cast<ListViewItem>().Single(i => i.Text == "Resistor I-V").Selected = true;
+				Pump.Events();
+				Assert.Equal("Resistor I-V", program.Session.Bench.FixtureSet.ApplicationTest.TestSetup.Name);
+				Assert.Equal(3, Find<ListBox>(SetupUI(program), "statementList").Items.Count);
+				program.RunSingle();
+				TestRecord record = (TestRecord)program.Session.Bench.Records.GetRange(program.Session.Bench.Records.Count - 1, 1)[0];
+				Assert.Equal("Resistor I-V", record.LeafTestSetup);
+				Assert.Equal(-1, record.Data[0].Value[0]);
+			}
+		}
+
+		[Fact]
+		public void TheStatementEditorsWriteToTheirPlugins()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				program.ClickMenu("View", "Application Test");
+				object[] statements = program.Session.Bench.FixtureSet.ApplicationTest.TestSetup.Statements;
+				ListBox list = Find<ListBox>(SetupUI(program), "statementList");
+				list.SelectedIndex = 1;
+				Pump.Events();
+				XYGraphParamCollectionEditPane graph = Find<XYGraphParamCollectionEditPane>(SetupUI(program));
+				graph.EntryText = "I";
+				Find<Button>(graph).Parent.Controls.OfType<Button>().Single(b => b.Text == "Add").PerformClick();
+				Pump.Events();
+				Assert.Contains("I", ((DataSetupPlugin)statements[1]).Output.Graph);
+				list.SelectedIndex = 2;
+				Pump.Events();
+				CheckBox enable = Find<CheckBox>(Find<DataControlPane>(SetupUI(program)));
+				enable.Checked = !enable.Checked;
+				Assert.Equal(!enable.Checked, ((DataControlPlugin)statements[2]).Volatilized);
+				list.SelectedIndex = 0;
+				Pump.Events();
+				Type(Find<TextBox>(SetupUI(program).ApplicationTestPage, "paramStop"), "0.3");
+				Assert.Equal(0.3, ((TestSetup)((TestSetupPlugin)statements[0]).TestSetup).Stop);
+			}
+		}
+
+		[Fact]
+		public void TheDefinitionOffersTheSetupsOfThePresetGroups()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				program.Session.Bench.StoreAsOnhandSetup();
+				program.ClickMenu("View", "Application Test");
+				ListView library = Find<ListView>(SetupUI(program), "library");
+				string[] tabs = null;
+				string[] offered = null;
+				Dialogs.Answer(() => library.ContextMenu.MenuItems.Cast<MenuItem>().Single(i => i.Text.StartsWith("Open Test Definition")).PerformClick(), form =>
+				{
+					TabControl pages = Find<TabControl>(form);
+					tabs = pages.TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
+					pages.SelectedIndex = 1;
+					Pump.Events();
+					offered = Find<ListBox>(pages.TabPages[1]).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+					form.DialogResult = DialogResult.OK;
+				});
+				Assert.Equal(new[] { "Definition", "Preset Groups" }, tabs);
+				Assert.Equal(new[] { "Diode IV" }, offered);
+			}
+		}
+
+		[Fact]
+		public void AnOperatorCannotEditTheSetup()
+		{
+			UserAccountControl.WriteAccess = false;
+			try
+			{
+				using (ProgramFixture program = new ProgramFixture())
+				{
+					PrimitiveTestSetupUI page = (PrimitiveTestSetupUI)SetupUI(program).PrimTestSetupUI;
+					Assert.True(Find<TextBox>(page, "titleBox").ReadOnly);
+					Assert.False(page.Editable);
+					program.ClickMenu("View", "Application Test");
+					Assert.False(Find<ListView>(SetupUI(program), "library").Enabled);
+				}
+			}
+			finally
+			{
+				UserAccountControl.WriteAccess = true;
+			}
+		}
+
+		[Fact]
+		public void TheMatrixWindowConnectsAndIsReadOnlyWhileRunning()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				MatrixManipulationService matrix = program.Session.Bench.FixtureSet.MatrixManipulationService;
+				program.ClickMenu("View", "Switching Matrix");
+				Form window = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Switching Matrix");
+				DataGridView grid = Find<DataGridView>(window);
+				Assert.True(window.Visible);
+				grid[1, 2].Value = "7";
+				Assert.Equal(7, matrix.Connections[2]);
+				Find<Button>(window).PerformClick();
+				Assert.Equal(0, matrix.Connections[2]);
+				program.Session.Bench.FixtureSet.PrimitiveTest.TestSetup.Points = 400;
+				program.ClickMenu("Measurement", "Single");
+				Pump.Until(() => grid.ReadOnly);
+				Assert.False(Find<Button>(window).Enabled);
+				program.ClickMenu("Measurement", "Stop");
+				Pump.Until(() => !grid.ReadOnly);
+			}
+		}
+
+		[Fact]
+		public void PatternsLoadAtStartAndAPatternExportedIsImportedBack()
+		{
+			string folder = AlwgEditorCoordinator.PatternLibraryDirectory.FullPath;
+			Directory.CreateDirectory(folder);
+			string stored = Path.Combine(folder, "Ramp.xap");
+			((PackageTransporter)new AlwgPattern("x", new double[] { 0, 1, 2 }).Export()).StoreTo(stored);
+			try
+			{
+				using (ProgramFixture program = new ProgramFixture())
+				{
+					Assert.Equal(new double[] { 0, 1, 2 }, program.Session.Bench.AlwgPatternLibrary["Ramp"].Shape);
+					program.ClickMenu("View", "Application Test");
+					TextBoxAlwgDataField field = Find<TextBoxAlwgDataField>(SetupUI(program));
+					string exported = Path.Combine(program.DataFolder, "Copy.xap");
+					IAlwgData edited = null;
+					int step = 0;
+					Dialogs.Answer(() => field.EditValue(), form =>
+					{
+						AlwgEditorForm editor = form as AlwgEditorForm;
+						if (editor != null && (step == 0 || step == 2))
+						{
+							if (step == 0)
+								Find<ListBox>(editor).SelectedItem = "Ramp";
+							Button button = All(editor).OfType<Button>().Single(b => b.Text == (step == 0 ? "Export Pattern..." : "Import Pattern..."));
+							step++;
+							editor.BeginInvoke((MethodInvoker)button.PerformClick);
+						}
+						else if (editor != null && step == 4)
+						{
+							edited = editor.Data;
+							form.DialogResult = DialogResult.OK;
+						}
+						else if (editor == null && (step == 1 || step == 3))
+						{
+							step++;
+							ChooseFile(form, exported);
+						}
+					});
+					Assert.Equal(new double[] { 0, 1, 2 }, edited.PatternList["Copy"].Shape);
+				}
+			}
+			finally
+			{
+				File.Delete(stored);
+			}
+		}
+	}
+}
