@@ -8,6 +8,7 @@ using Agilent.B1500.GuiModels.Applications;
 using Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterface;
 using Agilent.B1500.Profile;
 using Agilent.B1500.Test.Bench;
+using Agilent.B1500.Test.Methods.ApplicationTest.ServiceInterface;
 using Agilent.B1500.Test.Methods.ServiceInterface;
 using Agilent.B1500.Test.Products.ServiceInterface;
 using Agilent.B1500.Test.Operation.PrimitiveTest;
@@ -59,18 +60,76 @@ namespace Agilent.B1500.Test.Operation.Tests
 			return form.Text + " " + fields + " " + string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text));
 		}
 
+
+		/// <summary>
+		/// Opens the ALWG editor of a field and goes through the steps ("select:pattern",
+		/// "click:button", "file:path" for a file dialog, "accept" for another dialog), then
+		/// confirms the editor and returns the data it edited.
+		/// </summary>
+		private static IAlwgData EditAlwg(TextBoxAlwgDataField field, params string[] steps)
+		{
+			IAlwgData edited = null;
+			int step = 0;
+			Dialogs.Answer(() => field.EditValue(), form =>
+			{
+				AlwgEditorForm editor = form as AlwgEditorForm;
+				string next = step < steps.Length ? steps[step] : null;
+				if (editor != null && next != null && next.StartsWith("select:"))
+				{
+					Find<ListBox>(editor).SelectedItem = next.Substring(7);
+					next = ++step < steps.Length ? steps[step] : null;
+				}
+				if (editor != null && next != null && next.StartsWith("click:"))
+				{
+					Button button = All(editor).OfType<Button>().Single(b => b.Text == next.Substring(6));
+					step++;
+					editor.BeginInvoke((MethodInvoker)button.PerformClick);
+				}
+				else if (editor != null && next == null)
+				{
+					edited = editor.Data;
+					form.DialogResult = DialogResult.OK;
+				}
+				else if (editor == null && next != null && next.StartsWith("file:"))
+				{
+					if (ChooseFile(form, next.Substring(5)))
+						step++;
+				}
+				else if (editor == null && next == "accept")
+				{
+					step++;
+					form.DialogResult = DialogResult.OK;
+				}
+			});
+			return edited;
+		}
+
 		/// <summary>The messages the program shows beside its window.</summary>
 		private static string[] Messages()
 		{
 			return Application.OpenForms.OfType<MessageDialog>().Where(d => d.Visible).Select(d => d.Message).ToArray();
 		}
 
-		/// <summary>Answers a file dialog with a path, as the user types it and confirms.</summary>
-		private static void ChooseFile(Form dialog, string path)
+		/// <summary>
+		/// Answers a file dialog with a path, as the user types it and confirms (once it shows its
+		/// controls); false while it is not answered yet.
+		/// </summary>
+		private static bool ChooseFile(Form dialog, string path)
 		{
-			Control name = All(dialog).First(c => c is ComboBox && c.Visible && c.Enabled && c.Name != "dirComboBox" && !(c.Parent is ToolStrip) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown);
+			Control name = All(dialog).FirstOrDefault(c => c is ComboBox && c.Visible && c.Enabled && c.Name != "dirComboBox" && !(c.Parent is ToolStrip) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown);
+			Button confirm = All(dialog).OfType<Button>().FirstOrDefault(b => b.Visible && (b.Text.Replace("&", string.Empty) == "Save" || b.Text.Replace("&", string.Empty) == "Open"));
+			// Mono's file dialog may first tell that its start folder (the desktop) is missing.
+			Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+			if (notice != null)
+			{
+				notice.DialogResult = DialogResult.OK;
+				return false;
+			}
+			if (name == null || confirm == null)
+				return false;
 			name.Text = path;
-			All(dialog).OfType<Button>().First(b => b.Text.Replace("&", string.Empty) == "Save" || b.Text.Replace("&", string.Empty) == "Open").PerformClick();
+			confirm.PerformClick();
+			return true;
 		}
 
 		private static System.Collections.Generic.IEnumerable<Control> All(Control root)
@@ -132,12 +191,15 @@ namespace Agilent.B1500.Test.Operation.Tests
 			using (ProgramFixture program = new ProgramFixture())
 			{
 				PrimitiveTestSetupUI page = (PrimitiveTestSetupUI)SetupUI(program).PrimTestSetupUI;
+				Find<ListBox>(page, "selector").SelectedItem = "CV Sweep";
+				Pump.Events();
 				Type(Find<TextBox>(page, "titleBox"), "Gate Leak");
 				Type(Find<TextBox>(page, "paramStop"), "0.5");
 				Type(Find<TextBox>(page, "paramPoints"), "6");
 				program.RunSingle();
 				TestRecord record = (TestRecord)program.Session.Bench.Records.GetRange(program.Session.Bench.Records.Count - 1, 1)[0];
 				Assert.Equal("Gate Leak", record.LeafTestSetup);
+				Assert.Equal("CV Sweep", TestSetup.FromXmlText(record.SetupXml).Profile.Name);
 				Assert.Equal(new[] { 0, 0.1, 0.2, 0.3, 0.4, 0.5 }, record.Data[0].Value.Select(v => Math.Round(v, 6)));
 			}
 		}
@@ -151,11 +213,11 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Type(Find<TextBox>(page, "titleBox"), "Leak Test");
 				Type(Find<TextBox>(page, "paramStart"), "0.2");
 				string path = Path.Combine(program.DataFolder, "setup.xml");
-				Dialogs.Answer(() => program.ClickMenu("File", "Export Setup"), dialog => ChooseFile(dialog, path));
+				Dialogs.Answer(() => program.ClickMenu("File", "Export Setup"), dialog => { ChooseFile(dialog, path); });
 				Assert.Contains("Leak Test", File.ReadAllText(path));
 				Type(Find<TextBox>(page, "titleBox"), "Other");
 				Type(Find<TextBox>(page, "paramStart"), "0.7");
-				Dialogs.Answer(() => program.ClickMenu("File", "Import Setup"), dialog => ChooseFile(dialog, path));
+				Dialogs.Answer(() => program.ClickMenu("File", "Import Setup"), dialog => { ChooseFile(dialog, path); });
 				Pump.Until(() => program.Session.Bench.FixtureSet.PrimitiveTest.TestSetup.Name == "Leak Test");
 				Assert.Equal(0.2, program.Session.Bench.FixtureSet.PrimitiveTest.TestSetup.Start);
 				Pump.Until(() => Find<TextBox>(page, "titleBox").Text == "Leak Test");
@@ -283,6 +345,26 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
+		public void TheLibraryFollowsTheViewMenuAndItsIconMenu()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				program.ClickMenu("View", "Application Test");
+				ListView library = Find<ListView>(SetupUI(program), "library");
+				program.ClickMenu("View", "Test Categories");
+				Assert.False(Find<ListBox>(SetupUI(program), "categoryList").Visible);
+				program.ClickMenu("View", "Test Library");
+				Assert.False(library.Visible);
+				program.ClickMenu("View", "Test Library");
+				Assert.True(library.Visible);
+				library.ContextMenu.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Small Icons").PerformClick();
+				Assert.Equal(View.SmallIcon, library.View);
+				library.ContextMenu.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Large Icons").PerformClick();
+				Assert.Equal(View.LargeIcon, library.View);
+			}
+		}
+
+		[Fact]
 		public void AnOperatorCannotEditTheSetup()
 		{
 			UserAccountControl.WriteAccess = false;
@@ -341,36 +423,33 @@ namespace Agilent.B1500.Test.Operation.Tests
 					program.ClickMenu("View", "Application Test");
 					TextBoxAlwgDataField field = Find<TextBoxAlwgDataField>(SetupUI(program));
 					string exported = Path.Combine(program.DataFolder, "Copy.xap");
-					IAlwgData edited = null;
-					int step = 0;
-					Dialogs.Answer(() => field.EditValue(), form =>
-					{
-						AlwgEditorForm editor = form as AlwgEditorForm;
-						if (editor != null && (step == 0 || step == 2))
-						{
-							if (step == 0)
-								Find<ListBox>(editor).SelectedItem = "Ramp";
-							Button button = All(editor).OfType<Button>().Single(b => b.Text == (step == 0 ? "Export Pattern..." : "Import Pattern..."));
-							step++;
-							editor.BeginInvoke((MethodInvoker)button.PerformClick);
-						}
-						else if (editor != null && step == 4)
-						{
-							edited = editor.Data;
-							form.DialogResult = DialogResult.OK;
-						}
-						else if (editor == null && (step == 1 || step == 3))
-						{
-							step++;
-							ChooseFile(form, exported);
-						}
-					});
+					IAlwgData edited = EditAlwg(field, "select:Ramp", "click:Export Pattern...", "file:" + exported, "click:Import Pattern...", "file:" + exported);
 					Assert.Equal(new double[] { 0, 1, 2 }, edited.PatternList["Copy"].Shape);
 				}
 			}
 			finally
 			{
 				File.Delete(stored);
+			}
+		}
+
+		[Fact]
+		public void AlwgDataExportedIsImportedBackIntoTheParameter()
+		{
+			// the editor's file dialogs start in the pattern folder, which a test's data folder may have taken along
+			Directory.CreateDirectory(AlwgEditorCoordinator.PatternLibraryDirectory.FullPath);
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				program.ClickMenu("View", "Application Test");
+				TextBoxAlwgDataField field = Find<TextBoxAlwgDataField>(SetupUI(program));
+				IALWaveformParameter parameter = program.Session.Bench.FixtureSet.ApplicationTest.TestSetup.Waveforms[0];
+				string path = Path.Combine(program.DataFolder, "gate.xad");
+				EditAlwg(field, "click:Export Data...", "file:" + path, "click:Add Column", "click:Add Column");
+				Assert.Equal(3, parameter.Value.PatternSequenceList.SequenceLength);
+				Assert.True(File.Exists(path));
+				IAlwgData edited = EditAlwg(field, "click:Import Data...", "file:" + path, "accept");
+				Assert.Equal(1, edited.PatternSequenceList.SequenceLength);
+				Assert.Equal(1, parameter.Value.PatternSequenceList.SequenceLength);
 			}
 		}
 	}

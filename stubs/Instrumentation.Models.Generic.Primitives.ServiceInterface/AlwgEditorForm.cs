@@ -258,7 +258,7 @@ namespace Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterfa
 
 		private void ImportData()
 		{
-			using (OpenFileDialog dialog = new OpenFileDialog { Filter = DataFilter })
+			using (OpenFileDialog dialog = new OpenFileDialog { Filter = DataFilter, InitialDirectory = owner.InitialDirectory })
 			{
 				if (dialog.ShowDialog(this) == DialogResult.OK)
 				{
@@ -270,7 +270,7 @@ namespace Agilent.B1500.Instrumentation.Models.Generic.Primitives.ServiceInterfa
 
 		private void ExportData()
 		{
-			using (SaveFileDialog dialog = new SaveFileDialog { Filter = DataFilter })
+			using (SaveFileDialog dialog = new SaveFileDialog { Filter = DataFilter, InitialDirectory = owner.InitialDirectory })
 			{
 				if (dialog.ShowDialog(this) == DialogResult.OK)
 				{
