@@ -50,6 +50,7 @@ namespace Agilent.B1500.Test.Operation
 		private readonly ToolStripStatusLabel stateLabel = new ToolStripStatusLabel("Ready");
 
 		private TestOperationCoordinator coordinator;
+		private bool running;
 
 		private readonly MenuItem[] editItems;
 		private readonly MenuItem[] favoriteItems;
@@ -179,7 +180,11 @@ namespace Agilent.B1500.Test.Operation
 				item.Checked = item != layoutItems[3];
 			Item(viewMenu, "&Default Layout", delegate { if (coordinator != null) coordinator.SetDefault(true); });
 			Item(viewMenu, "Test &Information...", delegate { if (coordinator != null) coordinator.ShowTestInformation(); });
-			Item(viewMenu, "Switching &Matrix...", delegate { if (coordinator != null) coordinator.ShowMatrixOperation(true); });
+			Item(viewMenu, "Switching &Matrix...", delegate { if (coordinator != null) coordinator.ShowMatrixOperation(!running); });
+			MenuItem categoryItem = null, libraryItem = null;
+			categoryItem = Item(viewMenu, "Test Ca&tegories", delegate { Toggle(categoryItem).CategoryVisible(categoryItem.Checked, libraryItem.Checked); });
+			libraryItem = Item(viewMenu, "Test &Library", delegate { Toggle(libraryItem).LibraryVisible(categoryItem.Checked, libraryItem.Checked); });
+			categoryItem.Checked = libraryItem.Checked = true;
 
 			Item(displayMenu, "Show/Hide &Base Data Display", delegate { if (coordinator != null) coordinator.ShowBaseDataDisplay(); });
 			Item(displayMenu, "&Manage Data Displays...", delegate { if (coordinator != null) coordinator.ManageDataDisplay(); });
@@ -237,7 +242,7 @@ namespace Agilent.B1500.Test.Operation
 		{
 			this.coordinator = coordinator;
 			resultEditorItem.Checked = coordinator.GetResultEditortVisible();
-			toolbar.MatrixOperation += delegate { coordinator.ShowMatrixOperation(true); };
+			toolbar.MatrixOperation += delegate { coordinator.ShowMatrixOperation(!running); };
 			toolbar.GraphList += delegate { coordinator.ManageDataDisplay(); };
 			// Calibration, Configuration and Standby belong to the host program, which is not here.
 			Resize += delegate { coordinator.UpdateWindowSize(); };
@@ -247,6 +252,9 @@ namespace Agilent.B1500.Test.Operation
 		public void ShowState(string state)
 		{
 			stateLabel.Text = state;
+			running = state != "Stand";
+			if (coordinator != null)
+				coordinator.SetMatrixOperability(!running);
 		}
 
 		/// <summary>Checks the result-editor item as the module's run options set it.</summary>
