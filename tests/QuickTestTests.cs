@@ -184,6 +184,17 @@ namespace Agilent.B1500.Test.Operation.Tests
 			return ProgramFixture.Field<MenuItem>(program.Session.Gui.SetupUI.QuickTestSetupUI.GroupName, name);
 		}
 
+		[Fact]
+		public void RenamingAnItemRenamesItInTheGroupAndTheList()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta"))
+			{
+				Edit(program, 0, "renameButton", "Zeta");
+				Assert.Equal(new[] { "Zeta", "Beta" }, Names(program));
+				Assert.Equal(Names(program), ListNames(program));
+			}
+		}
+
 		// ---- helpers
 
 		private static ProgramFixture Start(params string[] titles)

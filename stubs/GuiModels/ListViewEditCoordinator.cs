@@ -237,9 +237,15 @@ namespace Agilent.B1500.GuiModels
 			this.RequestMenu(new MenuStateList().MenuEditInitState);
 
 			LabelEditEventHandler handler = this.countEdit ? this.AfterCountEdit : this.AfterEdit;
+			LabelEditEventArgs args = new LabelEditEventArgs(this.itemIndex, label);
 			if (handler != null)
 			{
-				handler(this, new LabelEditEventArgs(this.itemIndex, label));
+				handler(this, args);
+			}
+			// As a ListView does with its labels, an edit that is not cancelled stays in the cell.
+			if (label != null && !args.CancelEdit && this.itemIndex < this.listView.Items.Count && this.columnIndex < this.listView.Items[this.itemIndex].SubItems.Count)
+			{
+				this.listView.Items[this.itemIndex].SubItems[this.columnIndex].Text = label;
 			}
 		}
 
