@@ -195,6 +195,22 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
+		[Fact]
+		public void TheGroupMenuDuplicatesTheGroupWithItsItems()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta"))
+			{
+				Dialogs.Answer(() => GroupMenu(program, "menuDuplicate").PerformClick(), form =>
+				{
+					ProgramFixture.Field<TextBox>(form, "textBoxString").Text = "Second";
+					ProgramFixture.Field<Button>(form, "buttonOK").PerformClick();
+				});
+				Pump.Until(() => program.Session.Bench.Groups.Effective.Name == "Second");
+				Assert.Equal(new[] { "Alpha", "Beta" }, Names(program));
+				Assert.Equal(Names(program), ListNames(program));
+			}
+		}
+
 		// ---- helpers
 
 		private static ProgramFixture Start(params string[] titles)
