@@ -211,6 +211,27 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
+		[Fact]
+		public void ALockedGroupIsUnlockedWithItsPassword()
+		{
+			using (ProgramFixture program = Start("Alpha"))
+			{
+				program.Session.Bench.Groups.Effective.SetPassword("secret");
+				program.ClickMenu("View", "Classic Test");
+				program.ClickMenu("View", "Quick Test");
+				Select(program, 0);
+				Dialogs.Answer(() => Click(Ui<Button>(program, "unlockButton")), form =>
+				{
+					if (form is OnHandSetupPasswordInputDialog)
+					{
+						ProgramFixture.Field<TextBox>(form, "passwordTextBox").Text = "secret";
+						form.BeginInvoke(new MethodInvoker(ProgramFixture.Field<Button>(form, "buttonOK").PerformClick));
+					}
+				});
+				Assert.Equal(string.Empty, program.Session.Bench.Groups.Effective.GetPassword());
+			}
+		}
+
 		// ---- helpers
 
 		private static ProgramFixture Start(params string[] titles)
