@@ -287,25 +287,6 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
-		/// <summary>Answers the file dialog that action opens with path (typed into its name box, then Save/Open); then answers what follows with then.</summary>
-		private static void FileDialog(Action action, string path, Action<Form> then)
-		{
-			bool answered = false;
-			Dialogs.Answer(action, form =>
-			{
-				ComboBox name = Controls(form).OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
-				Button ok = Controls(form).OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "Save" || button.Text.Replace("&", "") == "Open");
-				if (answered || name == null || ok == null)
-				{
-					then(form);
-					return;
-				}
-				answered = true;
-				name.Text = path;
-				form.BeginInvoke(new MethodInvoker(ok.PerformClick));
-			});
-		}
-
 		[Fact]
 		public void APresetGroupExportedToAFileIsImportedUnderANewNameOnANameClash()
 		{
@@ -313,11 +294,11 @@ namespace Agilent.B1500.Test.Operation.Tests
 			{
 				Store(program, "A");
 				string file = Path.Combine(program.DataFolder, "group.xml");
-				FileDialog(() => Panel(program).GroupExport(), file, form => form.DialogResult = DialogResult.OK);
+				Dialogs.FileDialog(() => Panel(program).GroupExport(), file, form => form.DialogResult = DialogResult.OK);
 				Pump.Until(() => File.Exists(file));
 				Assert.Contains("\"A\"", File.ReadAllText(file));
 
-				FileDialog(() => Panel(program).GroupImport(), file, form => EnterName(form, "Imported"));
+				Dialogs.FileDialog(() => Panel(program).GroupImport(), file, form => EnterName(form, "Imported"));
 				Pump.Until(() => Groups(program).Find("Imported") != null);
 				Assert.Equal("A", Groups(program).Find("Imported").Sequence.ItemAt(0).Key);
 				Assert.Equal(2, Groups(program).Enumerate().Length);
@@ -334,7 +315,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Store(program, "B");
 				string single = Path.Combine(program.DataFolder, "single.xts");
 				Select(program, "A");
-				FileDialog(() => Panel(program).Export(), single, form => form.DialogResult = DialogResult.OK);
+				Dialogs.FileDialog(() => Panel(program).Export(), single, form => form.DialogResult = DialogResult.OK);
 				Pump.Until(() => File.Exists(single));
 
 				string folder = Path.Combine(program.DataFolder, "several");
@@ -349,7 +330,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 
 				Dialogs.Answer(() => Panel(program).DeleteAll(), DialogResult.OK);
 				Pump.Until(() => Names(program).Length == 0);
-				FileDialog(() => Panel(program).Import(), single, form => form.DialogResult = DialogResult.OK);
+				Dialogs.FileDialog(() => Panel(program).Import(), single, form => form.DialogResult = DialogResult.OK);
 				Pump.Until(() => Names(program).SequenceEqual(new[] { "A" }));
 				Assert.Equal(17, Groups(program).Effective.Sequence.ItemAt(0).Setup.Points);
 			}
@@ -488,7 +469,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 				string broken = Path.Combine(program.DataFolder, "broken.xts");
 				File.WriteAllText(broken, "not a setup");
 				bool told = false;
-				FileDialog(() => Panel(program).Import(), broken, form => { told = true; form.DialogResult = DialogResult.OK; });
+				Dialogs.FileDialog(() => Panel(program).Import(), broken, form => { told = true; form.DialogResult = DialogResult.OK; });
 				Pump.Events();
 				Assert.True(told);
 				Assert.Empty(Names(program));

@@ -155,6 +155,35 @@ namespace Agilent.B1500.Test.Operation.Tests
 			Answer(action, form => form.DialogResult = result);
 		}
 
+		/// <summary>Answers the file dialog that action opens with path (typed into its name box, then Save/Open); then answers what follows with then.</summary>
+		public static void FileDialog(Action action, string path, Action<Form> then)
+		{
+			bool answered = false;
+			Answer(action, form =>
+			{
+				ComboBox name = Descendants(form).OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
+				Button ok = Descendants(form).OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "Save" || button.Text.Replace("&", "") == "Open");
+				if (answered || name == null || ok == null)
+				{
+					then(form);
+					return;
+				}
+				answered = true;
+				name.Text = path;
+				form.BeginInvoke(new MethodInvoker(ok.PerformClick));
+			});
+		}
+
+		private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
+		{
+			foreach (Control child in parent.Controls)
+			{
+				yield return child;
+				foreach (Control grandChild in Descendants(child))
+					yield return grandChild;
+			}
+		}
+
 		public static void CloseAll()
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())

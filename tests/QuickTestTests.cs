@@ -232,6 +232,41 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
+		[Fact]
+		public void TheGroupMenuExportsTheGroupAndImportsItUnderANewNameOnANameClash()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta"))
+			{
+				string file = Path.Combine(program.DataFolder, "quick.xpg");
+				Dialogs.FileDialog(() => GroupMenu(program, "menuExport").PerformClick(), file, form => form.DialogResult = DialogResult.OK);
+				Pump.Until(() => File.Exists(file));
+
+				Dialogs.FileDialog(() => GroupMenu(program, "menuImport").PerformClick(), file, form =>
+				{
+					ProgramFixture.Field<TextBox>(form, "textBoxString").Text = "Imported";
+					ProgramFixture.Field<Button>(form, "buttonOK").PerformClick();
+				});
+				Pump.Until(() => program.Session.Bench.Groups.Find("Imported") != null);
+				Assert.Equal(new[] { "Alpha", "Beta" }, program.Session.Bench.Groups.Find("Imported").Sequence.ToArray().Select(item => item.Key).ToArray());
+				Assert.Equal(2, program.Session.Bench.Groups.Enumerate().Length);
+			}
+		}
+
+		[Fact]
+		public void TestInformationDescribesTheOneSelectedItem()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta"))
+			{
+				List<string> captions = new List<string>();
+				Action<Form> close = form => { captions.Add(form.Text); form.DialogResult = DialogResult.OK; };
+				Select(program, 1);
+				Dialogs.Answer(() => program.ClickMenu("View", "Test Information"), close);
+				Select(program, 0, 1);
+				Dialogs.Answer(() => program.ClickMenu("View", "Test Information"), close);
+				Assert.Equal(new[] { "About " + Sequence(program)[1].Profile.TestProfile.Name }, captions);
+			}
+		}
+
 		// ---- helpers
 
 		private static ProgramFixture Start(params string[] titles)
