@@ -308,6 +308,24 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
+		[Fact]
+		public void ADisplaysSpreadsheetExportAddsItsRecordsCustomizedListAndCount()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				program.Session.Bench.Recording.ExcelSettings.ManualCustomizedList = true;
+				program.RunSingle();
+				program.Session.Bench.TargetTag = "DUT-7";
+				DataDisplay display = RunAndDisplay(program);
+				string file = Path.Combine(program.DataFolder, "book.xls");
+				Dialogs.FileDialog(() => Menu(display.Form, "File", "Export to Spreadsheet").PerformClick(), file, form => form.DialogResult = DialogResult.OK);
+				Pump.Until(() => File.Exists(file));
+				string book = File.ReadAllText(file);
+				Assert.Contains("Customized List (2)", book);
+				Assert.Contains("DUT-7", book);
+			}
+		}
+
 		private static void SetUpAutoExport(ProgramFixture program, Action<TestResultAutoExportForm> fill)
 		{
 			Dialogs.Answer(() => ClickListMenu(program, "Auto Export"), form =>

@@ -541,6 +541,92 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
+		/// <summary>Appends a run to the last one from the menu and waits until its record is in.</summary>
+		private static void Append(ProgramFixture program)
+		{
+			int before = program.Session.Bench.Records.Count;
+			program.ClickMenu("Measurement", "Append");
+			Pump.Until(() => program.Session.Bench.Records.Count > before && program.Session.Bench.Console.State.ToString() == "Stand");
+		}
+
+		[Fact]
+		public void AppendedRunsFoldIntoTheirLastRunUntilAllAppendDataIsShown()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 1);
+				Append(program);
+				Append(program);
+				Pump.Until(() => list.Items.Count == 1);
+				Assert.Equal(new[] { "..." }, Column(list, ""));
+
+				Menu(program, "menuShowAppend").PerformClick();
+				Pump.Until(() => list.Items.Count == 3);
+				Assert.Equal(new[] { "A", "A", "S" }, Column(list, ""));
+				Menu(program, "menuExpandAppl").PerformClick();
+				Pump.Events();
+				Assert.Equal(3, list.Items.Count);
+
+				Select(list, 0);
+				ClickCell(list, 0, "");
+				Pump.Until(() => list.Items.Count == 1);
+				Assert.Equal(new[] { "..." }, Column(list, ""));
+			}
+		}
+
+		[Fact]
+		public void AFoldedRowDisplaysAndDeletesEveryRunOfItsChain()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 2);
+				Append(program);
+				Pump.Until(() => list.Items.Count == 2);
+				Guid[] chain = program.Session.Bench.Heap.ToArray().Where(r => r.TestTarget == "DUT-2").Select(r => r.Key).ToArray();
+				Assert.Equal(2, chain.Length);
+
+				Select(list, 0);
+				Menu(program, "menuDisplayResult").PerformClick();
+				Pump.Until(() => Application.OpenForms.OfType<Agilent.B1500.Analysis.Operation.DataDisplayForm>().Any(form => form.Visible
+					&& chain.All(key => ProgramFixture.Field<Agilent.B1500.Analysis.Operation.DataDisplay>(form, "display").Suites.Any(suite => suite.StoreKey == key))));
+
+				Select(list, 0);
+				Confirm(() => Menu(program, "menuDeleteResult").PerformClick(), DialogResult.OK);
+				Pump.Until(() => list.Items.Count == 1);
+				Assert.Equal("DUT-1", Cell(list, 0, "Device ID"));
+				Assert.All(program.Session.Bench.Heap.ToArray().Where(r => chain.Contains(r.Key)), r => Assert.False(r.Preserved));
+			}
+		}
+
+		[Fact]
+		public void RecallIsLockedWhileARunGoesOn()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				ListView list = Run(program, 1);
+				Select(list, 0);
+				ContextMenu menu = ProgramFixture.Field<ContextMenu>(program.Session.Gui.ResultListUI, "testResultMenu");
+				Action popup = () => typeof(ContextMenu).GetMethod("OnPopup", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(menu, new object[] { EventArgs.Empty });
+				TimeSpan pointTime = BenchConsole.PointTime;
+				BenchConsole.PointTime = TimeSpan.FromMilliseconds(50);
+				try
+				{
+					program.ClickMenu("Measurement", "Single");
+					Pump.Until(() => program.Session.Bench.Console.State.ToString() == "Running");
+					popup();
+					Assert.False(Menu(program, "menuRecallResult").Enabled);
+					Pump.Until(() => program.Session.Bench.Console.State.ToString() == "Stand" && list.Items.Count == 2, 30000);
+				}
+				finally
+				{
+					BenchConsole.PointTime = pointTime;
+				}
+				Select(list, 0);
+				popup();
+				Assert.True(Menu(program, "menuRecallResult").Enabled);
+			}
+		}
+
 		[Fact]
 		public void TheListHandleExpandsAndShrinksTheListArea()
 		{

@@ -88,9 +88,8 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Pump.Until(() => program.Session.Bench.Records.Count == 2);
 				WaitStand(program);
 				ITestRecord[] records = program.Session.Bench.Records.GetRange(0, 2);
-				TestRecord root = (TestRecord)records.Single(record => record.LinkState == TestRecordLinkStates.Bundled);
-				TestRecord leaf = (TestRecord)records.Single(record => record.LinkState == TestRecordLinkStates.AppendLeaf);
-				Assert.Equal(root.BundleKey, leaf.BundleKey);
+				Assert.Equal(new[] { TestRecordLinkStates.LinkEnd, TestRecordLinkStates.LinkBegin }, records.Select(record => record.LinkState).ToArray());
+				Assert.True(records[0].IsLinkedWith(records[1]));
 			}
 		}
 

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Agilent.B1500.Analysis.Methods.ServiceInterface;
+using static Agilent.B1500.GuiModels.Applications.FileOp.Hints;
 using Agilent.B1500.Test.Bench.ServiceInterface;
 
 namespace Agilent.B1500.Analysis.Operation
@@ -168,6 +169,7 @@ namespace Agilent.B1500.Analysis.Operation
 			using (SaveFileDialog dialog = new SaveFileDialog())
 			{
 				dialog.Filter = "PNG (*.png)|*.png|Bitmap (*.bmp)|*.bmp|GIF (*.gif)|*.gif|JPEG (*.jpg)|*.jpg";
+				dialog.InitialDirectory = UserDataDirectory.FullPath;
 				dialog.FileName = FileNameOf(this.Caption());
 				if (dialog.ShowDialog(this) == DialogResult.OK)
 				{
@@ -193,6 +195,7 @@ namespace Agilent.B1500.Analysis.Operation
 			using (SaveFileDialog dialog = new SaveFileDialog())
 			{
 				dialog.Filter = "XML Spreadsheet (*.xls)|*.xls|XML (*.xml)|*.xml|Tab-separated text (*.txt)|*.txt";
+				dialog.InitialDirectory = UserDataDirectory.FullPath;
 				dialog.FileName = FileNameOf(this.Caption());
 				if (dialog.ShowDialog(this) != DialogResult.OK)
 				{

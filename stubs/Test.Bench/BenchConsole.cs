@@ -291,19 +291,15 @@ namespace Agilent.B1500.Test.Bench
 			scalars.CollectData();
 			record.Parameters = scalars.GetParameterNote();
 
-			TestRecord root = append ? this.LastRecord as TestRecord : null;
-			if (root != null)
+			TestRecord previous = append ? this.LastRecord as TestRecord : null;
+			if (previous != null)
 			{
-				Guid bundle = root.BundleKey != Guid.Empty ? root.BundleKey : root.Key;
-				if (root.LinkState == TestRecordLinkStates.None)
-				{
-					root.LinkState = TestRecordLinkStates.Bundled;
-					root.BundleKey = bundle;
-					this.bench.Heap.Update(root);
-				}
-				record.LinkState = TestRecordLinkStates.AppendLeaf;
+				Guid bundle = previous.BundleKey != Guid.Empty ? previous.BundleKey : previous.Key;
+				previous.LinkState = previous.LinkState == TestRecordLinkStates.None ? TestRecordLinkStates.LinkBegin : TestRecordLinkStates.LinkNext;
+				previous.BundleKey = bundle;
+				this.bench.Heap.Update(previous);
+				record.LinkState = TestRecordLinkStates.LinkEnd;
 				record.BundleKey = bundle;
-				record.RootTestSetup = root.RootTestSetup;
 			}
 
 			bool keep = recording && this.bench.Recording.Recording && this.bench.Recording.Heaping && !this.FreeRunControl.FreeRunning;

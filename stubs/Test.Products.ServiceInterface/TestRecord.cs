@@ -65,7 +65,7 @@ namespace Agilent.B1500.Test.Products.ServiceInterface
 		public string RootTestSetup { get; set; }
 		public string LeafTestSetup { get; set; }
 
-		/// <summary>The key of the root of the record's bundle (Guid.Empty for a record of its own).</summary>
+		/// <summary>The key of the first record of the record's chain of appended runs (Guid.Empty for a record of its own).</summary>
 		public Guid BundleKey { get; set; }
 
 		/// <summary>The measured data: one entry per variable, its name and values in measurement order.</summary>
@@ -82,7 +82,8 @@ namespace Agilent.B1500.Test.Products.ServiceInterface
 
 		public bool IsRoot
 		{
-			get { return this.LinkState != TestRecordLinkStates.AppendLeaf && this.LinkState != TestRecordLinkStates.LinkNext && this.LinkState != TestRecordLinkStates.LinkEnd; }
+			// A leaf test of an application test names its application as the root setup.
+			get { return this.RootTestSetup == this.LeafTestSetup; }
 		}
 
 		public bool IsLinkedWith(ITestRecord other)
@@ -96,9 +97,7 @@ namespace Agilent.B1500.Test.Products.ServiceInterface
 			{
 				return true;
 			}
-			Guid mine = this.BundleKey != Guid.Empty ? this.BundleKey : (this.LinkState == TestRecordLinkStates.Bundled ? this.Key : Guid.Empty);
-			Guid theirs = record.BundleKey != Guid.Empty ? record.BundleKey : (record.LinkState == TestRecordLinkStates.Bundled ? record.Key : Guid.Empty);
-			return mine != Guid.Empty && mine == theirs;
+			return this.BundleKey != Guid.Empty && this.BundleKey == record.BundleKey;
 		}
 
 		public override bool Equals(object obj)

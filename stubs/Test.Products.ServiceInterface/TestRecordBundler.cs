@@ -1,4 +1,4 @@
-// Stand-in for Agilent.B1500.Test.Products.ServiceInterface.TestRecordBundler: finds the records that belong together (a run and its appended runs).
+// Stand-in for Agilent.B1500.Test.Products.ServiceInterface.TestRecordBundler: finds the records that belong together (a chain of appended runs).
 using System;
 using System.Collections.Generic;
 
@@ -12,11 +12,11 @@ namespace Agilent.B1500.Test.Products.ServiceInterface
 		{
 			/// <summary>The record only.</summary>
 			NONE = 0,
-			/// <summary>The root of the record's bundle too.</summary>
+			/// <summary>The root of the record's application test too.</summary>
 			ROOT = 1,
 			/// <summary>Every record of the same application test.</summary>
 			APPLICATION = 2,
-			/// <summary>The appended runs of the same root.</summary>
+			/// <summary>The other runs of the record's chain of appended runs.</summary>
 			SIBLING = 4,
 			/// <summary>Every linked record of the bundler's list.</summary>
 			Filtered = 8,
@@ -74,15 +74,9 @@ namespace Agilent.B1500.Test.Products.ServiceInterface
 			{
 				return true;
 			}
-			if (!candidate.IsLinkedWith(record))
-			{
-				return false;
-			}
-			if ((scope & (Scopes.APPLICATION | Scopes.SIBLING | Scopes.Filtered | Scopes.AllExceptSelection)) != 0)
-			{
-				return true;
-			}
-			return (scope & Scopes.ROOT) != 0 && candidate.IsRoot;
+			// Records are linked only in chains of appended runs; the bench makes no leaf records of
+			// application tests, so ROOT and APPLICATION take in no other record.
+			return (scope & (Scopes.SIBLING | Scopes.Filtered | Scopes.AllExceptSelection)) != 0 && candidate.IsLinkedWith(record);
 		}
 	}
 }
