@@ -196,7 +196,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
-		public void TheGroupMenuDuplicatesTheGroupWithItsItems()
+		public void TheGroupMenuDuplicatesTheGroupWithItsItemsAndTheComboSwitchesGroups()
 		{
 			using (ProgramFixture program = Start("Alpha", "Beta"))
 			{
@@ -208,7 +208,23 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Pump.Until(() => program.Session.Bench.Groups.Effective.Name == "Second");
 				Assert.Equal(new[] { "Alpha", "Beta" }, Names(program));
 				Assert.Equal(Names(program), ListNames(program));
+
+				Edit(program, 0, "renameButton", "Zeta");
+				PickGroup(program, "My Favorite");
+				Pump.Until(() => program.Session.Bench.Groups.Effective.Name == "My Favorite");
+				Assert.Equal(new[] { "Alpha", "Beta" }, ListNames(program));
+				PickGroup(program, "Second");
+				Pump.Until(() => ListNames(program).SequenceEqual(new[] { "Zeta", "Beta" }));
 			}
+		}
+
+		/// <summary>Picks the preset group in the page's group combo, as the user does.</summary>
+		private static void PickGroup(ProgramFixture program, string name)
+		{
+			ComboBox combo = ProgramFixture.Field<ComboBox>(program.Session.Gui.SetupUI.QuickTestSetupUI.GroupName, "ohsGroupComboBox");
+			combo.SelectedIndex = combo.Items.Cast<object>().Select(item => item.ToString()).ToList().IndexOf(name);
+			typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(combo, new object[] { EventArgs.Empty });
+			Pump.Events();
 		}
 
 		[Fact]
