@@ -457,6 +457,30 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
+		public void ThermoTriggerTableIsExportedAndImportedAsCsvAndXmlSpreadsheet()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				RepeatMeasurementSetupForm form = OpenRepeat(program);
+				EditTriggers(form,
+					new object[] { "T1", "25.5", "0.5", "2", "MEASURE" },
+					new object[] { "T1-T2", "-3", "1", "0", "END" });
+				Field<Button>(form.ThermoTriggerSetupUI, "n1265AThermoTriggerSetupButton").PerformClick();
+				ThermoTriggerGrid grid = OpenForm<ThermoTriggerGrid>();
+				foreach (string name in new string[] { "table.csv", "table.xml" })
+				{
+					string path = Path.Combine(program.DataFolder, name);
+					Dialogs.FileDialog(() => grid.Controls.OfType<Button>().Single(button => button.Text == "Export...").PerformClick(), path, dialog => dialog.DialogResult = DialogResult.OK);
+					Pump.Until(() => File.Exists(path));
+					Field<DataGridView>(grid, "grid").Rows.Clear();
+					Dialogs.FileDialog(() => grid.Controls.OfType<Button>().Single(button => button.Text == "Import...").PerformClick(), path, dialog => dialog.DialogResult = DialogResult.OK);
+					Assert.Equal(new string[] { "T1: 25.5 +-0.5, 2 s, MEASURE", "T1-T2: -3 +-1, 0 s, END" }, grid.Coordinator.ThermoTriggers.Select(trigger => trigger.ToString()).ToArray());
+				}
+				Assert.StartsWith("Temp,Center,Radius,Delay,Action", File.ReadAllText(Path.Combine(program.DataFolder, "table.csv")));
+			}
+		}
+
+		[Fact]
 		public void CsvThermoTriggersWrittenWithTabOrCommaReadBackInAnyCulture()
 		{
 			CultureInfo culture = Thread.CurrentThread.CurrentCulture;

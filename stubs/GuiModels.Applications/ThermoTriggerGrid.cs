@@ -183,6 +183,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			using (OpenFileDialog dialog = new OpenFileDialog())
 			{
 				dialog.Filter = "CSV (*.csv)|*.csv|XML Spreadsheet (*.xml)|*.xml";
+				dialog.InitialDirectory = FileOp.Hints.UserDataDirectory.FullPath;
 				if (dialog.ShowDialog(this) == DialogResult.OK)
 				{
 					this.ImportFileName = dialog.FileName;
@@ -196,6 +197,7 @@ namespace Agilent.B1500.GuiModels.Applications
 			using (SaveFileDialog dialog = new SaveFileDialog())
 			{
 				dialog.Filter = "CSV (*.csv)|*.csv|XML Spreadsheet (*.xml)|*.xml";
+				dialog.InitialDirectory = FileOp.Hints.UserDataDirectory.FullPath;
 				if (dialog.ShowDialog(this) == DialogResult.OK)
 				{
 					this.ExportFileName = dialog.FileName;
