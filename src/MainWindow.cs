@@ -122,8 +122,8 @@ namespace Agilent.B1500.Test.Operation
 
 			MenuItem favoriteMenu = new MenuItem("F&avorites");
 			favoriteItems = new MenuItem[] {
-				Item(favoriteMenu, "&Save", delegate { if (favoriteTarget != null) favoriteTarget.Save(); }),
-				Item(favoriteMenu, "&Recall", delegate { if (favoriteTarget != null) favoriteTarget.Recall(); }),
+				Item(favoriteMenu, "&Save", delegate { Raise(SaveSelected); }),
+				Item(favoriteMenu, "&Recall", delegate { Raise(RecallSelected); }),
 				Item(favoriteMenu, "&Duplicate", delegate { if (favoriteTarget != null) favoriteTarget.Duplicate(); }),
 				Item(favoriteMenu, "&Import...", delegate { if (favoriteTarget != null) favoriteTarget.Import(); }),
 				Item(favoriteMenu, "&Export...", delegate { if (favoriteTarget != null) favoriteTarget.Export(); }),
@@ -310,8 +310,8 @@ namespace Agilent.B1500.Test.Operation
 		public bool RepeatEnabled { get { return repeatItem.Enabled; } set { repeatItem.Enabled = value; } }
 		public bool AbortEnabled { get { return stopItem.Enabled; } set { stopItem.Enabled = value; } }
 		public bool RunOptionEnabled { get { return runOptionItem.Enabled; } set { runOptionItem.Enabled = value; } }
-		public bool FavoriteSaveEnabled { get { return saveItem.Enabled; } set { saveItem.Enabled = value; } }
-		public bool FavoriteRecallEnabled { get { return recallItem.Enabled; } set { recallItem.Enabled = value; } }
+		public bool FavoriteSaveEnabled { get { return saveItem.Enabled; } set { saveItem.Enabled = favoriteItems[0].Enabled = value; } }
+		public bool FavoriteRecallEnabled { get { return recallItem.Enabled; } set { recallItem.Enabled = favoriteItems[1].Enabled = value; } }
 		public bool AppTestChecked { get { return appTestItem.Checked; } set { appTestItem.Checked = value; } }
 		public bool ClassicTestChecked { get { return classicTestItem.Checked; } set { classicTestItem.Checked = value; } }
 		public bool QuickTestChecked { get { return quickTestItem.Checked; } set { quickTestItem.Checked = value; } }

@@ -218,11 +218,12 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
-		public void TheFavoritesMenuDuplicatesTheSelectedFavorite()
+		public void TheFavoritesMenuSavesAndDuplicatesTheSelectedFavorite()
 		{
 			using (ProgramFixture program = new ProgramFixture())
 			{
-				program.ClickMenu("File", "Save Setup");
+				Assert.True(Item(program, "Favorites", "Save").Enabled);
+				program.ClickMenu("Favorites", "Save");
 				ListView favorites = Favorites(program);
 				Pump.Until(() => favorites.Items.Count == 1);
 				favorites.Focus();

@@ -115,6 +115,10 @@ namespace Agilent.B1500.Test.Operation.Tests
 		{
 			using (ProgramFixture program = Start("Alpha", "Beta"))
 			{
+				Select(program, 1);
+				program.ClickMenu("Favorites", "Recall");
+				Assert.Equal("Beta", program.Session.Bench.Fixtures.Working.Setup.Profile.Name);
+				program.ClickMenu("View", "Quick Test");
 				Select(program, 0);
 				Click(Ui<Button>(program, "recallButton"));
 				Assert.Equal("Alpha", program.Session.Bench.Fixtures.Working.Setup.Profile.Name);
