@@ -49,28 +49,10 @@ namespace Agilent.B1500.Test.Operation.Tests
 			return Enumerable.Range(0, list.Items.Count).Select(row => Cell(list, row, header)).ToArray();
 		}
 
-		/// <summary>Answers the file dialog that action opens with path (typed into its name box, then Save/Open).</summary>
+		/// <summary>Answers the file dialog that action opens with path; what follows is answered OK.</summary>
 		private static void FileDialog(Action action, string path)
 		{
-			bool answered = false;
-			Dialogs.Answer(action, form =>
-			{
-				if (answered)
-				{
-					form.DialogResult = DialogResult.OK;
-					return;
-				}
-				ComboBox name = Controls(form).OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
-				Button ok = Controls(form).OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "Save" || button.Text.Replace("&", "") == "Open");
-				if (name == null || ok == null)
-				{
-					form.DialogResult = DialogResult.OK;
-					return;
-				}
-				answered = true;
-				name.Text = path;
-				ok.PerformClick();
-			});
+			Dialogs.FileDialog(action, path, form => form.DialogResult = DialogResult.OK);
 		}
 
 		private static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
