@@ -277,16 +277,6 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
-		private static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
-		{
-			foreach (Control child in parent.Controls)
-			{
-				yield return child;
-				foreach (Control grandChild in Controls(child))
-					yield return grandChild;
-			}
-		}
-
 		[Fact]
 		public void APresetGroupExportedToAFileIsImportedUnderANewNameOnANameClash()
 		{
@@ -351,8 +341,8 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Dialogs.Answer(() => Panel(program).GroupOrganize(), form =>
 				{
 					OnHandSetupMoveCopyUI moveCopy = ((OnHandSetupOrganaizeForm)form).MoveCopyUI;
-					ListView left = Controls(ProgramFixture.Field<Control>(moveCopy, "onHandSetupListL")).OfType<ListView>().First();
-					ListView right = Controls(ProgramFixture.Field<Control>(moveCopy, "onHandSetupListR")).OfType<ListView>().First();
+					ListView left = ProgramFixture.Descendants(ProgramFixture.Field<Control>(moveCopy, "onHandSetupListL")).OfType<ListView>().First();
+					ListView right = ProgramFixture.Descendants(ProgramFixture.Field<Control>(moveCopy, "onHandSetupListR")).OfType<ListView>().First();
 					if (step == 0)
 					{
 						ProgramFixture.Field<CheckBox>(moveCopy, "copyCheckBox").Checked = false;
@@ -432,7 +422,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 					else if (Groups(program).Find("Added") != null && !deleted)
 					{
 						deleted = true;
-						ListView groups = Controls(organizer.OhlsSetOpeUI).OfType<ListView>().First();
+						ListView groups = ProgramFixture.Descendants(organizer.OhlsSetOpeUI).OfType<ListView>().First();
 						foreach (ListViewItem item in groups.Items)
 							item.Selected = item.Text == "Added";
 						organizer.BeginInvoke(new MethodInvoker(ProgramFixture.Field<Button>(organizer.OhlsSetOpeUI, "deleteButton").PerformClick));

@@ -59,6 +59,17 @@ namespace Agilent.B1500.Test.Operation.Tests
 			return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(owner);
 		}
 
+		/// <summary>Every control inside parent, depth first.</summary>
+		public static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
+		{
+			foreach (Control child in parent.Controls)
+			{
+				yield return child;
+				foreach (Control grandChild in Descendants(child))
+					yield return grandChild;
+			}
+		}
+
 		/// <summary>Clicks the main window's menu item (texts without their access-key marks).</summary>
 		public void ClickMenu(params string[] path)
 		{
@@ -161,8 +172,8 @@ namespace Agilent.B1500.Test.Operation.Tests
 			bool answered = false;
 			Answer(action, form =>
 			{
-				ComboBox name = Descendants(form).OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
-				Button ok = Descendants(form).OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "Save" || button.Text.Replace("&", "") == "Open");
+				ComboBox name = ProgramFixture.Descendants(form).OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
+				Button ok = ProgramFixture.Descendants(form).OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "Save" || button.Text.Replace("&", "") == "Open");
 				if (answered || name == null || ok == null)
 				{
 					then(form);
@@ -172,16 +183,6 @@ namespace Agilent.B1500.Test.Operation.Tests
 				name.Text = path;
 				form.BeginInvoke(new MethodInvoker(ok.PerformClick));
 			});
-		}
-
-		private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
-		{
-			foreach (Control child in parent.Controls)
-			{
-				yield return child;
-				foreach (Control grandChild in Descendants(child))
-					yield return grandChild;
-			}
 		}
 
 		public static void CloseAll()

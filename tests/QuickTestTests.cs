@@ -132,7 +132,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 			{
 				QuickList(program).Focus();
 				Pump.Events();
-				Button key = Descendants(program.Window).OfType<Button>().First(button => button.Text == "Beta");
+				Button key = ProgramFixture.Descendants(program.Window).OfType<Button>().First(button => button.Text == "Beta");
 				Click(key);
 				Pump.Until(() => program.Session.Bench.Console.State.ToString() == "Stand" && program.Session.Bench.Records.Count == 1);
 				Assert.Equal(new[] { "Beta" }, RecordNames(program));
@@ -294,7 +294,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 			ProgramFixture program = new ProgramFixture();
 			foreach (string title in titles)
 			{
-				TextBox box = Descendants(program.Window).OfType<TextBox>().First(t => t.Name == "titleBox" && t.Visible);
+				TextBox box = ProgramFixture.Descendants(program.Window).OfType<TextBox>().First(t => t.Name == "titleBox" && t.Visible);
 				box.Text = title;
 				program.ClickMenu("File", "Save Setup to My Favorite");
 			}
@@ -360,14 +360,5 @@ namespace Agilent.B1500.Test.Operation.Tests
 			Pump.Events();
 		}
 
-		private static IEnumerable<Control> Descendants(Control root)
-		{
-			foreach (Control child in root.Controls)
-			{
-				yield return child;
-				foreach (Control grand in Descendants(child))
-					yield return grand;
-			}
-		}
 	}
 }

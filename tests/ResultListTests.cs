@@ -55,16 +55,6 @@ namespace Agilent.B1500.Test.Operation.Tests
 			Dialogs.FileDialog(action, path, form => form.DialogResult = DialogResult.OK);
 		}
 
-		private static System.Collections.Generic.IEnumerable<Control> Controls(Control parent)
-		{
-			foreach (Control child in parent.Controls)
-			{
-				yield return child;
-				foreach (Control inner in Controls(child))
-					yield return inner;
-			}
-		}
-
 		/// <summary>Clicks (or double-clicks) the list's cell of row under header, as the mouse would.</summary>
 		private static void ClickCell(ListView list, int row, string header, bool twice = false)
 		{
@@ -420,8 +410,8 @@ namespace Agilent.B1500.Test.Operation.Tests
 						custom.BeginInvoke(new Action(export.PerformClick));
 						return;
 					}
-					ComboBox name = Controls(form).OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
-					Button save = Controls(form).OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "Save");
+					ComboBox name = ProgramFixture.Descendants(form).OfType<ComboBox>().FirstOrDefault(box => box.DropDownStyle == ComboBoxStyle.DropDown);
+					Button save = ProgramFixture.Descendants(form).OfType<Button>().FirstOrDefault(button => button.Text.Replace("&", "") == "Save");
 					if (name != null && save != null)
 					{
 						name.Text = output;
@@ -692,8 +682,8 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Assert.Contains(list.Columns.Cast<ColumnHeader>(), c => c.Text == "Remarks");
 				Dialogs.Answer(() => Menu(program, "menuColumns").PerformClick(), form =>
 				{
-					Controls(form).OfType<CheckBox>().Single(box => box.Name == "checkBox_Remarks").Checked = false;
-					Controls(form).OfType<Button>().Single(button => button.Name == "okButton").PerformClick();
+					ProgramFixture.Descendants(form).OfType<CheckBox>().Single(box => box.Name == "checkBox_Remarks").Checked = false;
+					ProgramFixture.Descendants(form).OfType<Button>().Single(button => button.Name == "okButton").PerformClick();
 				});
 				Pump.Events();
 				Assert.DoesNotContain(list.Columns.Cast<ColumnHeader>(), c => c.Text == "Remarks");

@@ -81,7 +81,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 				}
 				if (editor != null && next != null && next.StartsWith("click:"))
 				{
-					Button button = All(editor).OfType<Button>().Single(b => b.Text == next.Substring(6));
+					Button button = ProgramFixture.Descendants(editor).OfType<Button>().Single(b => b.Text == next.Substring(6));
 					step++;
 					editor.BeginInvoke((MethodInvoker)button.PerformClick);
 				}
@@ -116,8 +116,8 @@ namespace Agilent.B1500.Test.Operation.Tests
 		/// </summary>
 		private static bool ChooseFile(Form dialog, string path)
 		{
-			Control name = All(dialog).FirstOrDefault(c => c is ComboBox && c.Visible && c.Enabled && c.Name != "dirComboBox" && !(c.Parent is ToolStrip) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown);
-			Button confirm = All(dialog).OfType<Button>().FirstOrDefault(b => b.Visible && (b.Text.Replace("&", string.Empty) == "Save" || b.Text.Replace("&", string.Empty) == "Open"));
+			Control name = ProgramFixture.Descendants(dialog).FirstOrDefault(c => c is ComboBox && c.Visible && c.Enabled && c.Name != "dirComboBox" && !(c.Parent is ToolStrip) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown);
+			Button confirm = ProgramFixture.Descendants(dialog).OfType<Button>().FirstOrDefault(b => b.Visible && (b.Text.Replace("&", string.Empty) == "Save" || b.Text.Replace("&", string.Empty) == "Open"));
 			// Mono's file dialog may first tell that its start folder (the desktop) is missing.
 			Form notice = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
 			if (notice != null)
@@ -130,16 +130,6 @@ namespace Agilent.B1500.Test.Operation.Tests
 			name.Text = path;
 			confirm.PerformClick();
 			return true;
-		}
-
-		private static System.Collections.Generic.IEnumerable<Control> All(Control root)
-		{
-			foreach (Control child in root.Controls)
-			{
-				yield return child;
-				foreach (Control grandChild in All(child))
-					yield return grandChild;
-			}
 		}
 
 		[Fact]
