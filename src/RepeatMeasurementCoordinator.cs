@@ -179,9 +179,7 @@ namespace Agilent.B1500.Test.Operation
 			form.AbortButtonEnabled = true;
 			thermoTriggerSetupUI.ThermoTriggerEnabled = false;
 
-			// The grid's Lock is set the opposite way to the setup panels here and in
-			// UnlockCurrentSetup; the running argument is not read.
-			thermoTriggerGrid.Lock = false;
+			thermoTriggerGrid.Lock = true;
 		}
 
 		public void UnlockCurrentSetup()
@@ -193,7 +191,7 @@ namespace Agilent.B1500.Test.Operation
 			form.AbortButtonEnabled = false;
 			thermoTriggerSetupUI.ThermoTriggerEnabled = true;
 
-			thermoTriggerGrid.Lock = true;
+			thermoTriggerGrid.Lock = false;
 
 			HideForm();
 		}

@@ -447,12 +447,21 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Assert.Equal(3, bench.Console.ThermoTriggerList.ThermoTriggers.Count);
 				Button setup = Field<Button>(form.ThermoTriggerSetupUI, "n1265AThermoTriggerSetupButton");
 				string idle = setup.Text;
+				setup.PerformClick();
+				ThermoTriggerGrid grid = OpenForm<ThermoTriggerGrid>();
 				Field<Button>(form, "runButton").PerformClick();
 				Pump.Until(() => setup.Text.StartsWith("Reached T1: 40", StringComparison.Ordinal));
+				// The table is read only during the repeat and editable again after it.
+				Assert.True(Field<DataGridView>(grid, "grid").ReadOnly);
+				Assert.False(Field<Button>(grid, "ok").Enabled);
 				WaitStand(program);
 				Assert.Equal(2, bench.Records.Count);
 				Assert.InRange(bench.ThermometerDevice.GetTemperature(1), 39, 41);
 				Pump.Until(() => setup.Text == idle);
+				OpenRepeat(program);
+				setup.PerformClick();
+				Assert.False(Field<DataGridView>(OpenForm<ThermoTriggerGrid>(), "grid").ReadOnly);
+				Assert.True(Field<Button>(grid, "ok").Enabled && Field<Button>(grid, "import").Enabled);
 			}
 		}
 
