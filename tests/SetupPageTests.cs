@@ -185,8 +185,12 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Pump.Events();
 				Type(Find<TextBox>(page, "titleBox"), "Gate Leak");
 				Type(Find<TextBox>(page, "paramStop"), "0.5");
-				Type(Find<TextBox>(page, "paramPoints"), "6");
+				// Typed, not confirmed: the run takes it and the window unlocks after the run.
+				TextBox points = Find<TextBox>(page, "paramPoints");
+				points.Focus();
+				points.Text = "6";
 				program.RunSingle();
+				Pump.Until(() => program.Window.SingleEnabled);
 				TestRecord record = (TestRecord)program.Session.Bench.Records.GetRange(program.Session.Bench.Records.Count - 1, 1)[0];
 				Assert.Equal("Gate Leak", record.LeafTestSetup);
 				Assert.Equal("CV Sweep", TestSetup.FromXmlText(record.SetupXml).Profile.Name);

@@ -33,6 +33,7 @@ namespace Agilent.B1500.Test.Operation.TracerTest
 			panel.Dock = DockStyle.Fill;
 			panel.TitleEdited += (s, e) => StoreTitle(false);
 			panel.ValueChanged += (s, e) => OnValueChanged();
+			panel.EditMenuChangeRequest += OnEditMenuChangeRequest;
 		}
 
 		/// <summary>

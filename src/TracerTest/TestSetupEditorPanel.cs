@@ -35,6 +35,7 @@ namespace Agilent.B1500.Test.Operation.TracerTest
 			titleBox.Location = new Point(100, 29);
 			titleBox.Width = 300;
 			titleBox.Name = "titleBox";
+			ReportEditMenu(titleBox);
 			titleBox.Leave += (s, e) => TitleEdited?.Invoke(this, EventArgs.Empty);
 			titleBox.KeyDown += (s, e) =>
 			{
@@ -65,6 +66,11 @@ namespace Agilent.B1500.Test.Operation.TracerTest
 		/// Raised after a parameter value was written.
 		/// </summary>
 		public event EventHandler ValueChanged;
+
+		/// <summary>
+		/// Raised when the title box or a value box gets the focus (Edit menu for a text box) or loses it.
+		/// </summary>
+		public event EditMenuChangeRequestEventHandler EditMenuChangeRequest;
 
 		/// <summary>
 		/// Gets or sets the text of the title box.
@@ -191,6 +197,7 @@ namespace Agilent.B1500.Test.Operation.TracerTest
 						Store(box);
 					}
 				};
+				ReportEditMenu(box);
 				numbers.Add(box, number);
 				field = box;
 			}
@@ -206,6 +213,13 @@ namespace Agilent.B1500.Test.Operation.TracerTest
 			table.Controls.Add(new Label { Text = number != null ? number.Unit : string.Empty, AutoSize = true, Anchor = AnchorStyles.Left }, 2, row);
 		}
 
+		private void ReportEditMenu(TextBox box)
+		{
+			TextBoxEditMenu menu = new TextBoxEditMenu(box);
+			box.Enter += (s, e) => EditMenuChangeRequest?.Invoke(new MenuStateList().MenuEditTextBoxSelectState, menu);
+			box.Leave += (s, e) => EditMenuChangeRequest?.Invoke(new MenuStateList().MenuEditInitState, menu);
+		}
+
 		private static string NameOf(object parameter)
 		{
 			System.Reflection.PropertyInfo p = parameter.GetType().GetProperty("Name");
@@ -214,7 +228,11 @@ namespace Agilent.B1500.Test.Operation.TracerTest
 
 		private void Store(TextBox box)
 		{
-			ITestSetupParameter number = numbers[box];
+			ITestSetupParameter number;
+			if (!numbers.TryGetValue(box, out number))
+			{
+				return;
+			}
 			double value;
 			string text = box.Text.Trim();
 			if (!double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value)
