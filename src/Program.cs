@@ -11,16 +11,17 @@ namespace Agilent.B1500.Test.Operation
 	/// <summary>
 	/// The program's start: creates the preference, the bench, the configuration, the execution
 	/// toolbar and the test operation panel on the main window, joins them through
-	/// TestOperationCoordinator and runs the main window.
+	/// TestOperationCoordinator and runs the main window. The one optional argument names the
+	/// instrument: B1500A (the default), B1505A, 415x, B2900A or E5270B.
 	/// </summary>
 	public static class Program
 	{
 		[STAThread]
-		public static void Main()
+		public static void Main(string[] args)
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
-			using (Session session = Session.Start())
+			using (Session session = Session.Start(args.Length > 0 ? args[0] : null))
 			{
 				Application.Run(session.Window);
 			}
@@ -33,6 +34,7 @@ namespace Agilent.B1500.Test.Operation
 	public sealed class Session : IDisposable
 	{
 		private EventHandler accountChanged;
+		private readonly DefaultMessenger messenger = new DefaultMessenger();
 
 		private Session()
 		{
@@ -47,14 +49,17 @@ namespace Agilent.B1500.Test.Operation
 		public ItemizerBase Itemizer { get; private set; }
 
 		/// <summary>
-		/// Builds the whole module; the progress window shows the coordinator's start-up steps.
+		/// Builds the whole module for the instrument named (B1500A when null); the progress window
+		/// shows the coordinator's start-up steps.
 		/// </summary>
-		public static Session Start()
+		public static Session Start(string instrument = null)
 		{
 			Session session = new Session();
 			session.Preference = new Preference();
 			session.Bench = new TestBench();
-			ITestOperationConfiguration config = new AgB1500ATestOperationConfiguration();
+			ITestOperationConfiguration config = Configuration(instrument);
+			// The simulated instrument offers the tracer where its configuration has the Tracer page.
+			session.Bench.FixtureSet.TracerTest.Executable = config is AgB2900ATestOperationConfiguration || config is AgE5270BTestOperationConfiguration;
 			using (ProgressIndicatorForm indicator = new ProgressIndicatorForm())
 			{
 				indicator.Text = "Starting";
@@ -69,6 +74,36 @@ namespace Agilent.B1500.Test.Operation
 			}
 			session.Join();
 			return session;
+		}
+
+		private static ITestOperationConfiguration Configuration(string instrument)
+		{
+			switch (instrument)
+			{
+				case "B1505A":
+					return new AgB1505ATestOperationConfiguration();
+				case "415x":
+					return new Ag415xTestOperationConfiguration();
+				case "B2900A":
+					return new AgB2900ATestOperationConfiguration();
+				case "E5270B":
+					return new AgE5270BTestOperationConfiguration();
+				default:
+					return new AgB1500ATestOperationConfiguration();
+			}
+		}
+
+		/// <summary>Runs a file command of the window; its error is shown in the module's message window.</summary>
+		private void ShowError(MethodInvoker command)
+		{
+			try
+			{
+				command();
+			}
+			catch (Exception error)
+			{
+				messenger.Notify(error);
+			}
 		}
 
 		private void Join()
@@ -111,8 +146,8 @@ namespace Agilent.B1500.Test.Operation
 			coordinator.LibraryViewLargeIconsRequest += delegate { coordinator.SetLibraryIconSize(true); };
 			coordinator.LibraryViewSmallIconsRequest += delegate { coordinator.SetLibraryIconSize(false); };
 
-			window.ImportSetupRequested += delegate(object sender, PathEventArgs e) { coordinator.ImportWorkingTestSetup(e.Path); };
-			window.ExportSetupRequested += delegate(object sender, PathEventArgs e) { coordinator.ExportWorkingTestSetup(e.Path); };
+			window.ImportSetupRequested += delegate(object sender, PathEventArgs e) { ShowError(delegate { coordinator.ImportWorkingTestSetup(e.Path); }); };
+			window.ExportSetupRequested += delegate(object sender, PathEventArgs e) { ShowError(delegate { coordinator.ExportWorkingTestSetup(e.Path); }); };
 			// When the signed-in user changes, the setup lock and the menu states follow the new rights.
 			accountChanged = delegate
 			{

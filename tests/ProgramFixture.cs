@@ -15,12 +15,12 @@ namespace Agilent.B1500.Test.Operation.Tests
 	/// </summary>
 	public sealed class ProgramFixture : IDisposable
 	{
-		public ProgramFixture()
+		public ProgramFixture(string instrument = null)
 		{
 			DataFolder = Path.Combine(Path.GetTempPath(), "test-operation-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(DataFolder);
 			Environment.SetEnvironmentVariable("TEST_OPERATION_DATA", DataFolder);
-			Session = Session.Start();
+			Session = Session.Start(instrument);
 			Session.Window.Show();
 			Pump.Events();
 		}

@@ -149,9 +149,11 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Assert.True(program.Window.QuickTestChecked);
 				program.ClickMenu("View", "Tracer Test");
 				Assert.Same(fixtures.TracerTest, fixtures.Working);
+				Assert.False(program.Window.SingleEnabled);
 				program.ClickMenu("View", "Classic Test");
 				Assert.Same(fixtures.PrimitiveTest, fixtures.Working);
 				Assert.Same(ui.PrimitiveTestPage, ui.CurrentPage);
+				Assert.True(program.Window.SingleEnabled);
 			}
 		}
 
@@ -216,6 +218,11 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Assert.Equal(0.2, program.Session.Bench.FixtureSet.PrimitiveTest.TestSetup.Start);
 				Pump.Until(() => Find<TextBox>(page, "titleBox").Text == "Leak Test");
 				Assert.Equal("0.2", Find<TextBox>(page, "paramStart").Text);
+				// A file that holds no setup: the module's message tells so and the setup stays.
+				File.WriteAllText(path, "plain text");
+				Dialogs.Answer(() => program.ClickMenu("File", "Import Setup"), dialog => { ChooseFile(dialog, path); });
+				Assert.NotEmpty(Messages());
+				Assert.Equal("Leak Test", program.Session.Bench.FixtureSet.PrimitiveTest.TestSetup.Name);
 			}
 		}
 
@@ -240,15 +247,18 @@ namespace Agilent.B1500.Test.Operation.Tests
 		[Fact]
 		public void TheTracerWorkingDataIsSaved()
 		{
-			using (ProgramFixture program = new ProgramFixture())
+			using (ProgramFixture program = new ProgramFixture("B2900A"))
 			{
 				program.ClickMenu("View", "Tracer Test");
+				TextBox points = Find<TextBox>(SetupUI(program).TracerTestPage, "paramPoints");
+				Assert.False(points.ReadOnly);
+				Type(points, "21");
 				program.RunSingle();
 				string path = Path.Combine(program.DataFolder, "trace.csv");
 				program.Coordinator.SaveWorkingTestData(path);
 				string[] lines = File.ReadAllLines(path);
 				Assert.StartsWith("V,I", lines[0]);
-				Assert.Equal(51 + 1, lines.Length);
+				Assert.Equal(21 + 1, lines.Length);
 			}
 		}
 

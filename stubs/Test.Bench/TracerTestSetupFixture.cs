@@ -12,9 +12,9 @@ namespace Agilent.B1500.Test.Bench
 	{
 		public TracerTestSetupFixture(IGraphPreferenceSetup preference) : base("Tracer", TestProfile.Tracer, preference)
 		{
-			this.Executable = true;
 		}
 
+		/// <summary>Whether the instrument can trace; false until the start says it has the tracer.</summary>
 		public bool Executable { get; set; }
 	}
 }
