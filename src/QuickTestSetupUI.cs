@@ -206,16 +206,13 @@ namespace Agilent.B1500.Test.Operation
         }
 
         /// <summary>
-        /// The item is cloned before RemoveAt so there is still an item to insert at the new
+        /// The item itself is held before RemoveAt and inserted again at the new
         /// position; 'to' is an index in the list after the removal. For example, moving from 1 to
         /// 3 in a five-item list takes item 1 out and inserts it so that it ends up at index 3.
         /// </summary>
         public void MoveListItem(int from, int to)
         {
-            ListViewItem item = (ListViewItem)this.quickTestListView.Items[from].Clone();
-            // Mono's Clone does not copy the sub-item tags that hold the flag and recording state.
-            for (int i = 0; i < item.SubItems.Count; i++)
-                item.SubItems[i].Tag = this.quickTestListView.Items[from].SubItems[i].Tag;
+            ListViewItem item = this.quickTestListView.Items[from];
             this.quickTestListView.BeginUpdate();
             this.quickTestListView.Items.RemoveAt(from);
             this.quickTestListView.Items.Insert(to, item);
@@ -223,7 +220,7 @@ namespace Agilent.B1500.Test.Operation
             this.quickTestListView.Items[to].Focused = true;
             this.quickTestListView.Items[to].EnsureVisible();
             // Sub-item images are set straight on the native control and are not kept in the
-            // managed item or its clone, so the flag and recording icons must be redrawn at the
+            // managed item, so the flag and recording icons must be redrawn at the
             // new row.
             this.quickTestListView.UpdateSubItemImage(to, this.flagColumnHeader.Index);
             this.quickTestListView.UpdateSubItemImage(to, this.recordingColumnHeader.Index);

@@ -154,15 +154,24 @@ namespace Agilent.B1500.Test.Operation.Tests
 		{
 			using (ProgramFixture program = Start("Alpha", "Beta", "Gamma"))
 			{
-				ListView list = QuickList(program);
-				Select(program, 0);
-				Pump.Until(() => list.AllowDrop);
-				System.Drawing.Rectangle target = list.Items[2].Bounds;
-				System.Drawing.Point at = list.PointToScreen(new System.Drawing.Point(target.Left + 5, target.Top + target.Height / 2));
-				DragEventArgs drop = new DragEventArgs(new DataObject(list.Items[0]), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
-				typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { drop });
-				Pump.Events();
+				Drag(program, 0, 2);
 				Assert.Equal(new[] { "Beta", "Gamma", "Alpha" }, Names(program));
+				Assert.Equal(Names(program), ListNames(program));
+			}
+		}
+
+		[Fact]
+		public void MovedRowsDrawTheirNameAndCountInTheirOwnRow()
+		{
+			using (ProgramFixture program = Start("Alpha", "Beta", "Gamma"))
+			{
+				Select(program, 2);
+				Click(Ui<Button>(program, "moveUpButton"));
+				Select(program, 0);
+				Click(Ui<Button>(program, "moveDownButton"));
+				Drag(program, 2, 0);
+				foreach (ListViewItem row in QuickList(program).Items)
+					Assert.All(row.SubItems.Cast<ListViewItem.ListViewSubItem>(), cell => Assert.Equal(row.Bounds.Top, cell.Bounds.Top));
 				Assert.Equal(Names(program), ListNames(program));
 			}
 		}
@@ -351,6 +360,19 @@ namespace Agilent.B1500.Test.Operation.Tests
 			ListViewEditCoordinator editor = Ui<ListViewEditCoordinator>(program, "listViewEditCoord");
 			editor.EditBoxControl.Text = text;
 			editor.EndEdit();
+			Pump.Events();
+		}
+
+		/// <summary>Selects the row from and drops it on the row to, as a drag with the mouse ends.</summary>
+		private static void Drag(ProgramFixture program, int from, int to)
+		{
+			ListView list = QuickList(program);
+			Select(program, from);
+			Pump.Until(() => list.AllowDrop);
+			System.Drawing.Rectangle target = list.Items[to].Bounds;
+			System.Drawing.Point at = list.PointToScreen(new System.Drawing.Point(target.Left + 5, target.Top + target.Height / 2));
+			DragEventArgs drop = new DragEventArgs(new DataObject(list.Items[from]), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
+			typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { drop });
 			Pump.Events();
 		}
 
