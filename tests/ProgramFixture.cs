@@ -70,6 +70,12 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
+		/// <summary>The messages the program shows beside its window.</summary>
+		public static string[] Messages()
+		{
+			return Application.OpenForms.OfType<Agilent.B1500.GuiModels.MessageDialog>().Where(d => d.Visible).Select(d => d.Message).ToArray();
+		}
+
 		/// <summary>Clicks the main window's menu item (texts without their access-key marks).</summary>
 		public void ClickMenu(params string[] path)
 		{

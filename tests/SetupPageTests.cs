@@ -104,12 +104,6 @@ namespace Agilent.B1500.Test.Operation.Tests
 			return edited;
 		}
 
-		/// <summary>The messages the program shows beside its window.</summary>
-		private static string[] Messages()
-		{
-			return Application.OpenForms.OfType<MessageDialog>().Where(d => d.Visible).Select(d => d.Message).ToArray();
-		}
-
 		/// <summary>
 		/// Answers a file dialog with a path, as the user types it and confirms (once it shows its
 		/// controls); false while it is not answered yet.
@@ -171,7 +165,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Pump.Events();
 				Assert.Same(fixtures.PrimitiveTest, fixtures.Working);
 				Assert.Same(SetupUI(program).PrimitiveTestPage, SetupUI(program).CurrentPage);
-				Assert.Contains("The test setup cannot be changed while a measurement is running.", Messages());
+				Assert.Contains("The test setup cannot be changed while a measurement is running.", ProgramFixture.Messages());
 				program.ClickMenu("Measurement", "Stop");
 				Pump.Until(() => program.Session.Bench.Console.State.ToString() == "Stand");
 			}
@@ -221,7 +215,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 				// A file that holds no setup: the module's message tells so and the setup stays.
 				File.WriteAllText(path, "plain text");
 				Dialogs.Answer(() => program.ClickMenu("File", "Import Setup"), dialog => { ChooseFile(dialog, path); });
-				Assert.NotEmpty(Messages());
+				Assert.NotEmpty(ProgramFixture.Messages());
 				Assert.Equal("Leak Test", program.Session.Bench.FixtureSet.PrimitiveTest.TestSetup.Name);
 			}
 		}
@@ -237,7 +231,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 				program.ClickMenu("File", "Save Setup");
 				Assert.Equal("Diode IV", setup.Name);
 				Assert.Equal(0, program.Session.Bench.Groups.Effective.Sequence.Count);
-				Assert.Contains(Messages(), m => m.Contains("bad/title"));
+				Assert.Contains(ProgramFixture.Messages(), m => m.Contains("bad/title"));
 				Type(Find<TextBox>(page, "paramStop"), "abc");
 				Assert.Equal(1.0, setup.Stop);
 				Assert.Equal("1", Find<TextBox>(page, "paramStop").Text);
