@@ -231,6 +231,33 @@ namespace Agilent.B1500.Test.Operation.Tests
 			}
 		}
 
+		[Fact]
+		public void AnEmptyItemOrGroupNameIsRefusedWithAMessageAndChangesNothing()
+		{
+			using (ProgramFixture program = Start("Alpha"))
+			{
+				Edit(program, 0, "renameButton", string.Empty);
+				Assert.Equal(new[] { "Alpha" }, Names(program));
+				Assert.Equal(Names(program), ListNames(program));
+				MessageDialog message = Application.OpenForms.OfType<MessageDialog>().Single(form => form.Visible);
+				ProgramFixture.Field<Button>(message, "okButton").PerformClick();
+
+				int asked = 0;
+				Dialogs.Answer(() => GroupMenu(program, "menuDuplicate").PerformClick(), form =>
+				{
+					if (asked++ == 0)
+					{
+						ProgramFixture.Field<TextBox>(form, "textBoxString").Text = string.Empty;
+						form.BeginInvoke(new MethodInvoker(ProgramFixture.Field<Button>(form, "buttonOK").PerformClick));
+					}
+					else
+						ProgramFixture.Field<Button>(form, "buttonCancel").PerformClick();
+				});
+				Assert.NotEmpty(ProgramFixture.Messages());
+				Assert.Single(program.Session.Bench.Groups.Enumerate());
+			}
+		}
+
 		/// <summary>Picks the preset group in the page's group combo, as the user does.</summary>
 		private static void PickGroup(ProgramFixture program, string name)
 		{

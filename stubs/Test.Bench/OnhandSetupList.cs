@@ -73,13 +73,17 @@ namespace Agilent.B1500.Test.Bench
 			this.Sequence.Commit();
 		}
 
-		/// <summary>Renames the stored setup; throws DuplicateOnhandSetupNameException when another one has the name.</summary>
+		/// <summary>Renames the stored setup; throws DuplicateOnhandSetupNameException when another one has the name, BenchException for an empty or blank name.</summary>
 		public void RenameSetup(ITestSetupProfile profile, string name)
 		{
 			int index = this.Sequence.IndexOf(profile.Name);
-			if (index < 0 || string.IsNullOrEmpty(name) || name == profile.Name)
+			if (index < 0 || name == profile.Name)
 			{
 				return;
+			}
+			if (string.IsNullOrWhiteSpace(name))
+			{
+				throw new BenchException("A setup name must not be empty.");
 			}
 			if (this.Sequence.IndexOf(name) >= 0)
 			{

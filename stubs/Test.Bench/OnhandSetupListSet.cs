@@ -102,6 +102,10 @@ namespace Agilent.B1500.Test.Bench
 
 		public IOnhandSetupList Add(string name)
 		{
+			if (string.IsNullOrWhiteSpace(name))
+			{
+				throw new BenchException("A preset group name must not be empty.");
+			}
 			if (this.Find(name) != null)
 			{
 				throw DuplicateName(name);
@@ -143,6 +147,10 @@ namespace Agilent.B1500.Test.Bench
 			if (mine == null || mine.Name == name)
 			{
 				return;
+			}
+			if (string.IsNullOrWhiteSpace(name))
+			{
+				throw new BenchException("A preset group name must not be empty.");
 			}
 			if (this.Find(name) != null)
 			{
