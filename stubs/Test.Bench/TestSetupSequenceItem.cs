@@ -62,15 +62,19 @@ namespace Agilent.B1500.Test.Bench
 			}
 		}
 
+		/// <summary>A count below 1 is refused with an OverflowException, as a count out of range.</summary>
 		public int TestRepeatCount
 		{
 			get { return this.testRepeatCount; }
 			set
 			{
-				int count = Math.Max(1, value);
-				if (this.testRepeatCount != count)
+				if (value < 1)
 				{
-					this.testRepeatCount = count;
+					throw new OverflowException("The repeat count must be 1 or more.");
+				}
+				if (this.testRepeatCount != value)
+				{
+					this.testRepeatCount = value;
 					this.Touch();
 				}
 			}
