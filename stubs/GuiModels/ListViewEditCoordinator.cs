@@ -229,12 +229,12 @@ namespace Agilent.B1500.GuiModels
 			this.editing = false;
 			string label = commit ? this.editBox.Text : null;
 			bool hadFocus = this.editBox.ContainsFocus;
+			this.RequestMenu(new MenuStateList().MenuEditInitState);
 			this.editBox.Visible = false;
 			if (hadFocus && this.listView.CanFocus)
 			{
 				this.listView.Focus();
 			}
-			this.RequestMenu(new MenuStateList().MenuEditInitState);
 
 			LabelEditEventHandler handler = this.countEdit ? this.AfterCountEdit : this.AfterEdit;
 			LabelEditEventArgs args = new LabelEditEventArgs(this.itemIndex, label);
