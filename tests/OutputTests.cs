@@ -415,6 +415,26 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
+		public void EachRunsAutoSavedImageIsAFileOfItsOwn()
+		{
+			using (ProgramFixture program = new ProgramFixture())
+			{
+				string folder = Directory.CreateDirectory(Path.Combine(program.DataFolder, "auto")).FullName;
+				SetUpAutoExport(program, export =>
+				{
+					export.AutoSaveImagePath = folder;
+					export.AutoSaveImageChecked = true;
+					export.AutoSaveImageExtension = ".png";
+				});
+				int executed = program.Session.Bench.Console.ExportedFileCount;
+				program.RunSingle();
+				program.RunSingle();
+				Pump.Until(() => program.Session.Bench.Console.ExportedFileCount >= executed + 2);
+				Assert.Equal(2, Directory.GetFiles(folder, "*.png").Length);
+			}
+		}
+
+		[Fact]
 		public void DisplayingMoreResultsThanTheDisplaysHoldIsRefusedWithTheModulesMessage()
 		{
 			using (ProgramFixture program = new ProgramFixture())

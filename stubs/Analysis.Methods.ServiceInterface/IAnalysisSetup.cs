@@ -5,7 +5,7 @@ namespace Agilent.B1500.Analysis.Methods.ServiceInterface
 {
 	public interface IAnalysisSetup
 	{
-		/// <summary>The setup name of the data.</summary>
+		/// <summary>The title of the data: the setup name, for a run with its count and record time.</summary>
 		string Title { get; }
 		/// <summary>When the data was recorded (DateTime.MinValue for live data).</summary>
 		DateTime RecordTime { get; }

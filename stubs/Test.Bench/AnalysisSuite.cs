@@ -13,7 +13,7 @@ namespace Agilent.B1500.Test.Bench
 
 		public AnalysisSuite(string title, IGraphPreferenceSetup preference)
 		{
-			this.Title = title;
+			this.Title = this.Name = title;
 			this.RecordTime = DateTime.MinValue;
 			this.IterationCount = 0;
 			this.StoreKey = Guid.Empty;
@@ -42,6 +42,9 @@ namespace Agilent.B1500.Test.Bench
 
 		/// <summary>The suite's data belongs to setup title; OutputKey follows it unless set.</summary>
 		public string Title { get; set; }
+
+		/// <summary>The setup name (a run's title adds its count and record time).</summary>
+		public string Name { get; private set; }
 
 		private string outputKey;
 
@@ -85,7 +88,7 @@ namespace Agilent.B1500.Test.Bench
 
 		string IGraphAnalysisSetup.Name
 		{
-			get { return this.Title; }
+			get { return this.Name; }
 		}
 
 		/// <summary>The first data variable.</summary>

@@ -278,6 +278,8 @@ namespace Agilent.B1500.Test.Bench
 			record.SetupXml = setup.ToXmlText();
 
 			AnalysisSuite analysis = new AnalysisSuite(setup.Name, this.bench.Preferences);
+			// The title tells the runs apart (an auto-saved image is named after it).
+			analysis.Title = string.Format("{0} [({1}) ; {2}]", setup.Name, record.IterationIndex, record.RecordTime);
 			// Multiple displays: one display per setup; otherwise every run shares one display.
 			analysis.OutputKey = this.bench.AnalysisSuiteControl.Multiple ? setup.Name : "Data Display";
 			analysis.SetData(data);
