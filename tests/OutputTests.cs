@@ -210,6 +210,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Dialogs.Answer(() => Menu(display.Form, "Data", "Delete Result").PerformClick(), Box(DialogResult.OK));
 				Pump.Until(() => list.Items.Count == 0);
 				Assert.Null(display.AnalysisSuite);
+				Assert.False(display.Form.Visible);
 			}
 		}
 

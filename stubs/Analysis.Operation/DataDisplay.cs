@@ -291,7 +291,7 @@ namespace Agilent.B1500.Analysis.Operation
 			}
 		}
 
-		/// <summary>Asks for the shown result to be deleted; closes the display unless cancelled.</summary>
+		/// <summary>Asks for the shown result to be deleted; unless cancelled, removes it and closes the display once it holds none.</summary>
 		internal void RequestRemove()
 		{
 			IAnalysisSuite suite = this.AnalysisSuite;
@@ -312,6 +312,10 @@ namespace Agilent.B1500.Analysis.Operation
 					this.suites.Remove(suite);
 				}
 				this.Coordinator.Show(this.Suites);
+				if (this.AnalysisSuite == null)
+				{
+					this.form.CloseWindow();
+				}
 			}
 		}
 
