@@ -213,6 +213,8 @@ namespace Agilent.B1500.Analysis.Operation
 				manager.SaveFormat = Path.GetExtension(dialog.FileName);
 				manager.SaveFullPath = Path.Combine(Path.GetDirectoryName(dialog.FileName), Path.GetFileNameWithoutExtension(dialog.FileName));
 				ExcelExportManager.ExcelExportParameters parameters = graph.GetExcelExportParameter(suite);
+				parameters.SetupName = suite.Setup.Vector.Graph.Name;
+				parameters.Count = suite.Setup.IterationCount;
 				parameters = this.display.Coordinator.Vector.List.GetListValues(parameters, null);
 				manager.ExportToExcelPerMeasuring(parameters);
 				if (manager.HasErrorOccurred)
