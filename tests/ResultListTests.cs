@@ -443,26 +443,33 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
-		public void SettingsLimitTheKeptAndTheViewableResults()
+		public void SettingsLimitTheDeletedAndTheViewableResults()
 		{
 			using (ProgramFixture program = new ProgramFixture())
 			{
-				ListView list = Run(program, 3);
+				ListView list = Run(program, 4);
+				foreach (int count in new[] { 3, 2 })
+				{
+					Select(list, 2);
+					Confirm(() => Menu(program, "menuDeleteResult").PerformClick(), DialogResult.OK);
+					Pump.Until(() => list.Items.Count == count);
+				}
 				Dialogs.Answer(() => Menu(program, "menuCustomize").PerformClick(), form =>
 				{
 					if (!(form is TestResultSettingsForm) || !form.Visible)
 						return;
 					TextBoxNumericField grace = ProgramFixture.Field<TextBoxNumericField>(form, "graceTextBox");
 					TextBoxNumericField frame = ProgramFixture.Field<TextBoxNumericField>(form, "frameSizeTextBox");
-					grace.Text = "2";
+					grace.Text = "1";
 					Raise(grace, "OnLeave", EventArgs.Empty);
 					frame.Text = "1";
 					Raise(frame, "OnLeave", EventArgs.Empty);
 					form.Close();
 				});
 				Pump.Until(() => list.Items.Count == 1);
-				Assert.Equal(new[] { "DUT-3", "DUT-2" }, program.Session.Bench.Heap.ToArray().Select(r => r.TestTarget));
-				Assert.Equal(2, program.Session.Bench.Heap.Grace);
+				// Saved records stay; of the deleted DUT-2 and DUT-1 the first deleted goes.
+				Assert.Equal(new[] { "DUT-4", "DUT-3", "DUT-1" }, program.Session.Bench.Heap.ToArray().Select(r => r.TestTarget));
+				Assert.Equal(1, program.Session.Bench.Heap.Grace);
 				Assert.Equal(1, program.Session.Bench.Heap.FrameSize);
 			}
 		}

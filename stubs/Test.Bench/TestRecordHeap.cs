@@ -329,14 +329,17 @@ namespace Agilent.B1500.Test.Bench
 			BenchFiles.Save(document, this.PathOf(record.Key));
 		}
 
-		/// <summary>Drops the oldest records beyond Grace (with their files).</summary>
+		/// <summary>Drops the deleted records beyond Grace, oldest deletion first (with their files).</summary>
 		private bool Trim()
 		{
 			bool discarded = false;
-			while (this.records.Count > this.grace)
+			List<TestRecord> deleted = this.records.FindAll(r => !r.Preserved);
+			deleted.Sort((a, b) => b.DeleteTime.CompareTo(a.DeleteTime));
+			while (deleted.Count > this.grace)
 			{
-				TestRecord oldest = this.records[this.records.Count - 1];
-				this.records.RemoveAt(this.records.Count - 1);
+				TestRecord oldest = deleted[deleted.Count - 1];
+				deleted.RemoveAt(deleted.Count - 1);
+				this.records.Remove(oldest);
 				this.heaped.Remove(oldest);
 				string path = this.PathOf(oldest.Key);
 				if (File.Exists(path))
