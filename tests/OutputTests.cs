@@ -412,25 +412,10 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Assert.Contains("DUT-9", File.ReadAllText(Directory.GetFiles(folder, "*.xml").Single()));
 				using (Bitmap image = new Bitmap(Directory.GetFiles(folder, "*.png").Single()))
 					Assert.True(ColouredPixels(image) > 20);
-			}
-		}
-
-		[Fact]
-		public void EachRunsAutoSavedImageIsAFileOfItsOwn()
-		{
-			using (ProgramFixture program = new ProgramFixture())
-			{
-				string folder = Directory.CreateDirectory(Path.Combine(program.DataFolder, "auto")).FullName;
-				SetUpAutoExport(program, export =>
-				{
-					export.AutoSaveImagePath = folder;
-					export.AutoSaveImageChecked = true;
-					export.AutoSaveImageExtension = ".png";
-				});
-				int executed = program.Session.Bench.Console.ExportedFileCount;
+				// The next run's image is a file of its own.
+				executed = program.Session.Bench.Console.ExportedFileCount;
 				program.RunSingle();
-				program.RunSingle();
-				Pump.Until(() => program.Session.Bench.Console.ExportedFileCount >= executed + 2);
+				Pump.Until(() => program.Session.Bench.Console.ExportedFileCount > executed);
 				Assert.Equal(2, Directory.GetFiles(folder, "*.png").Length);
 			}
 		}
