@@ -102,14 +102,7 @@ namespace Agilent.B1500.Test.Bench
 
 		public IOnhandSetupList Add(string name)
 		{
-			if (string.IsNullOrWhiteSpace(name))
-			{
-				throw new BenchException("A preset group name must not be empty.");
-			}
-			if (this.Find(name) != null)
-			{
-				throw DuplicateName(name);
-			}
+			this.CheckNewName(name);
 			OnhandSetupList list = this.NewList(name);
 			this.lists.Add(list);
 			this.SaveIndex();
@@ -148,14 +141,7 @@ namespace Agilent.B1500.Test.Bench
 			{
 				return;
 			}
-			if (string.IsNullOrWhiteSpace(name))
-			{
-				throw new BenchException("A preset group name must not be empty.");
-			}
-			if (this.Find(name) != null)
-			{
-				throw DuplicateName(name);
-			}
+			this.CheckNewName(name);
 			mine.Rename(name);
 			this.SaveIndex();
 		}
@@ -317,6 +303,21 @@ namespace Agilent.B1500.Test.Bench
 			}
 			document.AppendChild(root);
 			BenchFiles.Save(document, this.IndexFile);
+		}
+
+		/// <summary>
+		/// Throws when name cannot name a group: empty or blank, or in use.
+		/// </summary>
+		private void CheckNewName(string name)
+		{
+			if (string.IsNullOrWhiteSpace(name))
+			{
+				throw new BenchException("A preset group name must not be empty.");
+			}
+			if (this.Find(name) != null)
+			{
+				throw DuplicateName(name);
+			}
 		}
 
 		/// <summary>
