@@ -13,8 +13,8 @@ namespace Agilent.B1500.Test.Operation
 	using Agilent.B1500.Test.Operation.PrimitiveTest;
 
 	/// <summary>
-	/// Connects an ALWG waveform parameter to a text box field through a data proxy. Only the value
-	/// accessors are wired; the script slots are passed as null.
+	/// Connects an ALWG waveform parameter to a text box field through a data proxy. Both the value
+	/// and script accessors are wired.
 	/// </summary>
 	public class AlwgValueField : SingleAutoRefHolder, IObjectGuiMediator
 	{
@@ -26,8 +26,8 @@ namespace Agilent.B1500.Test.Operation
 			proxy = new AlwgDataProxy(
 				new AlwgDataProxy.SetValueMethod(SetAlwgDataValue),
 				new AlwgDataProxy.GetValueMethod(GetAlwgDataValue),
-				null,
-				null);
+				new AlwgDataProxy.SetScriptMethod(SetAlwgDataScript),
+				new AlwgDataProxy.GetScriptMethod(GetAlwgDataScript));
 			gui.Coordinator.Proxy = proxy;
 		}
 
