@@ -288,7 +288,7 @@ namespace Agilent.B1500.Test.Operation
             {
                 // The parse uses the invariant culture, so "1.5" counts as numeric on every
                 // machine and "1,5" does not. An empty string throws and is treated as text.
-                Convert.ToDouble(strData, System.Globalization.CultureInfo.InvariantCulture);
+                double.Parse(strData, NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -336,6 +336,20 @@ namespace Agilent.B1500.Test.Operation
             // Trim runs after quoting, so outer whitespace is removed but whitespace inside added
             // quotes is kept. Numeric values are only trimmed, never quoted.
             return strRet.Trim();
+        }
+
+        /// <summary>
+        /// Move the identification cursor past the next end of line entry
+        /// </summary>
+        /// <param name="j">current cursor</param>
+        /// <returns>cursor of the next item</returns>
+        private int SkipIdentificationItem(int j)
+        {
+            while (j < IndentificationValue.Length && IndentificationValue[j].Equals("\r\n") == false)
+            {
+                j++;
+            }
+            return j + 1;
         }
 
 
@@ -607,10 +621,9 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                // Skipping an unchecked item advances the cursor by exactly two
-                                // entries. This assumes that item holds one value plus its "\r\n".
-                                // An item with more values would shift every later item.
-                                j = j + 2;
+                                // Skipping an unchecked item advances the cursor past its "\r\n",
+                                // whatever the number of its values.
+                                j = SkipIdentificationItem(j);
                             }
 
                             #endregion DUT Name
@@ -646,7 +659,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                j = j + 2;
+                                j = SkipIdentificationItem(j);
                             }
 
                             #endregion Operator
@@ -682,7 +695,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                j = j + 2;
+                                j = SkipIdentificationItem(j);
                             }
 
                             #endregion DateTimeStamp
@@ -718,7 +731,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                j = j + 2;
+                                j = SkipIdentificationItem(j);
                             }
 
                             #endregion TimeTaken
@@ -754,7 +767,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                j = j + 2;
+                                j = SkipIdentificationItem(j);
                             }
 
                             #endregion ModuleList
@@ -789,7 +802,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                j = j + 2;
+                                j = SkipIdentificationItem(j);
                             }
 
                             #endregion MeasurementList
@@ -825,7 +838,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                j = j + 2;
+                                j = SkipIdentificationItem(j);
                             }
 
                             #endregion PlotDataList
@@ -861,7 +874,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                j = j + 2;
+                                j = SkipIdentificationItem(j);
                             }
 
                             #endregion TriggerList
@@ -897,7 +910,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                j = j + 2;
+                                j = SkipIdentificationItem(j);
                             }
 
                             #endregion TestParameterList
@@ -908,7 +921,7 @@ namespace Agilent.B1500.Test.Operation
 
                             // The parameter list is written only when the Parameters column is
                             // visible in the preferences. Otherwise it is skipped just like an
-                            // unchecked item, and the cursor still advances by two.
+                            // unchecked item, and the cursor still advances past its "\r\n".
                             if (identificationSectionItem10.CheckBox.Checked && preference != null && preference.UserPreferenceData.TestResult.Columns.Parameters.Visible)
                             {
                                 for (; j < IndentificationValue.Length; j++)
@@ -937,7 +950,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                j = j + 2;                                
+                                j = SkipIdentificationItem(j);
                             }
                             #endregion DUTParameterList
                             break;
