@@ -61,10 +61,12 @@ namespace Agilent.B1500.Test.Operation
 
             messenger = new MessageDialog();
 
-            // Recall and select are raised without a null check, so a no-op handler is installed
-            // up front; with no subscribers they still never throw.
+            // Recall, select and the lock requests are raised without a null check, so a no-op
+            // handler is installed up front; with no subscribers they still never throw.
             onRecall = Fallback;
             onSelectChanged = Fallback;
+            onTemporaryUnlockRequest = Fallback;
+            onLockAgainRequest = Fallback;
 
             ShowOnHandSetupList(true);
         }
@@ -94,8 +96,8 @@ namespace Agilent.B1500.Test.Operation
         }
 
         /// <summary>
-        /// Unlike recall and select, this event starts with no handler, so a GUI unlock request
-        /// before anyone subscribes raises a NullReferenceException.
+        /// Like recall and select, this event starts with a no-op handler, so a GUI unlock request
+        /// before anyone subscribes does nothing.
         /// </summary>
         public event EventHandler TemporaryUnlockRequest
         {
