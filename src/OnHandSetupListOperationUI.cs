@@ -429,6 +429,11 @@ namespace Agilent.B1500.Test.Operation
 
         private void onHandSetupListView_DragLeave(object sender, EventArgs e)
         {
+            if (timerForScroll.Enabled)
+            {
+                timerForScroll.Stop();
+            }
+            currentPointItem = null;
             if (previousPointItem != null)
             {
                 onHandSetupListView.Invalidate(previousPointItem.GetBounds(ItemBoundsPortion.Entire));
