@@ -93,12 +93,13 @@ namespace Agilent.B1500.Test.Operation
         public void Refresh(string[] items, int[] attr)
         {
             // Items may be supplied from another thread, but the list view is only touched on the
-            // UI thread. Invoke blocks until the items are set, so the button update below sees
-            // the new list.
+            // UI thread. Invoke runs this whole method on the UI thread, so the button update
+            // below also runs there and sees the new list.
             if (this.InvokeRequired)
             {
                 object[] args = { items, attr };
-                this.Invoke(new SetItemsMethod(this.SetGroupItems), args);
+                this.Invoke(new SetItemsMethod(this.Refresh), args);
+                return;
             }
             else
             {
