@@ -1230,10 +1230,10 @@ namespace Agilent.B1500.Test.Operation
         /// <returns></returns>
         private Rectangle getFavoriteListWindowRectangle()
         {
-            // Same round trip as for the banner, giving a rectangle in the list's own client
-            // space.
+            // Same round trip as for the banner, giving the list's rectangle in the banner's
+            // client space, where the mouse position is measured.
             Point parentWindowPoint = this.onHandSetupListUI.Parent.PointToScreen(this.onHandSetupListUI.Bounds.Location);
-            Point thisWindowPoint = this.onHandSetupListUI.PointToClient(parentWindowPoint);
+            Point thisWindowPoint = this.onHandSetupAreaBanner.PointToClient(parentWindowPoint);
             Rectangle favoriteListWindowrectangle = new Rectangle(thisWindowPoint, this.onHandSetupListUI.Bounds.Size);
             return favoriteListWindowrectangle;
         }
