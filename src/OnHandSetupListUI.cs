@@ -41,6 +41,7 @@ namespace Agilent.B1500.Test.Operation
             this.onRename  = new LabelEditEventHandler(Fallback);
             this.onDelete  = new EventHandler(Fallback);
             this.onSelectChanged = new EventHandler(Fallback);
+            this.onSelectIndexChanged = new EventHandler(Fallback);
             this.onDragAndDrop = new DragAndDropEventHandler(Fallback);
 
             //OverLayの設定
