@@ -43,6 +43,8 @@ namespace Agilent.B1500.Test.Operation
             this.listSet = listSet;
             this.gui = gui;
             this.messenger = new MessageDialog();
+            this.onRenameStart += new EventHandler(Fallback);
+            this.onRenameEnd += new EventHandler(Fallback);
             IOnhandSetupList[] candidates = listSet.Enumerate();
             this.candidatesAll = new AutoRefBox(candidates);
             this.groupR = listSet.EffectiveList;
