@@ -31,6 +31,7 @@ namespace Agilent.B1500.Test.Operation
 		public bool ShowGuiAsModal(string argPassword, string name)
 		{
 			password = argPassword;
+			checkResult = false;
 			form.ShowGuiWsOperation(name);
 			return checkResult;
 		}

@@ -250,6 +250,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 			using (ProgramFixture program = new ProgramFixture())
 			{
 				Store(program, "A");
+				Store(program, "B");
 				Dialogs.Answer(() => PanelMenu(program, "menuPasswordSetting").PerformClick(), form =>
 				{
 					ProgramFixture.Field<TextBox>(form, "newPasswordTextBox").Text = "secret";
@@ -258,9 +259,20 @@ namespace Agilent.B1500.Test.Operation.Tests
 				});
 				Select(program, "A");
 				Dialogs.Answer(() => Panel(program).Delete(), Password("wrong"));
-				Assert.Equal(1, Groups(program).Effective.Sequence.Count);
+				Assert.Equal(2, Groups(program).Effective.Sequence.Count);
 				Dialogs.Answer(() => Panel(program).Delete(), Password("secret"));
-				Assert.Equal(0, Groups(program).Effective.Sequence.Count);
+				Assert.Equal(1, Groups(program).Effective.Sequence.Count);
+
+				// Closed by its title-bar box, the dialog refuses, though the password was right the time before.
+				Select(program, "B");
+				Dialogs.Answer(() => Panel(program).Delete(), form =>
+				{
+					if (form is OnHandSetupPasswordInputDialog)
+						form.Close();
+					else
+						form.DialogResult = DialogResult.OK;
+				});
+				Assert.Equal(1, Groups(program).Effective.Sequence.Count);
 			}
 		}
 
