@@ -238,6 +238,7 @@ namespace Agilent.B1500.Test.Operation {
                 this.gui.MoveUpRequested -= new EventHandler(this.gui_MoveUpRequested);
                 this.gui.MoveDownRequested -= new EventHandler(this.gui_MoveDownRequested);
                 this.gui.RenameRequested -= new LabelEditEventHandler(this.gui_RenameRequested);
+                this.gui.CountEditRequested -= new LabelEditEventHandler(this.gui_CountEditRequested);
                 this.gui.DuplicateRequested -= new EventHandler(this.gui_DuplicateRequested);
                 this.gui.DeleteRequested -= new EventHandler(this.gui_DeleteRequested);
                 this.gui.MoveAndCopyRequested -= new EventHandler(this.gui_MoveAndCopyRequested);
@@ -246,6 +247,7 @@ namespace Agilent.B1500.Test.Operation {
                 this.gui.LostFocusOhsList -= new EventHandler(this.gui_LostFocusOhsList);
                 this.gui.DragAndDrop -= new DragAndDropEventHandler(this.DragAndDropItem);
                 this.gui.UnlockRequested -= new EventHandler(this.gui_UnlockRequested);
+                this.gui.VisibleChangedRequested -= new EventHandler(this.gui_VisibleChanged);
 
                 /* グループ名表示の解除 */
                 this.gui.GroupName.GroupCoordinator.Proxy = null;
