@@ -423,6 +423,7 @@ namespace Agilent.B1500.Test.Operation
             InitializeComponent();
             this.quickTestListView.GotFocus += new EventHandler(this.quickTestListView_GotFocus);
             this.quickTestListView.LostFocus += new EventHandler(this.quickTestListView_LostFocus);
+            this.quickTestListView.DragLeave += new EventHandler(this.quickTestListView_DragLeave);
             this.recordingCheckChanged = new EventHandler(Fallback);
             this.flagCheckChanged = new EventHandler(Fallback);
             this.recallRequested = new EventHandler(Fallback);
@@ -1051,6 +1052,10 @@ namespace Agilent.B1500.Test.Operation
             {
                 e.Effect = DragDropEffects.Move;
             }
+            if (!e.Data.GetDataPresent(typeof(ListViewItem)))
+            {
+                return;
+            }
 
             // The line is drawn straight onto the control surface, so it disappears at the next
             // repaint; invalidating the previous row's bounds is what removes it.
@@ -1099,6 +1104,19 @@ namespace Agilent.B1500.Test.Operation
                 }
             }
         }
+        /// <summary>
+        /// Stops auto-scroll and removes the drop marker when the drag leaves the list or ends.
+        /// </summary>
+        private void quickTestListView_DragLeave(object sender, EventArgs e)
+        {
+            this.timerForScroll.Stop();
+            if (this.previousPointItem != null)
+            {
+                this.quickTestListView.Invalidate(this.previousPointItem.GetBounds(ItemBoundsPortion.Entire));
+                this.previousPointItem = null;
+            }
+        }
+
         /// <summary>
         /// Stops auto-scroll, removes the drop marker and reports source and target indices. The
         /// list is not reordered here; the subscriber is expected to call MoveListItem.
@@ -1402,13 +1420,11 @@ namespace Agilent.B1500.Test.Operation
             }
             if (this.moveUpButton.Focused)
             {
-                this.quickTestListView.Focus();
-                this.moveUpRequested(this, EventArgs.Empty);
+                this.menuMoveUp_Click(this, EventArgs.Empty);
             }
             if (this.moveDownButton.Focused)
             {
-                this.quickTestListView.Focus();
-                this.moveDownRequested(this, EventArgs.Empty);
+                this.menuMoveDown_Click(this, EventArgs.Empty);
             }
             if (this.recallButton.Focused)
             {
@@ -1416,8 +1432,7 @@ namespace Agilent.B1500.Test.Operation
             }
             if (this.editRepeatButton.Focused)
             {
-                this.quickTestListView.EnsureVisible(this.quickTestListView.Items[this.quickTestListView.SelectedIndices[0]], this.testCountColumnHeader.Index);
-                this.listViewEditCoord.BeginCountEdit(this.quickTestListView.SelectedIndices[0], this.testCountColumnHeader.Index);
+                this.menuEditCount_Click(this, EventArgs.Empty);
             }
             if (this.renameButton.Focused)
             {
@@ -1469,6 +1484,8 @@ namespace Agilent.B1500.Test.Operation
         public void Duplicate()
         {
             this.quickTestListView.Focus();
+
+            if (this.checkLocked()) return;
 
             using (var autoUnlocker = new AutoUnlockerHandler(this.temporaryUnlock, this.lockAgain, this, EventArgs.Empty))
             {

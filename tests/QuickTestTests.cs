@@ -268,7 +268,7 @@ namespace Agilent.B1500.Test.Operation.Tests
 		}
 
 		[Fact]
-		public void ALockedGroupIsUnlockedWithItsPassword()
+		public void ALockedGroupAsksItsPasswordForAMenuDuplicateAndIsUnlockedWithIt()
 		{
 			using (ProgramFixture program = Start("Alpha"))
 			{
@@ -276,6 +276,8 @@ namespace Agilent.B1500.Test.Operation.Tests
 				program.ClickMenu("View", "Classic Test");
 				program.ClickMenu("View", "Quick Test");
 				Select(program, 0);
+				Dialogs.Answer(() => program.ClickMenu("Favorites", "Duplicate"), form => ProgramFixture.Field<Button>(form, "buttonCancel").PerformClick());
+				Assert.Equal(1, Sequence(program).Count);
 				Dialogs.Answer(() => Click(Ui<Button>(program, "unlockButton")), form =>
 				{
 					if (form is OnHandSetupPasswordInputDialog)
