@@ -1011,7 +1011,7 @@ namespace Agilent.B1500.Test.Operation
             ToolStrip ts = (ToolStrip)sender;
             // A strip dropped outside its original panel is joined back to that panel at its
             // starting location.
-            if (!this.toolStripParent.Equals(ts.Parent) && this.toolStripParent != null) 
+            if (this.toolStripParent != null && !this.toolStripParent.Equals(ts.Parent)) 
             { this.toolStripParent.Join(ts, this.toolStripLocation); }
         }
 
