@@ -231,11 +231,14 @@ namespace Agilent.B1500.Test.Operation
 
             for (int i = 0; i < closingDisplays.Length; i++)
             {
-                // Entries are removed by the suite's current key, so a display mapped under
-                // another key stays in the map after its form closes.
-                if (map.ContainsValue(closingDisplays[i]))
+                // Entries are removed by value, so a display leaves the map under whatever key
+                // it was mapped with before its form closes.
+                foreach (object key in new ArrayList(map.Keys))
                 {
-                    map.Remove(closingDisplays[i].AnalysisSuite.OutputKey);
+                    if (closingDisplays[i].Equals(map[key]))
+                    {
+                        map.Remove(key);
+                    }
                 }
                 closingDisplays[i].Form.Close();
             }
