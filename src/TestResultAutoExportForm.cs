@@ -221,12 +221,12 @@ public class TestResultAutoExportForm : AutoForm {
             this.saveImageFolderTextBox.Text = saveFolderDialog.SelectedPath;
         }
 
-        this.LockOkButton(false);
+        this.LockOkButton(this.setupLocked);
     }
     private void autoSaveImageCheckBox_CheckedChanged(object sender, System.EventArgs e) {
         // OK is forced off while image saving is checked without a folder. Otherwise the full
         // completeness check runs.
-        this.LockOkButton(this.autoSaveImageCheckBox.Checked && String.IsNullOrEmpty(this.saveImageFolderTextBox.Text));
+        this.LockOkButton(this.setupLocked || (this.autoSaveImageCheckBox.Checked && String.IsNullOrEmpty(this.saveImageFolderTextBox.Text)));
     }
 
     public void OnUpdateFields() {
@@ -242,7 +242,7 @@ public class TestResultAutoExportForm : AutoForm {
     private void saveImageFolderClearButton_Click(object sender, System.EventArgs e) {
         this.saveImageFolderTextBox.Text = String.Empty;
         // Clearing the folder leaves OK off whenever image saving is still checked.
-        LockOkButton(this.autoSaveImageCheckBox.Checked);
+        LockOkButton(this.setupLocked || this.autoSaveImageCheckBox.Checked);
     }
 
     private void autoSaveToExcelCheckBox_CheckedChanged(object sender, System.EventArgs e) {
@@ -254,7 +254,7 @@ public class TestResultAutoExportForm : AutoForm {
         }
         // OK is forced off while Excel saving is checked without a folder. Otherwise the full
         // check in LockOkButton applies.
-        this.LockOkButton(this.autoSaveToExcelCheckBox.Checked && String.IsNullOrEmpty(this.saveExcelFolderTextBox.Text));
+        this.LockOkButton(this.setupLocked || (this.autoSaveToExcelCheckBox.Checked && String.IsNullOrEmpty(this.saveExcelFolderTextBox.Text)));
     }
 
     private void saveExcelFolderBrowseButton_Click(object sender, System.EventArgs e) {
@@ -262,13 +262,13 @@ public class TestResultAutoExportForm : AutoForm {
             this.saveExcelFolderTextBox.Text = saveFolderDialog.SelectedPath;
         }
 
-        this.LockOkButton(false);
+        this.LockOkButton(this.setupLocked);
     }
 
     private void saveExcelFolderClearButton_Click(object sender, System.EventArgs e) {
         this.saveExcelFolderTextBox.Text = String.Empty;
         // Clearing the folder leaves OK off whenever Excel saving is still checked.
-        LockOkButton(this.autoSaveToExcelCheckBox.Checked);
+        LockOkButton(this.setupLocked || this.autoSaveToExcelCheckBox.Checked);
     }
 
     // Public Methods
