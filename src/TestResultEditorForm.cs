@@ -23,7 +23,7 @@ namespace Agilent.B1500.Test.Operation {
         private TestResultEditor testResultEditor;
 
         /// <summary>
-        /// Used with a store. It starts from the first record's state and remark, enables both
+        /// Used with a store. It starts from the first record's state, flag and remark, enables both
         /// fields directly and shows without taking focus. The records array must be non-null and
         /// non-empty.
         /// </summary>
@@ -41,6 +41,7 @@ namespace Agilent.B1500.Test.Operation {
             this.testResultEditor.Save = records[0].Preserved;
             this.testResultEditor.FlagEnabled = this.testResultEditor.RemarksEnabled = true;
             this.testResultEditor.FlagCheckVisible = this.testResultEditor.RemarkCheckVisible = false;
+            this.testResultEditor.Flag = records[0].Flag;
             this.testResultEditor.Remarks = records[0].Remarks;
 
             this.showWithoutActivationFlag = true;
