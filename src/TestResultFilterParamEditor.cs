@@ -360,10 +360,11 @@ namespace Agilent.B1500.Test.Operation
 			this.dateTimePicker_EndDate.Value = this.DateSize(proxy.EndDate) ?
 				DateTime.Today.AddDays(1) : DateTime.Parse(proxy.EndDate);
 			this.checkBox_Group.Checked = proxy.GroupFlag;
-			// AddRange appends, so assigning Proxy a second time adds the operator names again
-			// after the first set. DrawItem indexes StrOperatorList and the four-image list by the
+			// The items are cleared first, so assigning Proxy a second time does not add the
+			// operator names again. DrawItem indexes StrOperatorList and the four-image list by the
 			// combo index, so item order must match the image order Equal, Inequality, Contains,
 			// NotContains.
+			this.comboBox_StrOperator.Items.Clear();
 			this.comboBox_StrOperator.Items.AddRange(option.StrOperatorList);
 			// The operator text is set after the items are added, because a drop-down list combo
 			// can only show text that matches one of its items.
