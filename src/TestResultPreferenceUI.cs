@@ -204,7 +204,8 @@ namespace Agilent.B1500.Test.Operation {
         /// <summary>
         /// Meta-collection of column-specs.
         /// </summary>
-        private Profile.UserPreferenceData.TestResultWindow.TestResultColumns Columns;
+        private Profile.UserPreferenceData.TestResultWindow.TestResultColumns Columns
+            = new Profile.UserPreferenceData.TestResultWindow.TestResultColumns();
 
 		#endregion
 
