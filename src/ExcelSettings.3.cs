@@ -140,7 +140,7 @@ namespace Agilent.B1500.Test.Operation
             bool flag = true;
             try
             {
-                Convert.ToDouble(strData, CultureInfo.InvariantCulture);
+                double.Parse(strData, NumberStyles.Float, CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -172,6 +172,18 @@ namespace Agilent.B1500.Test.Operation
                 }
             }
             return str.Trim();
+        }
+
+        /// <summary>
+        /// Moves the cursor past the next "\r\n" entry of IndentificationValue.
+        /// </summary>
+        private int SkipIdentificationItem(int index)
+        {
+            while ((index < this.IndentificationValue.Length) && !this.IndentificationValue[index].Equals("\r\n"))
+            {
+                index++;
+            }
+            return (index + 1);
         }
 
         /// <summary>
@@ -229,10 +241,9 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                // An unchecked item skips exactly two entries, which assumes it
-                                // holds one value followed by its terminator. An item with more
-                                // values would shift the cursor for every item after it.
-                                num3 += 2;
+                                // An unchecked item skips its values up to and with its
+                                // terminator, whatever the number of its values.
+                                num3 = this.SkipIdentificationItem(num3);
                             }
                             break;
 
@@ -261,7 +272,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 += 2;
+                                num3 = this.SkipIdentificationItem(num3);
                             }
                             break;
 
@@ -290,7 +301,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 += 2;
+                                num3 = this.SkipIdentificationItem(num3);
                             }
                             break;
 
@@ -319,7 +330,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 += 2;
+                                num3 = this.SkipIdentificationItem(num3);
                             }
                             break;
 
@@ -348,7 +359,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 += 2;
+                                num3 = this.SkipIdentificationItem(num3);
                             }
                             break;
 
@@ -377,7 +388,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 += 2;
+                                num3 = this.SkipIdentificationItem(num3);
                             }
                             break;
 
@@ -406,7 +417,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 += 2;
+                                num3 = this.SkipIdentificationItem(num3);
                             }
                             break;
 
@@ -435,7 +446,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 += 2;
+                                num3 = this.SkipIdentificationItem(num3);
                             }
                             break;
 
@@ -464,7 +475,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 += 2;
+                                num3 = this.SkipIdentificationItem(num3);
                             }
                             break;
 
@@ -496,7 +507,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 += 2;
+                                num3 = this.SkipIdentificationItem(num3);
                             }
                             break;
                     }
