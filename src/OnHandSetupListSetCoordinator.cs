@@ -131,6 +131,8 @@ namespace Agilent.B1500.Test.Operation
 			this.onItemSelected = new EventHandler(Fallback);			
 			this.onGroupChangeRequested = new EventHandler(Fallback);
 			this.onGroupChanged = new EventHandler(Fallback);
+			this.onTemporaryUnlockRequest = new EventHandler(Fallback);
+			this.onLockAgainRequest = new EventHandler(Fallback);
                                  
 			this.gui.RenameRequested += new EventHandler(RequestRename);
 			this.gui.DuplicateRequested += new EventHandler(RequestDuplicate);
