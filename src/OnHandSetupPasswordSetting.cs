@@ -27,6 +27,7 @@ namespace Agilent.B1500.Test.Operation
 		public bool ShowGuiAsModal(string argPassword)
 		{
 			password = argPassword;
+			this.workspaceProcessed = false;
 			form.ShowGuiWsOperation();
 			return this.workspaceProcessed;
 		}
