@@ -435,6 +435,21 @@ namespace Agilent.B1500.Test.Operation
             g.Dispose();
         }
 
+        // Occurs when a drag leaves the ListView control or is cancelled.
+        private void onHandSetupListView_DragLeave(object sender, EventArgs e)
+        {
+            if (timerForScroll.Enabled)
+            {
+                timerForScroll.Stop();
+            }
+            currentPointItem = null;
+            if (previousPointItem != null)
+            {
+                onHandSetupListView.Invalidate(previousPointItem.GetBounds(ItemBoundsPortion.Entire));
+                previousPointItem = null;
+            }
+        }
+
         // Occurs when an item is dropped on the ListView control.
         private void onHandSetupListView_DragDrop(object sender, DragEventArgs e)
         {
@@ -663,6 +678,7 @@ namespace Agilent.B1500.Test.Operation
             this.onHandSetupListView.SelectedIndexChanged += new System.EventHandler(this.onHandSetupListView_SelectedIndexChange);
             this.onHandSetupListView.DragDrop += new System.Windows.Forms.DragEventHandler(this.onHandSetupListView_DragDrop);
             this.onHandSetupListView.DragOver += new System.Windows.Forms.DragEventHandler(this.onHandSetupListView_DragOver);
+            this.onHandSetupListView.DragLeave += new System.EventHandler(this.onHandSetupListView_DragLeave);
             this.onHandSetupListView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.onHandSetupListView_KeyDown);
             this.onHandSetupListView.Layout += new System.Windows.Forms.LayoutEventHandler(this.onHandSetupListView_Layout);
             this.onHandSetupListView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.onHandSetupListView_MouseDown);
