@@ -466,7 +466,8 @@ namespace Agilent.B1500.Test.Operation.Tests
 					Raise(frame, "OnLeave", EventArgs.Empty);
 					form.Close();
 				});
-				Pump.Until(() => list.Items.Count == 1);
+				// The trim runs on a worker thread behind the progress window.
+				Pump.Until(() => list.Items.Count == 1 && program.Session.Bench.Heap.ToArray().Length == 3);
 				// Saved records stay; of the deleted DUT-2 and DUT-1 the first deleted goes.
 				Assert.Equal(new[] { "DUT-4", "DUT-3", "DUT-1" }, program.Session.Bench.Heap.ToArray().Select(r => r.TestTarget));
 				Assert.Equal(1, program.Session.Bench.Heap.Grace);
