@@ -118,17 +118,17 @@ namespace Agilent.B1500.Test.Operation
         /// </summary>
         private bool IsDelimiterOrNewLine(string strVal)
         {
-            bool flag = false;
-            int num = this.excludeOptions.Length;
-            for (int i = 0; i < num; i++)
+            bool bRet = false;
+            int count = this.excludeOptions.Length;
+            for (int i = 0; i < count; i++)
             {
                 if (strVal.IndexOf(this.excludeOptions[i]) >= 0)
                 {
-                    flag = true;
+                    bRet = true;
                     break;
                 }
             }
-            return flag;
+            return bRet;
         }
 
         /// <summary>
@@ -137,16 +137,16 @@ namespace Agilent.B1500.Test.Operation
         /// </summary>
         private bool IsNumeric(string strData)
         {
-            bool flag = true;
+            bool bRet = true;
             try
             {
                 double.Parse(strData, NumberStyles.Float, CultureInfo.InvariantCulture);
             }
             catch
             {
-                flag = false;
+                bRet = false;
             }
-            return flag;
+            return bRet;
         }
 
         /// <summary>
@@ -158,20 +158,20 @@ namespace Agilent.B1500.Test.Operation
         /// </summary>
         private string GetFormattedData(string strData)
         {
-            string str = strData;
+            string strRet = strData;
             if (!this.IsNumeric(strData))
             {
                 if (this.GetCurrentQuotation() != EQuotation.NoQuote)
                 {
                     string[] strArray2 = new string[] { this.prefixQuotation, strData, this.suffixQuotation };
-                    str = string.Concat(strArray2);
+                    strRet = string.Concat(strArray2);
                 }
                 else if (this.IsDelimiterOrNewLine(strData))
                 {
-                    str = "\"" + strData + "\"";
+                    strRet = "\"" + strData + "\"";
                 }
             }
-            return str.Trim();
+            return strRet.Trim();
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace Agilent.B1500.Test.Operation
 
         /// <summary>
         /// IndentificationValue is one flat list shared by every item. Each item's values run up to
-        /// an "\r\n" entry, and num3 is the cursor into that list, carried from one item to the
+        /// an "\r\n" entry, and j is the cursor into that list, carried from one item to the
         /// next. Items must therefore be visited in index order so that each one consumes its own
         /// run of values.
         /// </summary>
@@ -196,41 +196,41 @@ namespace Agilent.B1500.Test.Operation
         {
             if (!this.identificationDoNotSave.Checked)
             {
-                string str = string.Empty;
-                string stringData = string.Empty;
-                int num = this.IndentificationItem.Length;
-                bool flag = false;
-                int index = 0;
-                int num3 = 0;
-                while (index < num)
+                string strLineData = string.Empty;
+                string strData = string.Empty;
+                int itemCount = this.IndentificationItem.Length;
+                bool isNewLine = false;
+                int i = 0;
+                int j = 0;
+                while (i < itemCount)
                 {
-                    switch (index)
+                    switch (i)
                     {
                         case 0:
                             if (this.identificationSectionItem1.CheckBox.Checked)
                             {
-                                while (num3 < this.IndentificationValue.Length)
+                                while (j < this.IndentificationValue.Length)
                                 {
-                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    if (!this.IndentificationValue[j].Equals("\r\n"))
                                     {
                                         // Each value is preceded by the delimiter, so the row
                                         // reads name, delimiter, value. For example, with a comma
                                         // delimiter, item Name and values A and "\r\n" give Name,A
                                         // plus a line break.
-                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                        strData = strData + delimiter + this.GetFormattedData(this.IndentificationValue[j]);
                                     }
                                     else
                                     {
                                         // The terminator is kept on the row so it ends the line,
                                         // and the cursor moves past it so the next item starts on
                                         // its own values.
-                                        stringData += this.IndentificationValue[num3];
-                                        num3++;
+                                        strData += this.IndentificationValue[j];
+                                        j++;
                                         break;
                                     }
-                                    num3++;
+                                    j++;
                                 }
-                                str = this.IndentificationItem[index] + stringData;
+                                strLineData = this.IndentificationItem[i] + strData;
                                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem1.CheckBox))
                                 {
                                     // Turning the colour on before the row is added highlights the
@@ -243,28 +243,28 @@ namespace Agilent.B1500.Test.Operation
                             {
                                 // An unchecked item skips its values up to and with its
                                 // terminator, whatever the number of its values.
-                                num3 = this.SkipIdentificationItem(num3);
+                                j = this.SkipIdentificationItem(j);
                             }
                             break;
 
                         case 1:
                             if (this.identificationSectionItem2.CheckBox.Checked)
                             {
-                                while (num3 < this.IndentificationValue.Length)
+                                while (j < this.IndentificationValue.Length)
                                 {
-                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    if (!this.IndentificationValue[j].Equals("\r\n"))
                                     {
-                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                        strData = strData + delimiter + this.GetFormattedData(this.IndentificationValue[j]);
                                     }
                                     else
                                     {
-                                        stringData += this.IndentificationValue[num3];
-                                        num3++;
+                                        strData += this.IndentificationValue[j];
+                                        j++;
                                         break;
                                     }
-                                    num3++;
+                                    j++;
                                 }
-                                str = this.IndentificationItem[index] + stringData;
+                                strLineData = this.IndentificationItem[i] + strData;
                                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem2.CheckBox))
                                 {
                                     this.setTextColor();
@@ -272,28 +272,28 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 = this.SkipIdentificationItem(num3);
+                                j = this.SkipIdentificationItem(j);
                             }
                             break;
 
                         case 2:
                             if (this.identificationSectionItem3.CheckBox.Checked)
                             {
-                                while (num3 < this.IndentificationValue.Length)
+                                while (j < this.IndentificationValue.Length)
                                 {
-                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    if (!this.IndentificationValue[j].Equals("\r\n"))
                                     {
-                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                        strData = strData + delimiter + this.GetFormattedData(this.IndentificationValue[j]);
                                     }
                                     else
                                     {
-                                        stringData += this.IndentificationValue[num3];
-                                        num3++;
+                                        strData += this.IndentificationValue[j];
+                                        j++;
                                         break;
                                     }
-                                    num3++;
+                                    j++;
                                 }
-                                str = this.IndentificationItem[index] + stringData;
+                                strLineData = this.IndentificationItem[i] + strData;
                                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem3.CheckBox))
                                 {
                                     this.setTextColor();
@@ -301,28 +301,28 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 = this.SkipIdentificationItem(num3);
+                                j = this.SkipIdentificationItem(j);
                             }
                             break;
 
                         case 3:
                             if (this.identificationSectionItem4.CheckBox.Checked)
                             {
-                                while (num3 < this.IndentificationValue.Length)
+                                while (j < this.IndentificationValue.Length)
                                 {
-                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    if (!this.IndentificationValue[j].Equals("\r\n"))
                                     {
-                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                        strData = strData + delimiter + this.GetFormattedData(this.IndentificationValue[j]);
                                     }
                                     else
                                     {
-                                        stringData += this.IndentificationValue[num3];
-                                        num3++;
+                                        strData += this.IndentificationValue[j];
+                                        j++;
                                         break;
                                     }
-                                    num3++;
+                                    j++;
                                 }
-                                str = this.IndentificationItem[index] + stringData;
+                                strLineData = this.IndentificationItem[i] + strData;
                                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem4.CheckBox))
                                 {
                                     this.setTextColor();
@@ -330,28 +330,28 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 = this.SkipIdentificationItem(num3);
+                                j = this.SkipIdentificationItem(j);
                             }
                             break;
 
                         case 4:
                             if (this.identificationSectionItem5.CheckBox.Checked)
                             {
-                                while (num3 < this.IndentificationValue.Length)
+                                while (j < this.IndentificationValue.Length)
                                 {
-                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    if (!this.IndentificationValue[j].Equals("\r\n"))
                                     {
-                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                        strData = strData + delimiter + this.GetFormattedData(this.IndentificationValue[j]);
                                     }
                                     else
                                     {
-                                        stringData += this.IndentificationValue[num3];
-                                        num3++;
+                                        strData += this.IndentificationValue[j];
+                                        j++;
                                         break;
                                     }
-                                    num3++;
+                                    j++;
                                 }
-                                str = this.IndentificationItem[index] + stringData;
+                                strLineData = this.IndentificationItem[i] + strData;
                                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem5.CheckBox))
                                 {
                                     this.setTextColor();
@@ -359,28 +359,28 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 = this.SkipIdentificationItem(num3);
+                                j = this.SkipIdentificationItem(j);
                             }
                             break;
 
                         case 5:
                             if (this.identificationSectionItem6.CheckBox.Checked)
                             {
-                                while (num3 < this.IndentificationValue.Length)
+                                while (j < this.IndentificationValue.Length)
                                 {
-                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    if (!this.IndentificationValue[j].Equals("\r\n"))
                                     {
-                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                        strData = strData + delimiter + this.GetFormattedData(this.IndentificationValue[j]);
                                     }
                                     else
                                     {
-                                        stringData += this.IndentificationValue[num3];
-                                        num3++;
+                                        strData += this.IndentificationValue[j];
+                                        j++;
                                         break;
                                     }
-                                    num3++;
+                                    j++;
                                 }
-                                str = this.IndentificationItem[index] + stringData;
+                                strLineData = this.IndentificationItem[i] + strData;
                                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem6.CheckBox))
                                 {
                                     this.setTextColor();
@@ -388,28 +388,28 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 = this.SkipIdentificationItem(num3);
+                                j = this.SkipIdentificationItem(j);
                             }
                             break;
 
                         case 6:
                             if (this.identificationSectionItem7.CheckBox.Checked)
                             {
-                                while (num3 < this.IndentificationValue.Length)
+                                while (j < this.IndentificationValue.Length)
                                 {
-                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    if (!this.IndentificationValue[j].Equals("\r\n"))
                                     {
-                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                        strData = strData + delimiter + this.GetFormattedData(this.IndentificationValue[j]);
                                     }
                                     else
                                     {
-                                        stringData += this.IndentificationValue[num3];
-                                        num3++;
+                                        strData += this.IndentificationValue[j];
+                                        j++;
                                         break;
                                     }
-                                    num3++;
+                                    j++;
                                 }
-                                str = this.IndentificationItem[index] + stringData;
+                                strLineData = this.IndentificationItem[i] + strData;
                                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem7.CheckBox))
                                 {
                                     this.setTextColor();
@@ -417,28 +417,28 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 = this.SkipIdentificationItem(num3);
+                                j = this.SkipIdentificationItem(j);
                             }
                             break;
 
                         case 7:
                             if (this.identificationSectionItem8.CheckBox.Checked)
                             {
-                                while (num3 < this.IndentificationValue.Length)
+                                while (j < this.IndentificationValue.Length)
                                 {
-                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    if (!this.IndentificationValue[j].Equals("\r\n"))
                                     {
-                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                        strData = strData + delimiter + this.GetFormattedData(this.IndentificationValue[j]);
                                     }
                                     else
                                     {
-                                        stringData += this.IndentificationValue[num3];
-                                        num3++;
+                                        strData += this.IndentificationValue[j];
+                                        j++;
                                         break;
                                     }
-                                    num3++;
+                                    j++;
                                 }
-                                str = this.IndentificationItem[index] + stringData;
+                                strLineData = this.IndentificationItem[i] + strData;
                                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem8.CheckBox))
                                 {
                                     this.setTextColor();
@@ -446,28 +446,28 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 = this.SkipIdentificationItem(num3);
+                                j = this.SkipIdentificationItem(j);
                             }
                             break;
 
                         case 8:
                             if (this.identificationSectionItem9.CheckBox.Checked)
                             {
-                                while (num3 < this.IndentificationValue.Length)
+                                while (j < this.IndentificationValue.Length)
                                 {
-                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    if (!this.IndentificationValue[j].Equals("\r\n"))
                                     {
-                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                        strData = strData + delimiter + this.GetFormattedData(this.IndentificationValue[j]);
                                     }
                                     else
                                     {
-                                        stringData += this.IndentificationValue[num3];
-                                        num3++;
+                                        strData += this.IndentificationValue[j];
+                                        j++;
                                         break;
                                     }
-                                    num3++;
+                                    j++;
                                 }
-                                str = this.IndentificationItem[index] + stringData;
+                                strLineData = this.IndentificationItem[i] + strData;
                                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem9.CheckBox))
                                 {
                                     this.setTextColor();
@@ -475,7 +475,7 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 = this.SkipIdentificationItem(num3);
+                                j = this.SkipIdentificationItem(j);
                             }
                             break;
 
@@ -485,21 +485,21 @@ namespace Agilent.B1500.Test.Operation
                             // unchecked item.
                             if (this.identificationSectionItem10.CheckBox.Checked && ((this.preference != null) && this.preference.UserPreferenceData.TestResult.Columns.Parameters.Visible))
                             {
-                                while (num3 < this.IndentificationValue.Length)
+                                while (j < this.IndentificationValue.Length)
                                 {
-                                    if (!this.IndentificationValue[num3].Equals("\r\n"))
+                                    if (!this.IndentificationValue[j].Equals("\r\n"))
                                     {
-                                        stringData = stringData + delimiter + this.GetFormattedData(this.IndentificationValue[num3]);
+                                        strData = strData + delimiter + this.GetFormattedData(this.IndentificationValue[j]);
                                     }
                                     else
                                     {
-                                        stringData += this.IndentificationValue[num3];
-                                        num3++;
+                                        strData += this.IndentificationValue[j];
+                                        j++;
                                         break;
                                     }
-                                    num3++;
+                                    j++;
                                 }
-                                str = this.IndentificationItem[index] + stringData;
+                                strLineData = this.IndentificationItem[i] + strData;
                                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.identificationSectionItem10.CheckBox))
                                 {
                                     this.setTextColor();
@@ -507,21 +507,21 @@ namespace Agilent.B1500.Test.Operation
                             }
                             else
                             {
-                                num3 = this.SkipIdentificationItem(num3);
+                                j = this.SkipIdentificationItem(j);
                             }
                             break;
                     }
                     // Empty rows, from unchecked items, are never added. The row and value buffers
                     // are cleared after every index so that rows never merge.
-                    if (!flag && (str.Length > 0))
+                    if (!isNewLine && (strLineData.Length > 0))
                     {
-                        this.AddTextToDataGridView(str);
+                        this.AddTextToDataGridView(strLineData);
                         this.resetTextColor();
                     }
-                    str = string.Empty;
-                    stringData = string.Empty;
-                    flag = false;
-                    index++;
+                    strLineData = string.Empty;
+                    strData = string.Empty;
+                    isNewLine = false;
+                    i++;
                 }
             }
         }
@@ -601,79 +601,79 @@ namespace Agilent.B1500.Test.Operation
         /// </summary>
         private void WriteFormattedParameters(string[] item, string[] itemParameters, string strTag)
         {
-            string str;
+            string strData;
             if (this.setupSectionItem1.CheckBox.Checked)
             {
-                str = string.Empty;
-                int num = item.Length;
-                int index = 0;
-                int num3 = 0;
-                while (index < num)
+                strData = string.Empty;
+                int itemCount = item.Length;
+                int i = 0;
+                int j = 0;
+                while (i < itemCount)
                 {
                     // With tags on, strTag, which already ends in a delimiter, comes before each
                     // item name. For example, a tag T and item Vd give T,Vd,value.
-                    str = str + strTag + item[index];
-                    while (num3 < itemParameters.Length)
+                    strData = strData + strTag + item[i];
+                    while (j < itemParameters.Length)
                     {
-                        if (!itemParameters[num3].Equals("\r\n"))
+                        if (!itemParameters[j].Equals("\r\n"))
                         {
-                            str = str + delimiter + this.GetFormattedData(itemParameters[num3]);
+                            strData = strData + delimiter + this.GetFormattedData(itemParameters[j]);
                         }
                         else
                         {
-                            str += itemParameters[num3];
-                            num3++;
+                            strData += itemParameters[j];
+                            j++;
                             break;
                         }
-                        num3++;
+                        j++;
                     }
-                    index++;
+                    i++;
                 }
-                this.AddTextToDataGridView(str);
+                this.AddTextToDataGridView(strData);
                 // When the tag option has just been turned on, every occurrence of the tag
                 // anywhere in the preview is selected and coloured red bold. Raising the start by
                 // one after each hit moves the search past that match, so the loop ends when Find
                 // returns -1.
                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.setupSectionItem1.CheckBox))
                 {
-                    int num4 = 0;
-                    while ((num4 = this.textBoxAll.Find(strTag, num4, RichTextBoxFinds.None)) >= 0)
+                    int findIndex = 0;
+                    while ((findIndex = this.textBoxAll.Find(strTag, findIndex, RichTextBoxFinds.None)) >= 0)
                     {
                         this.textBoxAll.SelectionColor = Color.Red;
                         Font font = new Font("Tahoma", 10f, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
                         {
                             this.textBoxAll.SelectionFont = font;
                         }
-                        num4++;
+                        findIndex++;
                     }
                 }
             }
             else
             {
-                str = string.Empty;
-                int num5 = item.Length;
-                int num6 = 0;
-                int num7 = 0;
-                while (num6 < num5)
+                strData = string.Empty;
+                int itemCount = item.Length;
+                int i = 0;
+                int j = 0;
+                while (i < itemCount)
                 {
-                    str = str + item[num6];
-                    while (num7 < itemParameters.Length)
+                    strData = strData + item[i];
+                    while (j < itemParameters.Length)
                     {
-                        if (!itemParameters[num7].Equals("\r\n"))
+                        if (!itemParameters[j].Equals("\r\n"))
                         {
-                            str = str + delimiter + this.GetFormattedData(itemParameters[num7]);
+                            strData = strData + delimiter + this.GetFormattedData(itemParameters[j]);
                         }
                         else
                         {
-                            str += itemParameters[num7];
-                            num7++;
+                            strData += itemParameters[j];
+                            j++;
                             break;
                         }
-                        num7++;
+                        j++;
                     }
-                    num6++;
+                    i++;
                 }
-                this.AddTextToDataGridView(str);
+                this.AddTextToDataGridView(strData);
             }
         }
 
@@ -795,36 +795,36 @@ namespace Agilent.B1500.Test.Operation
         /// </summary>
         private int vecterCheckCount()
         {
-            int num = 0;
+            int checkCount = 0;
             if (this.dataValueItem1.CheckBox.Checked)
             {
-                num += 2;
+                checkCount += 2;
             }
             if (this.dataValueItem2.CheckBox.Checked)
             {
-                num++;
+                checkCount++;
             }
             if (this.dataValueItem3.CheckBox.Checked)
             {
-                num++;
+                checkCount++;
             }
             if (this.dataValueItem4.CheckBox.Checked)
             {
-                num++;
+                checkCount++;
             }
             if (this.dataValueItem5.CheckBox.Checked)
             {
-                num++;
+                checkCount++;
             }
             if (this.dataValueItem6.CheckBox.Checked)
             {
-                num++;
+                checkCount++;
             }
             if (this.dataValueItem7.CheckBox.Checked)
             {
-                num++;
+                checkCount++;
             }
-            return num;
+            return checkCount;
         }
 
         /// <summary>
@@ -835,64 +835,64 @@ namespace Agilent.B1500.Test.Operation
         /// </summary>
         private int totalCount()
         {
-            int num = 0;
+            int checkCount = 0;
             if (this.dataValueItem1.CheckBox.Checked)
             {
-                num += 2;
+                checkCount += 2;
                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem1.CheckBox))
                 {
-                    return num;
+                    return checkCount;
                 }
             }
             if (this.dataValueItem2.CheckBox.Checked)
             {
-                num++;
+                checkCount++;
                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem2.CheckBox))
                 {
-                    return num;
+                    return checkCount;
                 }
             }
             if (this.dataValueItem3.CheckBox.Checked)
             {
-                num++;
+                checkCount++;
                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem3.CheckBox))
                 {
-                    return num;
+                    return checkCount;
                 }
             }
             if (this.dataValueItem4.CheckBox.Checked)
             {
-                num++;
+                checkCount++;
                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem4.CheckBox))
                 {
-                    return num;
+                    return checkCount;
                 }
             }
             if (this.dataValueItem5.CheckBox.Checked)
             {
-                num++;
+                checkCount++;
                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem5.CheckBox))
                 {
-                    return num;
+                    return checkCount;
                 }
             }
             if (this.dataValueItem6.CheckBox.Checked)
             {
-                num++;
+                checkCount++;
                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem6.CheckBox))
                 {
-                    return num;
+                    return checkCount;
                 }
             }
             if (this.dataValueItem7.CheckBox.Checked)
             {
-                num++;
+                checkCount++;
                 if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem7.CheckBox))
                 {
-                    return num;
+                    return checkCount;
                 }
             }
-            return num;
+            return checkCount;
         }
 
         /// <summary>
@@ -1143,87 +1143,88 @@ namespace Agilent.B1500.Test.Operation
             if (this.vecterCheckCount() != 0)
             {
                 int num = this.steps1;
-                int num2 = this.vecterCheckCount() - 1;
+                int lastColumn = this.vecterCheckCount() - 1;
                 for (int i = 0; i < num; i++)
                 {
-                    string str = string.Empty;
-                    string str2 = string.Empty;
-                    string str3 = string.Empty;
+                    string leadingValues = string.Empty;
+                    string trailingValues = string.Empty;
+                    string changedValues = string.Empty;
                     for (int j = 0; j < this.vecterCheckCount(); j++)
                     {
                         double valuedata = j;
-                        string str5 = string.Empty;
+                        string valueText = string.Empty;
                         // A NaN or infinite value is shown as an empty cell instead of its text
                         // form.
                         if (this.IsNanOrInfinity(valuedata))
                         {
-                            str5 = string.Empty;
+                            valueText = string.Empty;
                         }
                         else
                         {
-                            str5 = valuedata.ToString(CultureInfo.InvariantCulture);
+                            valueText = valuedata.ToString(CultureInfo.InvariantCulture);
                         }
                         // The last column ends the row with "\r\n"; every other column is followed
                         // by the delimiter.
-                        if (j == num2)
+                        if (j == lastColumn)
                         {
                             if (j == (this.totalCount() - 1))
                             {
                                 if (((this.dataValueItem1.CheckBox.Checked && (this.changeCheckBox != null)) && this.changeCheckBox.Equals(this.dataValueItem1.CheckBox)) && j == 1)
                                 {
-                                    str3 = str3 + str5 + "\r\n";
+                                    changedValues = changedValues + valueText + "\r\n";
                                 }
-                                else if (((this.changeCheckBox != null) && this.changeCheckBox.Checked) && (str3 == string.Empty))
+                                else if (((this.changeCheckBox != null) && this.changeCheckBox.Checked) && (changedValues == string.Empty))
                                 {
-                                    str3 = str3 + str5 + "\r\n";
+                                    changedValues = changedValues + valueText + "\r\n";
                                 }
-                                else if ((str3 != string.Empty) || (str3 == string.Empty))
+                                else if ((changedValues != string.Empty) || (changedValues == string.Empty))
                                 {
-                                    str2 = str2 + str5 + "\r\n";
+                                    trailingValues = trailingValues + valueText + "\r\n";
                                 }
                                 else
                                 {
-                                    str3 = str3 + str5 + "\r\n";
+                                    changedValues = changedValues + valueText + "\r\n";
                                 }
                             }
                             else
                             {
-                                str2 = str2 + str5 + "\r\n";
+                                trailingValues = trailingValues + valueText + "\r\n";
                             }
                         }
                         else
                         {
                             // When item1 was the change, its two columns, 0 and 1, both go into
-                            // the highlighted segment str3.
+                            // the highlighted segment changedValues.
                             if (this.dataValueItem1.CheckBox.Checked && ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.dataValueItem1.CheckBox)))
                             {
                                 if (j == 0 || j == 1)
                                 {
-                                    str3 = str3 + str5 + delimiter;
+                                    changedValues = changedValues + valueText + delimiter;
                                     continue;
                                 }
                             }
-                            // Columns before the changed item go into str, the changed item's last
-                            // column goes into str3, and columns after it go into str2. Writing
-                            // str, then str3, then str2 keeps the column order while letting str3
-                            // be coloured on its own.
+                            // Columns before the changed item go into leadingValues, the changed
+                            // item's last column goes into changedValues, and columns after it go
+                            // into trailingValues. Writing leadingValues, then changedValues, then
+                            // trailingValues keeps the column order while letting changedValues be
+                            // coloured on its own.
                             if (j == (this.totalCount() - 1))
                             {
-                                str3 = str3 + str5 + delimiter;
+                                changedValues = changedValues + valueText + delimiter;
                             }
                             else if (j > (this.totalCount() - 1))
                             {
-                                str2 = str2 + str5 + delimiter;
+                                trailingValues = trailingValues + valueText + delimiter;
                             }
                             else
                             {
-                                str = str + str5 + delimiter;
+                                leadingValues = leadingValues + valueText + delimiter;
                             }
                         }
                     }
                     // With tags on, each data row starts with the data value tag and a delimiter.
                     // Highlighting follows the same rules as the header rows: the whole tag cell
-                    // when the tag option changed, and only str3 when a data item changed.
+                    // when the tag option changed, and only changedValues when a data item changed.
                     if (this.measurmentSectionItem1.CheckBox.Checked)
                     {
                         if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.measurmentSectionItem1.CheckBox))
@@ -1232,44 +1233,44 @@ namespace Agilent.B1500.Test.Operation
                             this.strRowData = this.GetDataValueTagName(false) + delimiter;
                             this.AddTextToDataGridView(this.strRowData);
                             this.resetTextColor();
-                            this.strRowData = (str + str3) + str2;
+                            this.strRowData = (leadingValues + changedValues) + trailingValues;
                             this.AddTextToDataGridView(this.strRowData);
                         }
                         else if ((this.changeCheckBox != null) && this.checkDataVlueItem())
                         {
-                            this.strRowData = (this.GetDataValueTagName(false) + delimiter) + str;
+                            this.strRowData = (this.GetDataValueTagName(false) + delimiter) + leadingValues;
                             this.AddTextToDataGridView(this.strRowData);
                             this.setTextColor();
-                            this.AddTextToDataGridView(str3);
+                            this.AddTextToDataGridView(changedValues);
                             this.resetTextColor();
-                            this.strRowData = str2;
+                            this.strRowData = trailingValues;
                             this.AddTextToDataGridView(this.strRowData);
                         }
                         else
                         {
-                            this.strRowData = (this.GetDataValueTagName(false) + delimiter) + ((str + str3) + str2);
+                            this.strRowData = (this.GetDataValueTagName(false) + delimiter) + ((leadingValues + changedValues) + trailingValues);
                             this.AddTextToDataGridView(this.strRowData);
                         }
                     }
                     else if ((this.changeCheckBox != null) && this.changeCheckBox.Equals(this.measurmentSectionItem1.CheckBox))
                     {
                         this.setTextColor();
-                        this.strRowData = (str + str3) + str2;
+                        this.strRowData = (leadingValues + changedValues) + trailingValues;
                         this.AddTextToDataGridView(this.strRowData);
                     }
                     else if ((this.changeCheckBox != null) && this.checkDataVlueItem())
                     {
-                        this.strRowData = str;
+                        this.strRowData = leadingValues;
                         this.AddTextToDataGridView(this.strRowData);
                         this.setTextColor();
-                        this.AddTextToDataGridView(str3);
+                        this.AddTextToDataGridView(changedValues);
                         this.resetTextColor();
-                        this.strRowData = str2;
+                        this.strRowData = trailingValues;
                         this.AddTextToDataGridView(this.strRowData);
                     }
                     else
                     {
-                        this.strRowData = (str + str3) + str2;
+                        this.strRowData = (leadingValues + changedValues) + trailingValues;
                         this.AddTextToDataGridView(this.strRowData);
                     }
                 }
