@@ -364,7 +364,7 @@ namespace Agilent.B1500.Test.Operation
 					// The values come from the loop counter, so the IsNanOrInfinity check below
 					// never matches. The check only matters if a real measured value is put in its
 					// place.
-					dbl = (double)k;
+					dbl = k;
 					
 					if (IsNanOrInfinity(dbl))
 					{

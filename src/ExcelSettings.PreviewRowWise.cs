@@ -886,9 +886,8 @@ namespace Agilent.B1500.Test.Operation
 			// keeps the loops below from running with an empty label set.
 			if (vecterCheckCount() != 0)
 			{
-				// There is one value row for each inner sweep step; the fractional part of steps1
-				// is dropped.
-				int steps1End = (int)steps1;
+				// There is one value row for each inner sweep step.
+				int steps1End = steps1;
 				int valueCountEnd = vecterCheckCount() - 1;
 
 				for (int output = 0; output < steps1End; output++)

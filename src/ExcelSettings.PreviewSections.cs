@@ -163,8 +163,7 @@ namespace Agilent.B1500.Test.Operation
             {
                 if (this.GetCurrentQuotation() != EQuotation.NoQuote)
                 {
-                    string[] strArray2 = new string[] { this.prefixQuotation, strData, this.suffixQuotation };
-                    strRet = string.Concat(strArray2);
+                    strRet = this.prefixQuotation + strData + this.suffixQuotation;
                 }
                 else if (this.IsDelimiterOrNewLine(strData))
                 {
@@ -1142,9 +1141,8 @@ namespace Agilent.B1500.Test.Operation
             // data.
             if (this.vecterCheckCount() != 0)
             {
-                int num = this.steps1;
                 int lastColumn = this.vecterCheckCount() - 1;
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < this.steps1; i++)
                 {
                     string leadingValues = string.Empty;
                     string trailingValues = string.Empty;

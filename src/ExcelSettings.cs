@@ -367,8 +367,6 @@ namespace Agilent.B1500.Test.Operation {
 			// This sets the flag that resetTextColor checks. A reset with no earlier setTextColor
 			// call does nothing.
 			this.setColor = true;
-			var i = textBoxAll.SelectionStart;
-			var l = textBoxAll.SelectionLength;
 
 			// With a zero selection length, the color and font apply at the caret, so only text
 			// inserted afterwards is red and bold.
