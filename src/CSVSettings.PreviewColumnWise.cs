@@ -34,7 +34,7 @@ namespace Agilent.B1500.Test.Operation
 
             int dimension = listName.Length;
 
-            string strArray = String.Empty;
+            string strLine = String.Empty;
             string steps = String.Empty;
             string dimensionsection = String.Empty;
             string dataunits = String.Empty;
@@ -48,7 +48,7 @@ namespace Agilent.B1500.Test.Operation
                 strData = String.Empty;
                 Double DblVal = 0.0;
                 string strTmp;
-                strArray = String.Empty;
+                strLine = String.Empty;
 
                 for (int j = 0; j < count; j++)
                 {
@@ -96,9 +96,9 @@ namespace Agilent.B1500.Test.Operation
                 // resetTextColor must bracket exactly that text.
                 if (changeCheckBox != null && dataValueCheckBox.CheckBox.Checked == true && changeCheckBox.Equals(dataValueCheckBox.CheckBox))
                 {
-                    strArray = steps + dimensionsection + dataunits + strData;
+                    strLine = steps + dimensionsection + dataunits + strData;
                     setTextColor();
-                    textBoxAddText(strArray);
+                    textBoxAddText(strLine);
                     resetTextColor();
                 }
                 else if (changeCheckBox != null && changeCheckBox.Equals(measurmentSectionItem4.CheckBox))
@@ -106,8 +106,8 @@ namespace Agilent.B1500.Test.Operation
                     setTextColor();
                     textBoxAddText(steps);
                     resetTextColor();
-                    strArray = dimensionsection + dataunits + strData;
-                    textBoxAddText(strArray);
+                    strLine = dimensionsection + dataunits + strData;
+                    textBoxAddText(strLine);
                 }
                 else if (changeCheckBox != null && changeCheckBox.Equals(measurmentSectionItem2.CheckBox))
                 {
@@ -115,8 +115,8 @@ namespace Agilent.B1500.Test.Operation
                     setTextColor();
                     textBoxAddText(dimensionsection);
                     resetTextColor();
-                    strArray = dataunits + strData;
-                    textBoxAddText(strArray);
+                    strLine = dataunits + strData;
+                    textBoxAddText(strLine);
                 }
                 else if (changeCheckBox != null && changeCheckBox.Equals(measurmentSectionItem3.CheckBox))
                 {
@@ -128,8 +128,8 @@ namespace Agilent.B1500.Test.Operation
                 }
                 else
                 {
-                    strArray = steps + dimensionsection + dataunits + strData;
-                    textBoxAddText(strArray);
+                    strLine = steps + dimensionsection + dataunits + strData;
+                    textBoxAddText(strLine);
                 }
             }
         }
@@ -139,12 +139,12 @@ namespace Agilent.B1500.Test.Operation
         /// </summary>
         private void WriteColumnWiseFormattedValues2Dimensional()
         {
-            string TempArray = String.Empty;
+            string strTagCell = String.Empty;
             // Fixed number of blocks in the preview; each one calls the indexed column overload
             // with 0, 1, 2.
             int steps = 3;
             string Data = String.Empty;
-            string strArray = String.Empty;
+            string strLine = String.Empty;
             string Dimensionsection = String.Empty;
             string datanames = String.Empty;
             string dataunits = String.Empty;
@@ -171,18 +171,18 @@ namespace Agilent.B1500.Test.Operation
 				// in a line break.
 				for (int i = 0; i < count - 1; i++)
 				{
-					TempArray = dataValueTagName + delimiter;
-					Data = Data + TempArray;
+					strTagCell = dataValueTagName + delimiter;
+					Data = Data + strTagCell;
 				}
-				TempArray = dataValueTagName + "\r\n";
+				strTagCell = dataValueTagName + "\r\n";
 
-                Data = Data + TempArray;
+                Data = Data + strTagCell;
 
                 if (changeCheckBox != null && changeCheckBox.Equals(measurmentSectionItem1.CheckBox))
                 {
-                    strArray = Dimensionsection + datanames + dataunits + Data;
+                    strLine = Dimensionsection + datanames + dataunits + Data;
                     setTextColor();
-                    textBoxAddText(strArray);
+                    textBoxAddText(strLine);
                     resetTextColor();
                 }
                 else if (changeCheckBox != null && changeCheckBox.Equals(measurmentSectionItem4.CheckBox))
@@ -190,8 +190,8 @@ namespace Agilent.B1500.Test.Operation
                     setTextColor();
                     textBoxAddText(Dimensionsection);
                     resetTextColor();
-                    strArray = datanames + dataunits + Data;
-                    textBoxAddText(strArray);
+                    strLine = datanames + dataunits + Data;
+                    textBoxAddText(strLine);
                 }
                 else if (changeCheckBox != null && changeCheckBox.Equals(measurmentSectionItem2.CheckBox))
                 {
@@ -199,8 +199,8 @@ namespace Agilent.B1500.Test.Operation
                     setTextColor();
                     textBoxAddText(datanames);
                     resetTextColor();
-                    strArray = dataunits + Data;
-                    textBoxAddText(strArray);
+                    strLine = dataunits + Data;
+                    textBoxAddText(strLine);
                 }
                 else if (changeCheckBox != null && changeCheckBox.Equals(measurmentSectionItem3.CheckBox))
                 {
@@ -212,8 +212,8 @@ namespace Agilent.B1500.Test.Operation
                 }
                 else
                 {
-                    strArray = Dimensionsection + datanames + dataunits + Data;
-                    textBoxAddText(strArray);
+                    strLine = Dimensionsection + datanames + dataunits + Data;
+                    textBoxAddText(strLine);
                 }
             }
 
@@ -260,7 +260,7 @@ namespace Agilent.B1500.Test.Operation
 
             int dimension = listName.Length;
 
-            string strArray = String.Empty;
+            string strLine = String.Empty;
             string Dimensionsection = String.Empty;
             string datanames = String.Empty;
             string dataunits = String.Empty;
@@ -274,7 +274,7 @@ namespace Agilent.B1500.Test.Operation
                 strData = String.Empty;
                 Double DblVal = 0.0;
                 string strTmp;
-                strArray = String.Empty;
+                strLine = String.Empty;
 
                 for (int j = 0; j < count; j++)
                 {
@@ -321,9 +321,9 @@ namespace Agilent.B1500.Test.Operation
                 strData = dataline + "\r\n";
                 if (changeCheckBox != null && dataValueCheckBox.CheckBox.Checked == true && changeCheckBox.Equals(dataValueCheckBox.CheckBox))
                 {
-                    strArray = Dimensionsection + datanames + dataunits + strData;
+                    strLine = Dimensionsection + datanames + dataunits + strData;
                     setTextColor();
-                    textBoxAddText(strArray);
+                    textBoxAddText(strLine);
                     resetTextColor();
                 }
                 else if (changeCheckBox != null && changeCheckBox.Equals(measurmentSectionItem4.CheckBox))
@@ -331,8 +331,8 @@ namespace Agilent.B1500.Test.Operation
                     setTextColor();
                     textBoxAddText(Dimensionsection);
                     resetTextColor();
-                    strArray = datanames + dataunits + strData;
-                    textBoxAddText(strArray);
+                    strLine = datanames + dataunits + strData;
+                    textBoxAddText(strLine);
                 }
                 else if (changeCheckBox != null && changeCheckBox.Equals(measurmentSectionItem2.CheckBox))
                 {
@@ -340,8 +340,8 @@ namespace Agilent.B1500.Test.Operation
                     setTextColor();
                     textBoxAddText(datanames);
                     resetTextColor();
-                    strArray = dataunits + strData;
-                    textBoxAddText(strArray);
+                    strLine = dataunits + strData;
+                    textBoxAddText(strLine);
                 }
                 else if (changeCheckBox != null && changeCheckBox.Equals(measurmentSectionItem3.CheckBox))
                 {
@@ -353,8 +353,8 @@ namespace Agilent.B1500.Test.Operation
                 }
                 else
                 {
-                    strArray = Dimensionsection + datanames + dataunits + strData;
-                    textBoxAddText(strArray);
+                    strLine = Dimensionsection + datanames + dataunits + strData;
+                    textBoxAddText(strLine);
                 }
             }
         }

@@ -1191,9 +1191,9 @@ namespace Agilent.B1500.Test.Operation
 
                                 // The font is assigned to the selection and then disposed when the
                                 // using block ends.
-                                Font cb = new Font("Tahoma", 10, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
+                                Font font = new Font("Tahoma", 10, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
                                 {
-                                    textBoxSeparate.SelectionFont = cb;
+                                    textBoxSeparate.SelectionFont = font;
                                 }
                                 index += 1;
                             }
@@ -1214,9 +1214,9 @@ namespace Agilent.B1500.Test.Operation
                                 }
                                 textBoxMain.SelectionColor = Color.Red;
 
-                                Font cb = new Font("Tahoma", 10, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
+                                Font font = new Font("Tahoma", 10, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
                                 {
-                                    textBoxMain.SelectionFont = cb;
+                                    textBoxMain.SelectionFont = font;
                                 }
                                 index += 1;
                             }
@@ -1235,9 +1235,9 @@ namespace Agilent.B1500.Test.Operation
                             }
                             textBoxAll.SelectionColor = Color.Red;
 
-                            Font cb = new Font("Tahoma", 10, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
+                            Font font = new Font("Tahoma", 10, FontStyle.Bold); // not disposed: Mono's RichTextBox keeps using the Font it is given
                             {
-                                textBoxAll.SelectionFont = cb;
+                                textBoxAll.SelectionFont = font;
                             }
                             index += 1;
                         }
