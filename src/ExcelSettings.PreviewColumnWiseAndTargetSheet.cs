@@ -346,7 +346,7 @@ namespace Agilent.B1500.Test.Operation
 			// least as long as listName.
 			int rows = listName.Length;
 			string results = string.Empty;
-			string b = string.Empty;
+			string dataline = string.Empty;
 			string strDimension = string.Empty;
 			string strDataName = string.Empty;
 			string strDataUnit = string.Empty;
@@ -354,7 +354,7 @@ namespace Agilent.B1500.Test.Operation
 			for (int i = 0; i < rows; i++)
 			{
 				int j = columns - 1;
-				b = string.Empty;
+				dataline = string.Empty;
 				strDataValue = string.Empty;
 				double dbl;
                 string strData = string.Empty;
@@ -378,11 +378,11 @@ namespace Agilent.B1500.Test.Operation
 					// empty column.
 					if (k == j)
 					{
-						b = b + strData;
+						dataline = dataline + strData;
 					}
 					else
 					{
-						b = b + strData + delimiter;
+						dataline = dataline + strData + delimiter;
 					}
 				}
 				if (measurmentSectionItem4.CheckBox.Checked)
@@ -397,7 +397,7 @@ namespace Agilent.B1500.Test.Operation
 				{
 					strDataUnit = GetFormattedData(listUnit[i].ToString()) + delimiter;
 				}
-				strDataValue = b + "\r\n";
+				strDataValue = dataline + "\r\n";
 				// The rows for the checkbox that was just toggled are sent between setTextColor
 				// and resetTextColor. When a tag checkbox was toggled, only that part of the row
 				// is sent inside the colour calls. Pieces sent before the CRLF stay in rowBuffer,
@@ -564,7 +564,7 @@ namespace Agilent.B1500.Test.Operation
 			int columns = this.steps1;
 			int rows = listName.Length;
 			string results = string.Empty;
-			string b = string.Empty;
+			string dataline = string.Empty;
 			string strDimension = string.Empty;
 			string strDataName = string.Empty;
 			string strDataUnit = string.Empty;
@@ -573,7 +573,7 @@ namespace Agilent.B1500.Test.Operation
 			{
                 //j: dataValue
 				int j = columns - 1;
-				b = string.Empty;
+				dataline = string.Empty;
 				strDataValue = string.Empty;
 				double dbl;
 				string strData = string.Empty;
@@ -595,11 +595,11 @@ namespace Agilent.B1500.Test.Operation
 					}
 					if (k == j)
 					{
-						b = b + strData;  //b=X1X2X3
+						dataline = dataline + strData;  //dataline=X1X2X3
 					}
 					else
 					{
-						b = b + strData + delimiter;
+						dataline = dataline + strData + delimiter;
 					}
 				}
 				if (measurmentSectionItem4.CheckBox.Checked)
@@ -615,7 +615,7 @@ namespace Agilent.B1500.Test.Operation
 				{
 					strDataUnit = GetFormattedData(listUnit[i].ToString()) + delimiter;
 				}
-				strDataValue =  b + "\r\n";
+				strDataValue =  dataline + "\r\n";
 				if (changeCheckBox != null && dataValueCheckBox.CheckBox.Checked && changeCheckBox.Equals(dataValueCheckBox.CheckBox))
 				{
 					results = strDimension + strDataName + strDataUnit + strDataValue;
