@@ -469,7 +469,7 @@ namespace Agilent.B1500.Test.Operation
                 EnableSetupsectionControls(true);
                 #endregion  Controls
 
-                #region Data source KC040
+                #region Data source
                 // All three previews are cleared first, because the write methods only append
                 // text.
                 textBoxAll.Clear();
