@@ -687,15 +687,15 @@ namespace Agilent.B1500.Test.Operation
                     // it always pairs with the preceding request event.
                     onGroupChangeRequested(this, EventArgs.Empty);
 
-					OnHandSetupAddNameInputEditor e4 = new OnHandSetupAddNameInputEditor(abs);
-					e4.SetItemizer(itemizer);
-					e4.SetMessenger(messenger);
+					OnHandSetupAddNameInputEditor inputNameEditor = new OnHandSetupAddNameInputEditor(abs);
+					inputNameEditor.SetItemizer(itemizer);
+					inputNameEditor.SetMessenger(messenger);
 					Point location = gui.PointToScreen(new Point(0, 0));
 					// The editor opens to the left of the control, its width plus 22 pixels from
 					// the control's left edge and 40 pixels above its top.
-					e4.Run(new Point(location.X - e4.GuiWidth - 22, location.Y - 40));
-					if(e4.Completed) {
-						SwitchOnhands(e4.OnHandSetupList);
+					inputNameEditor.Run(new Point(location.X - inputNameEditor.GuiWidth - 22, location.Y - 40));
+					if(inputNameEditor.Completed) {
+						SwitchOnhands(inputNameEditor.OnHandSetupList);
                         ((IDescriptorProxyManip)gui.GroupCoordinator.Proxy).AssertCandidatesChange();
                         ((IDescriptorProxyManip)gui.GroupCoordinator.Proxy).AssertValueChange();
                         UpdateOnhands();
@@ -713,12 +713,12 @@ namespace Agilent.B1500.Test.Operation
 				if(autoUnlocker.Unlocked) {
 					// A rename keeps the same effective group, so only the selector text is
 					// refreshed. No change events are raised and the list is not reloaded.
-					OnHandSetupRenameInputEditor e4 = new OnHandSetupRenameInputEditor(abs, abs.EffectiveList);
-					e4.SetItemizer(itemizer);
-					e4.SetMessenger(messenger);
+					OnHandSetupRenameInputEditor inputNameEditor = new OnHandSetupRenameInputEditor(abs, abs.EffectiveList);
+					inputNameEditor.SetItemizer(itemizer);
+					inputNameEditor.SetMessenger(messenger);
 					Point location = gui.PointToScreen(new Point(0, 0));
-					e4.Run(new Point(location.X - e4.GuiWidth - 22, location.Y - 40));
-					if(e4.Completed) {
+					inputNameEditor.Run(new Point(location.X - inputNameEditor.GuiWidth - 22, location.Y - 40));
+					if(inputNameEditor.Completed) {
                         ((IDescriptorProxyManip)gui.GroupCoordinator.Proxy).AssertCandidatesChange();
                         ((IDescriptorProxyManip)gui.GroupCoordinator.Proxy).AssertValueChange();
                     }
@@ -733,13 +733,13 @@ namespace Agilent.B1500.Test.Operation
 				if(autoUnlocker.Unlocked) {
                     onGroupChangeRequested(this, EventArgs.Empty);
 
-                    OnHandSetupDuplicateNameInputEditor e4 = new OnHandSetupDuplicateNameInputEditor(abs, abs.EffectiveList);
-					e4.SetItemizer(itemizer);
-					e4.SetMessenger(messenger);
+                    OnHandSetupDuplicateNameInputEditor inputNameEditor = new OnHandSetupDuplicateNameInputEditor(abs, abs.EffectiveList);
+					inputNameEditor.SetItemizer(itemizer);
+					inputNameEditor.SetMessenger(messenger);
 					Point location = gui.PointToScreen(new Point(0, 0));
-					e4.Run(new Point(location.X - e4.GuiWidth - 22, location.Y - 40));
-					if(e4.Completed) {
-						SwitchOnhands(e4.OnHandSetupList);
+					inputNameEditor.Run(new Point(location.X - inputNameEditor.GuiWidth - 22, location.Y - 40));
+					if(inputNameEditor.Completed) {
+						SwitchOnhands(inputNameEditor.OnHandSetupList);
 						((IDescriptorProxyManip)gui.GroupCoordinator.Proxy).AssertCandidatesChange();
                         ((IDescriptorProxyManip)gui.GroupCoordinator.Proxy).AssertValueChange();
                         UpdateOnhands();
