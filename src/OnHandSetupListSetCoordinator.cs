@@ -554,24 +554,24 @@ namespace Agilent.B1500.Test.Operation
 					// The success count is the files processed minus the errors recorded. For
 					// example, at index 4 with 1 error, 5 - 1 gives 4 imported. Skipped overwrites
 					// still count as imported.
-					int validCount = errors.Count;
-					int success = index + 1 - validCount;
+					int errorCount = errors.Count;
+					int success = index + 1 - errorCount;
 					indicator.SetMessage(success + " of " + count + ((success < 2)? " file has been imported" : " files have been imported."));
 					indicator.SetValue(success);
 				}
 
 				if (errors.Count > 0)
 				{
-                    NlsException[] neesc = (NlsException[])errors.ToArray(typeof(NlsException));
-                    string pathir = Path.GetFileName(failedPaths[0]);
+                    NlsException[] exceptions = (NlsException[])errors.ToArray(typeof(NlsException));
+                    string fileName = Path.GetFileName(failedPaths[0]);
 				    // The message is built only when errors exist. Otherwise the caller's message
 				    // stays empty.
-				    message = "FileName: " + pathir + "\nMessage ID: " + neesc[0].NlsMessage.Id + "\n" + neesc[0].Message;
-                    for (int i = 1, l = neesc.Length; i < l; ++i)
+				    message = "FileName: " + fileName + "\nMessage ID: " + exceptions[0].NlsMessage.Id + "\n" + exceptions[0].Message;
+                    for (int i = 1, l = exceptions.Length; i < l; ++i)
                     {
 				        message += "\n" + "---" + "\n";
-                        pathir = Path.GetFileName(failedPaths[i]);
-                        message += "FileName: " + pathir + "\nMessage ID: " + neesc[i].NlsMessage.Id + "\n" + neesc[i].Message;
+                        fileName = Path.GetFileName(failedPaths[i]);
+                        message += "FileName: " + fileName + "\nMessage ID: " + exceptions[i].NlsMessage.Id + "\n" + exceptions[i].Message;
 				    }
                 }
 			} finally {
