@@ -899,9 +899,9 @@ namespace Agilent.B1500.Test.Operation
 					// For several selected items, the dialog is keyed by the clicked item if it is
 					// part of the selection, otherwise by the first one. The sizes are summed over
 					// the whole selection.
-					OnHandSetupItem selectItem = (gui.SetupListUI.ClickItem != null) ? gui.SetupListUI.ClickItem : items[0] as OnHandSetupItem;
+					OnHandSetupItem selectItem = (gui.SetupListUI.ClickItem != null) ? gui.SetupListUI.ClickItem : items[0];
 					if(items.IndexOf(selectItem) < 0) {
-						selectItem = items[0] as OnHandSetupItem;
+						selectItem = items[0];
 					}
 
 					foreach(OnHandSetupItem item in items) {
@@ -939,7 +939,7 @@ namespace Agilent.B1500.Test.Operation
 						return;
 					}
 				} else {
-					OnHandSetupItem item = items[0] as OnHandSetupItem;
+					OnHandSetupItem item = items[0];
 					setupFileSize = ((ITestSetupSequenceItem)item.Tag).GetFileSize();
 					setupChildFileSize = ((ITestSetupSequenceItem)item.Tag).GetChildrenFileSize();
                     fileSize = setupFileSize[0] + setupChildFileSize[0];
