@@ -180,8 +180,8 @@ namespace Agilent.B1500.Test.Operation
 		/// </summary>
 		private void UpdateGroupCoordinator()
 		{
-			((IDescriptorProxyManip)(object)this.gui.GroupCoordinator.Proxy).AssertCandidatesChange();
-			((IDescriptorProxyManip)(object)this.gui.GroupCoordinator.Proxy).AssertValueChange();
+			((IDescriptorProxyManip)this.gui.GroupCoordinator.Proxy).AssertCandidatesChange();
+			((IDescriptorProxyManip)this.gui.GroupCoordinator.Proxy).AssertValueChange();
 		}
 
 		private bool IsValid(IDescriptor selectedPreset)
