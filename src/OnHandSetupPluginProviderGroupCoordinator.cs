@@ -192,11 +192,11 @@ namespace Agilent.B1500.Test.Operation
 			// using block ends.
 			using(new AutoRef(candidateSet))
 			{
-				for(int index1 = 0, limit1 = candidateSet.Count; index1 < limit1; index1 ++)
+				for(int index = 0, count = candidateSet.Count; index < count; index ++)
 				{
 					// because of DescriptorSet restricts its member to be unique,
 					// we can use ReferenceEquals() instead of Equals().
-					if (ReferenceEquals(candidateSet[index1], selectedPreset)) return true;
+					if (ReferenceEquals(candidateSet[index], selectedPreset)) return true;
 				}
 
 				return false;
