@@ -8,7 +8,7 @@ using Agilent.B1500.Test.Methods.ServiceInterface;
 
 namespace Agilent.B1500.Test.Operation
 {
-	// WR_SECURITY Suppress warning.
+	// Suppress warning.
 	#pragma warning disable
 
 	/// <summary>

@@ -584,7 +584,7 @@ namespace Agilent.B1500.Test.Operation
         }
         private void onHandSetupListView_MouseDown(object sender, MouseEventArgs e)
         {
-            // P1200366: 右クリック時に対象アイテムを取得し保持しておく
+            // 右クリック時に対象アイテムを取得し保持しておく
             if (e.Button == MouseButtons.Right)
             {
                 // Right-clicking empty space clears ClickItem, so it always reflects the latest
