@@ -29,7 +29,7 @@ namespace Agilent.B1500.Test.Operation
 				throw new ArgumentNullException();
 			}
 			reader = new StreamReader(stream);
-			this.separator = '\t';
+			this.separator = CsvThermoTriggerTraits.Tab;
 		}
 
 		/// <summary>
@@ -98,7 +98,7 @@ namespace Agilent.B1500.Test.Operation
 					return separator;
 				}
 			}
-			return '\t';
+			return CsvThermoTriggerTraits.Tab;
 		}
 
 		private static bool ParseAsThermoTrigger(string[] line, ref IThermoTrigger thermoTrigger)
@@ -131,7 +131,7 @@ namespace Agilent.B1500.Test.Operation
 			return value;
 		}
 
-		private static readonly char[] separators = new char[] { '\t', ',' };
+		private static readonly char[] separators = new char[] { CsvThermoTriggerTraits.Tab, CsvThermoTriggerTraits.Comma };
 		private class Parser
 		{
 			delegate bool Parsing(string formatted, out double value);
