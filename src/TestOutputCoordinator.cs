@@ -206,10 +206,10 @@ namespace Agilent.B1500.Test.Operation
         // When the reader finishes, SetSetupInfo() runs against the last* fields. Those fields
         // must be set above this line, and a later Output call replaces them.
         this.lastDisplay.Reader.ReadFinished += new Action(this.SetSetupInfo);
-        AnalysisCoordinator coordinator1 = this.lastDisplay.Coordinator;
+        AnalysisCoordinator coordinator = this.lastDisplay.Coordinator;
         // The lambda reads RecordingSetup each time it is called, so later changes to the
         // recording settings take effect without calling Output again.
-        coordinator1.GetAutoRecordingValidity = () => this.RecordingSetup.Recording;
+        coordinator.GetAutoRecordingValidity = () => this.RecordingSetup.Recording;
         AnalysisCoordinator.AutoExcelExportMethod exportMethodForPrimitiveTest = null;
         AnalysisCoordinator.AutoSaveImageMethod performanceCheckMethod = null;
         AnalysisCoordinator.AutoExcelExportMethod exportMethodForApplication = null;
@@ -462,9 +462,9 @@ namespace Agilent.B1500.Test.Operation
       // disabled for this manager.
       if (parameters.TsvTexts == null)
         ((ExportManager) manager).AutoCustomizedListExportEnabled = false;
-      string str = this.excelFileNameCreate(parameters);
+      string fileName = this.excelFileNameCreate(parameters);
       manager.SaveAsEnabled = this.RecordingSetup.SaveExcel;
-      manager.SaveFullPath = this.RecordingSetup.SaveExcelPath + "\\" + str;
+      manager.SaveFullPath = this.RecordingSetup.SaveExcelPath + "\\" + fileName;
       manager.SaveFormat = this.RecordingSetup.SaveExcelFormat;
       ((ExportManager) manager).SameBookEnabled = this.RecordingSetup.ExportToExcel;
       // A failed export only sets HasErrorOccurred. The finally block still raises the completion
@@ -493,10 +493,10 @@ namespace Agilent.B1500.Test.Operation
     private void FindNoResultListRecordGetter(IAnalysisSuite analysis)
     {
       this.NoResultsListRecordGetter = (ITestRecord) null;
-      int num = 0;
+      int attempts = 0;
       while (this.NoResultsListRecordGetter == null)
       {
-        ++num;
+        ++attempts;
         if (analysis.Setup.RecordTime == DateTime.MinValue)
         {
           Thread.Sleep(100);
@@ -510,7 +510,7 @@ namespace Agilent.B1500.Test.Operation
           if (this.NoResultsListRecordGetter == null)
             Thread.Sleep(100);
         }
-        if (num > 50)
+        if (attempts > 50)
           break;
       }
       if (this.NoResultsListRecordGetter != null)
@@ -542,32 +542,32 @@ namespace Agilent.B1500.Test.Operation
         ExcelExportManager.ExcelExportParameters excelExportParameter = display.Coordinator.Vector.Graph.GetExcelExportParameter(suites[0]);
         excelExportParameter.RecordTime = recods[0].RecordTime;
         excelExportParameter.Count = recods[0].IterationIndex;
-        string str1 = this.excelFileNameCreate(excelExportParameter);
+        string fileName = this.excelFileNameCreate(excelExportParameter);
         DirectoryInfo directoryInfo = new DirectoryInfo(directory);
         // The search covers all subdirectories. A name already used anywhere under directory
         // triggers numbering.
-        FileInfo[] files1 = directoryInfo.GetFiles(str1 + this.RecordingSetup.SaveExcelFormat, SearchOption.AllDirectories);
-        if (files1.Length != 0)
+        FileInfo[] sameNameFiles = directoryInfo.GetFiles(fileName + this.RecordingSetup.SaveExcelFormat, SearchOption.AllDirectories);
+        if (sameNameFiles.Length != 0)
         {
           // Finds the first free numeric suffix. Whenever the candidate name matches, the scan
           // restarts at index 0. For example, with "N", "N-1" and "N-2" present, the result is
           // "N-3".
-          FileInfo[] files2 = directoryInfo.GetFiles(str1 + "-*" + this.RecordingSetup.SaveExcelFormat, SearchOption.AllDirectories);
-          int num = 1;
-          string str2 = str1 + "-" + (object) num;
-          for (int index = 0; index < files2.Length; ++index)
+          FileInfo[] numberedFiles = directoryInfo.GetFiles(fileName + "-*" + this.RecordingSetup.SaveExcelFormat, SearchOption.AllDirectories);
+          int suffix = 1;
+          string numberedName = fileName + "-" + (object) suffix;
+          for (int index = 0; index < numberedFiles.Length; ++index)
           {
-            if (files2[index].Name.Equals(str2 + this.RecordingSetup.SaveExcelFormat))
+            if (numberedFiles[index].Name.Equals(numberedName + this.RecordingSetup.SaveExcelFormat))
             {
-              ++num;
-              str2 = str1 + "-" + (object) num;
+              ++suffix;
+              numberedName = fileName + "-" + (object) suffix;
               index = -1;
             }
           }
-          str1 = str2;
+          fileName = numberedName;
         }
         exportManager.SaveAsEnabled = true;
-        exportManager.SaveFullPath = directory + "\\" + str1;
+        exportManager.SaveFullPath = directory + "\\" + fileName;
         exportManager.SaveFormat = this.RecordingSetup.SaveExcelFormat;
         ((ExportManager) exportManager).SameBookEnabled = false;
         ExcelExportManager.ExcelExportParameters state = display.Coordinator.Vector.List.GetListValues(excelExportParameter, suites[0].Setup.Vector.List);
@@ -589,8 +589,8 @@ namespace Agilent.B1500.Test.Operation
     private string excelFileNameCreate(
       ExcelExportManager.ExcelExportParameters parameters)
     {
-      string str = this.fileNameReplace(string.Format("{0} ({1}) ; {2}", (object) parameters.SetupName, (object) parameters.Count, (object) parameters.RecordTime));
-      string newValue1 = str.Replace('[', '{');
+      string fileName = this.fileNameReplace(string.Format("{0} ({1}) ; {2}", (object) parameters.SetupName, (object) parameters.Count, (object) parameters.RecordTime));
+      string newValue1 = fileName.Replace('[', '{');
       string newValue2 = newValue1.Replace(']', '}');
       return newValue2;
     }
@@ -599,12 +599,12 @@ namespace Agilent.B1500.Test.Operation
     /// Replaces every character reported by Path.GetInvalidFileNameChars with '_', so the string is
     /// valid as one file-name component but cannot contain a path separator.
     /// </summary>
-    private string fileNameReplace(string str)
+    private string fileNameReplace(string name)
     {
-      string str1 = str;
+      string result = name;
       foreach (char invalidFileNameChar in Path.GetInvalidFileNameChars())
-        str1 = str1.Replace(invalidFileNameChar, '_');
-      return str1;
+        result = result.Replace(invalidFileNameChar, '_');
+      return result;
     }
 
     /// <summary>
@@ -621,7 +621,7 @@ namespace Agilent.B1500.Test.Operation
       fileNameChanger = (Action) null;
       if (this.RecordingSetup == null || !RecordingSetup.SaveImage || graph.AnalysisSetup.YAxes.Count <= 0)
         return;
-      Bitmap image1 = graph.Canvas.GetCapturedImage();
+      Bitmap image = graph.Canvas.GetCapturedImage();
       string tempName = string.Empty;
       string imageFileName = string.Empty;
       try
@@ -649,7 +649,7 @@ namespace Agilent.B1500.Test.Operation
           try
           {
             string str1 = tempName;
-            string str3 = string.Empty;
+            string imageTitle = string.Empty;
             // The record is looked up here only when no other path has done it: spreadsheet output
             // and the Parameters column are both off, or spreadsheet output is immediate (not
             // delayed) and the Parameters column is hidden.
@@ -658,15 +658,15 @@ namespace Agilent.B1500.Test.Operation
             // A suite with a record time already has a usable title. Otherwise the title is
             // rebuilt from the profile name, setCount and the record time.
             if (suite.Setup.RecordTime != DateTime.MinValue)
-              str3 = suite.Setup.Title;
+              imageTitle = suite.Setup.Title;
             else
-              str3 = string.Format("{0} [({1}) ; {2}]", (object) this.lastSetup.Profile.Name, (object) this.setCount, (object) this.NoResultsListRecordGetter.RecordTime);
-            str3 = this.fileNameReplace(str3);
+              imageTitle = string.Format("{0} [({1}) ; {2}]", (object) this.lastSetup.Profile.Name, (object) this.setCount, (object) this.NoResultsListRecordGetter.RecordTime);
+            imageTitle = this.fileNameReplace(imageTitle);
             string saveImagePath = this.RecordingSetup.SaveImagePath;
             // With no image folder configured, images go next to the executable.
             if (saveImagePath.Length <= 0)
               saveImagePath = Path.GetDirectoryName(Application.ExecutablePath);
-            string imgFileNamePath = Path.Combine(saveImagePath, str3 + fileExtension);
+            string imgFileNamePath = Path.Combine(saveImagePath, imageTitle + fileExtension);
             try
             {
               FileInfo fileInfo = new FileInfo(str1);
@@ -693,7 +693,7 @@ namespace Agilent.B1500.Test.Operation
               File.Delete(tempName);
           }
         });
-        this.saveImageToFile(image1, tempName, fileExtension);
+        this.saveImageToFile(image, tempName, fileExtension);
       }
       catch (ExternalException)
       {
@@ -705,8 +705,8 @@ namespace Agilent.B1500.Test.Operation
       }
       finally
       {
-        image1.Dispose();
-        image1 = (Bitmap) null;
+        image.Dispose();
+        image = (Bitmap) null;
       }
     }
 
@@ -811,14 +811,14 @@ namespace Agilent.B1500.Test.Operation
           throw new ArgumentNullException();
       }
       int length = suites.Length;
-      int index1 = length - 1;
-      if (index1 >= 0)
+      int suiteIndex = length - 1;
+      if (suiteIndex >= 0)
       {
         this.outputRouter.Clear();
-        this.outputRouter.Route(suites[index1]);
+        this.outputRouter.Route(suites[suiteIndex]);
       }
-      for (--index1; index1 >= 0; --index1)
-        this.outputRouter.Route(suites[index1], DataDisplayMode.Append);
+      for (--suiteIndex; suiteIndex >= 0; --suiteIndex)
+        this.outputRouter.Route(suites[suiteIndex], DataDisplayMode.Append);
     }
 
     /// <summary>
@@ -886,8 +886,8 @@ namespace Agilent.B1500.Test.Operation
       if (param == null || record == null)
         throw new ArgumentNullException();
       this.param = param;
-      IAnalysisSuite[] array = param.ToArray();
-      Guid storeKey = array[0].StoreKey;
+      IAnalysisSuite[] suites = param.ToArray();
+      Guid storeKey = suites[0].StoreKey;
       this.updataID = Guid.Empty;
       if (!this.previewDict.ContainsKey(storeKey))
       {
@@ -918,7 +918,7 @@ namespace Agilent.B1500.Test.Operation
       }
       this.previewForm.SetTestRecord(record);
       this.previewForm.PreviewImage = this.previewImage;
-      this.previewForm.Text = array[0].Setup.Title + TestOutputCoordinator.PreviewWindowTitle;
+      this.previewForm.Text = suites[0].Setup.Title + TestOutputCoordinator.PreviewWindowTitle;
       this.previewForm.Show();
       this.previewForm.Activate();
     }
@@ -972,22 +972,22 @@ namespace Agilent.B1500.Test.Operation
       dataDisplay = (DataDisplay) null;
       filename = this.fileNameReplace(filename);
       DirectoryInfo directoryInfo = new DirectoryInfo(directory);
-      FileInfo[] files1 = directoryInfo.GetFiles(filename + extension, SearchOption.AllDirectories);
-      if (files1.Length != 0)
+      FileInfo[] sameNameFiles = directoryInfo.GetFiles(filename + extension, SearchOption.AllDirectories);
+      if (sameNameFiles.Length != 0)
       {
-        FileInfo[] files2 = directoryInfo.GetFiles(filename + "-*" + extension, SearchOption.AllDirectories);
-        int num = 1;
-        string str1 = filename + "-" + (object) num;
-        for (int index = 0; index < files2.Length; ++index)
+        FileInfo[] numberedFiles = directoryInfo.GetFiles(filename + "-*" + extension, SearchOption.AllDirectories);
+        int suffix = 1;
+        string numberedName = filename + "-" + (object) suffix;
+        for (int index = 0; index < numberedFiles.Length; ++index)
         {
-          if (files2[index].Name.Equals(str1 + extension))
+          if (numberedFiles[index].Name.Equals(numberedName + extension))
           {
-            ++num;
-            str1 = filename + "-" + (object) num;
+            ++suffix;
+            numberedName = filename + "-" + (object) suffix;
             index = -1;
           }
         }
-        filename = str1;
+        filename = numberedName;
       }
       string path = Path.Combine(directory, filename + extension);
       this.saveImageToFile(image, path, extension);
@@ -1085,17 +1085,17 @@ namespace Agilent.B1500.Test.Operation
     {
       if (this.param != null)
       {
-        Guid storeKey1 = args.Suite.StoreKey;
-        IAnalysisSuite[] array = this.param.ToArray();
-        Guid storeKey2 = array[0].StoreKey;
-        if (storeKey2.Equals(storeKey1))
+        Guid updatedKey = args.Suite.StoreKey;
+        IAnalysisSuite[] suites = this.param.ToArray();
+        Guid previewKey = suites[0].StoreKey;
+        if (previewKey.Equals(updatedKey))
         {
           this.onUpdateRequested(sender, args);
           DataDisplay dataDisplay = sender as DataDisplay;
           if (dataDisplay != null)
           {
             Guid guid = dataDisplay.AnalysisSuite.StoreKey;
-            if (!guid.Equals(storeKey2))
+            if (!guid.Equals(previewKey))
             {
               this.updataID = dataDisplay.AnalysisSuite.StoreKey;
               if (!this.previewDict.ContainsKey(this.updataID))
@@ -1114,7 +1114,7 @@ namespace Agilent.B1500.Test.Operation
         else
         {
           Guid guid = this.updataID;
-          if (guid.Equals(storeKey1))
+          if (guid.Equals(updatedKey))
           {
             this.onUpdateRequested(sender, args);
             DataDisplay dataDisplay = sender as DataDisplay;
@@ -1157,8 +1157,8 @@ namespace Agilent.B1500.Test.Operation
       object sender,
       DisplayPreviewForm.DisplayPreviewEventArgs e)
     {
-      IAnalysisSuite[] array = this.param.ToArray();
-      Guid storeKey = array[0].StoreKey;
+      IAnalysisSuite[] suites = this.param.ToArray();
+      Guid storeKey = suites[0].StoreKey;
       TestRecord testRecord = new TestRecord(e.Record);
       testRecord.Key = storeKey;
       Guid guid = this.updataID;
@@ -1171,18 +1171,18 @@ namespace Agilent.B1500.Test.Operation
       object sender,
       DisplayPreviewForm.DisplayPreviewEventArgs e)
     {
-      IAnalysisSuite[] array = this.param.ToArray();
-      Guid storeKey = array[0].StoreKey;
-      TestRecord testRecord1 = new TestRecord(e.Record);
-      testRecord1.Key = storeKey;
+      IAnalysisSuite[] suites = this.param.ToArray();
+      Guid storeKey = suites[0].StoreKey;
+      TestRecord testRecord = new TestRecord(e.Record);
+      testRecord.Key = storeKey;
       // The preview display is still owned here and no update has happened. After the record is
       // confirmed to exist, the display is either merged into the append display or handed to the
       // pool as a regular window.
       if (this.display != null && this.updataID == Guid.Empty)
       {
-        DisplayPreviewForm.DisplayPreviewEventArgs e1 = new DisplayPreviewForm.DisplayPreviewEventArgs((ITestRecord) testRecord1);
-        this.onFindRecordRequested(sender, e1);
-        if (!e1.MissingTestRecord)
+        DisplayPreviewForm.DisplayPreviewEventArgs findArgs = new DisplayPreviewForm.DisplayPreviewEventArgs((ITestRecord) testRecord);
+        this.onFindRecordRequested(sender, findArgs);
+        if (!findArgs.MissingTestRecord)
         {
           DataDisplay appendDisplay = this.displayPool.GetAppendDisplay();
           if (appendDisplay != null)
@@ -1193,8 +1193,8 @@ namespace Agilent.B1500.Test.Operation
           }
           else
           {
-            int num = DataDisplayPool.MaxCount - this.displayPool.Displays.Length;
-            if (this.param.Count > num)
+            int freeCount = DataDisplayPool.MaxCount - this.displayPool.Displays.Length;
+            if (this.param.Count > freeCount)
               throw new TooManyResultsDataDisplayException(DataDisplayPool.MaxCount);
             this.display.Form.ShowInTaskbar = true;
             this.displayPool.AddPreviewDisplay();
@@ -1208,8 +1208,8 @@ namespace Agilent.B1500.Test.Operation
       {
         Guid guid = this.updataID;
         if (!guid.Equals(storeKey) && this.updataID != Guid.Empty)
-          testRecord1.Key = this.updataID;
-        this.onDisplayRequested(sender, new DisplayPreviewForm.DisplayPreviewEventArgs((ITestRecord) testRecord1));
+          testRecord.Key = this.updataID;
+        this.onDisplayRequested(sender, new DisplayPreviewForm.DisplayPreviewEventArgs((ITestRecord) testRecord));
       }
     }
 
