@@ -176,7 +176,7 @@ namespace Agilent.B1500.Test.Operation
         // display holds. In Append mode the new result then inherits the axes and preferences of
         // the display it merges into.
         DataDisplay appendDisplay = this.displayPool.GetAppendDisplay();
-        IGraphPreferenceSetup setValue = (IGraphPreferenceSetup) null;
+        IGraphPreferenceSetup setValue = null;
         // With no append display, the first base display supplies the preference. With no base
         // displays either, setValue stays null and no merge takes place.
         if (appendDisplay == null && this.displayPool.BaseDisplays.Length > 0)
@@ -220,7 +220,7 @@ namespace Agilent.B1500.Test.Operation
         if (this.user_preference.UserPreferenceData.TestResult.Columns.Parameters.Visible)
           saveMethod = new AnalysisCoordinator.AutoSaveTestRecordParametersMethod(this.SaveTestRecordParameters);
         else
-          saveMethod = (AnalysisCoordinator.AutoSaveTestRecordParametersMethod) null;
+          saveMethod = null;
         // Primitive fixtures get the classic-test slots and other fixtures get the
         // application-test slots. The unused pair stays null, so only one path exports.
         if (this.RecordingSetup.ExportToExcel || this.RecordingSetup.SaveExcel)
@@ -271,7 +271,7 @@ namespace Agilent.B1500.Test.Operation
     {
       IAnalysisSuite suite = suites[0];
       ITestSetup setup = setups[0];
-      DataDisplay dataDisplay = (DataDisplay) null;
+      DataDisplay dataDisplay = null;
       if (suite != null)
         dataDisplay = this.outputRouter.Lookup(suite);
       else
@@ -338,10 +338,10 @@ namespace Agilent.B1500.Test.Operation
       ITestRecord[] records,
       Func<ITestRecord, IAnalysisSuite, ExcelExportManager.ExcelExportParameters, ExcelExportManager.ExcelExportParameters> method)
     {
-      IAnalysisSuite suite = suites.Length > 0 ? suites[0] : (IAnalysisSuite) null;
-      ITestRecord testRecord = records.Length > 0 ? records[0] : (ITestRecord) null;
-      this.storedSuites.AddRange((IEnumerable<IAnalysisSuite>) suites);
-      this.storedRecords.AddRange((IEnumerable<ITestRecord>) records);
+      IAnalysisSuite suite = suites.Length > 0 ? suites[0] : null;
+      ITestRecord testRecord = records.Length > 0 ? records[0] : null;
+      this.storedSuites.AddRange(suites);
+      this.storedRecords.AddRange(records);
       // Record time and iteration are copied only for indices that have a matching record. Extra
       // suites keep their own values.
       if (testRecord != null)
@@ -355,7 +355,7 @@ namespace Agilent.B1500.Test.Operation
           }
         }
       }
-      DataDisplay displayToExport = (DataDisplay) null;
+      DataDisplay displayToExport = null;
       if (suite != null)
         displayToExport = this.outputRouter.Lookup(suite);
       if (displayToExport == null && this.displayPool.BaseDisplays.Length > 0)
@@ -436,7 +436,7 @@ namespace Agilent.B1500.Test.Operation
       if (manager.HasErrorOccurred)
       {
         if (!this.RecordingSetup.SaveImage || graph.AnalysisSetup.YAxes.Count <= 0)
-          this.onExportFileExecuted.Invoke((object) this, EventArgs.Empty);
+          this.onExportFileExecuted.Invoke(this, EventArgs.Empty);
         return;
       }
       // With the Parameters column hidden, the record is looked up here. Otherwise
@@ -481,7 +481,7 @@ namespace Agilent.B1500.Test.Operation
       finally
       {
         if (!this.RecordingSetup.SaveImage || graph.AnalysisSetup.YAxes.Count <= 0)
-          this.onExportFileExecuted.Invoke((object) this, EventArgs.Empty);
+          this.onExportFileExecuted.Invoke(this, EventArgs.Empty);
       }
     }
 
@@ -492,7 +492,7 @@ namespace Agilent.B1500.Test.Operation
     /// </summary>
     private void FindNoResultListRecordGetter(IAnalysisSuite analysis)
     {
-      this.NoResultsListRecordGetter = (ITestRecord) null;
+      this.NoResultsListRecordGetter = null;
       int attempts = 0;
       while (this.NoResultsListRecordGetter == null)
       {
@@ -506,7 +506,7 @@ namespace Agilent.B1500.Test.Operation
           this.NoResultsListRecordGetter = this.abs.Find(analysis);
           // A record kept out of the results list (recording off) is asked of the host.
           if (this.NoResultsListRecordGetter == null)
-            this.onNoResultsListRecordRequested?.Invoke((object) this, EventArgs.Empty);
+            this.onNoResultsListRecordRequested?.Invoke(this, EventArgs.Empty);
           if (this.NoResultsListRecordGetter == null)
             Thread.Sleep(100);
         }
@@ -515,7 +515,7 @@ namespace Agilent.B1500.Test.Operation
       }
       if (this.NoResultsListRecordGetter != null)
         return;
-      this.NoResultsListRecordGetter = (ITestRecord) new TestRecord()
+      this.NoResultsListRecordGetter = new TestRecord()
       {
         RecordTime = DateTime.Now
       };
@@ -538,7 +538,7 @@ namespace Agilent.B1500.Test.Operation
         display.SetDefaultPreference(this._preferences);
         display.UpdatePreview(suites);
         display.Coordinator.Vector.Graph.SetRecordingSetupToExportManager = new Action<ExportManager>(this.SetRecordingSetupToExportManager);
-        display.Coordinator.Vector.Graph.SetRecordingSetupToExportManager((ExportManager) exportManager);
+        display.Coordinator.Vector.Graph.SetRecordingSetupToExportManager(exportManager);
         ExcelExportManager.ExcelExportParameters excelExportParameter = display.Coordinator.Vector.Graph.GetExcelExportParameter(suites[0]);
         excelExportParameter.RecordTime = recods[0].RecordTime;
         excelExportParameter.Count = recods[0].IterationIndex;
@@ -554,13 +554,13 @@ namespace Agilent.B1500.Test.Operation
           // "N-3".
           FileInfo[] numberedFiles = directoryInfo.GetFiles(fileName + "-*" + this.RecordingSetup.SaveExcelFormat, SearchOption.AllDirectories);
           int suffix = 1;
-          string numberedName = fileName + "-" + (object) suffix;
+          string numberedName = fileName + "-" + suffix;
           for (int index = 0; index < numberedFiles.Length; ++index)
           {
             if (numberedFiles[index].Name.Equals(numberedName + this.RecordingSetup.SaveExcelFormat))
             {
               ++suffix;
-              numberedName = fileName + "-" + (object) suffix;
+              numberedName = fileName + "-" + suffix;
               index = -1;
             }
           }
@@ -573,12 +573,12 @@ namespace Agilent.B1500.Test.Operation
         ExcelExportManager.ExcelExportParameters state = display.Coordinator.Vector.List.GetListValues(excelExportParameter, suites[0].Setup.Vector.List);
         // state is built before display is disposed in finally, so the worker gets only the
         // computed parameters.
-        ThreadPool.QueueUserWorkItem(new WaitCallback(exportManager.ExportToExcelPerMeasuring), (object) state);
+        ThreadPool.QueueUserWorkItem(new WaitCallback(exportManager.ExportToExcelPerMeasuring), state);
       }
       finally
       {
         display.Dispose();
-        display = (DataDisplay) null;
+        display = null;
       }
     }
 
@@ -589,7 +589,7 @@ namespace Agilent.B1500.Test.Operation
     private string excelFileNameCreate(
       ExcelExportManager.ExcelExportParameters parameters)
     {
-      string fileName = this.fileNameReplace(string.Format("{0} ({1}) ; {2}", (object) parameters.SetupName, (object) parameters.Count, (object) parameters.RecordTime));
+      string fileName = this.fileNameReplace(string.Format("{0} ({1}) ; {2}", parameters.SetupName, parameters.Count, parameters.RecordTime));
       string newValue1 = fileName.Replace('[', '{');
       string newValue2 = newValue1.Replace(']', '}');
       return newValue2;
@@ -618,7 +618,7 @@ namespace Agilent.B1500.Test.Operation
       out Action fileNameChanger,
       bool delayedExcelExport)
     {
-      fileNameChanger = (Action) null;
+      fileNameChanger = null;
       if (this.RecordingSetup == null || !RecordingSetup.SaveImage || graph.AnalysisSetup.YAxes.Count <= 0)
         return;
       Bitmap image = graph.Canvas.GetCapturedImage();
@@ -643,7 +643,7 @@ namespace Agilent.B1500.Test.Operation
         tempName = imageFileName;
         // Keeps the suite referenced until fileNameChanger has run; it is released in the inner
         // finally.
-        AutoRef suiteRef = new AutoRef((object) suite);
+        AutoRef suiteRef = new AutoRef(suite);
         fileNameChanger = (Action) (() =>
         {
           try
@@ -660,7 +660,7 @@ namespace Agilent.B1500.Test.Operation
             if (suite.Setup.RecordTime != DateTime.MinValue)
               imageTitle = suite.Setup.Title;
             else
-              imageTitle = string.Format("{0} [({1}) ; {2}]", (object) this.lastSetup.Profile.Name, (object) this.setCount, (object) this.NoResultsListRecordGetter.RecordTime);
+              imageTitle = string.Format("{0} [({1}) ; {2}]", this.lastSetup.Profile.Name, this.setCount, this.NoResultsListRecordGetter.RecordTime);
             imageTitle = this.fileNameReplace(imageTitle);
             string saveImagePath = this.RecordingSetup.SaveImagePath;
             // With no image folder configured, images go next to the executable.
@@ -679,7 +679,7 @@ namespace Agilent.B1500.Test.Operation
             }
             catch
             {
-              MessageBox.Show(string.Format("Failed to save image as '{0}'.\nPlease check the settings of the export destination folder.", (object) str1), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+              MessageBox.Show(string.Format("Failed to save image as '{0}'.\nPlease check the settings of the export destination folder.", str1), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally
             {
@@ -688,7 +688,7 @@ namespace Agilent.B1500.Test.Operation
           }
           finally
           {
-            this.onExportFileExecuted.Invoke((object) this, EventArgs.Empty);
+            this.onExportFileExecuted.Invoke(this, EventArgs.Empty);
             if (File.Exists(tempName))
               File.Delete(tempName);
           }
@@ -697,7 +697,7 @@ namespace Agilent.B1500.Test.Operation
       }
       catch (ExternalException)
       {
-        MessageBox.Show(string.Format("Failed to save image as '{0}'.\nPlease check the settings of the export destination folder.", (object) tempName), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(string.Format("Failed to save image as '{0}'.\nPlease check the settings of the export destination folder.", tempName), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       catch (Exception ex)
       {
@@ -706,7 +706,7 @@ namespace Agilent.B1500.Test.Operation
       finally
       {
         image.Dispose();
-        image = (Bitmap) null;
+        image = null;
       }
     }
 
@@ -738,7 +738,7 @@ namespace Agilent.B1500.Test.Operation
       finally
       {
         if (!this.RecordingSetup.ExportToExcel && !this.RecordingSetup.SaveExcel && (!this.RecordingSetup.SaveImage || graph.AnalysisSetup.YAxes.Count <= 0) || (this.RecordingSetup.ExportToExcel && !delayedExcelExport || this.RecordingSetup.SaveExcel && !delayedExcelExport))
-          this.onExportFileExecuted.Invoke((object) this, EventArgs.Empty);
+          this.onExportFileExecuted.Invoke(this, EventArgs.Empty);
       }
     }
 
@@ -862,7 +862,7 @@ namespace Agilent.B1500.Test.Operation
     public Bitmap CaptureControl(Control ctrl)
     {
       Bitmap control = new Bitmap(ctrl.Width, ctrl.Height);
-      Graphics graphics = Graphics.FromImage((Image) control);
+      Graphics graphics = Graphics.FromImage(control);
       IntPtr hdc = graphics.GetHdc();
       bool printed = TestOutputCoordinator.PrintWindow(ctrl.Handle, hdc, 0U);
       graphics.ReleaseHdc(hdc);
@@ -904,7 +904,7 @@ namespace Agilent.B1500.Test.Operation
         // and the dictionary must be changed together.
         if (this.previewDict.Count >= TestOutputCoordinator.MaxCount)
           this.previewDict.Remove((Guid) this.guidQueue.Dequeue());
-        this.guidQueue.Enqueue((object) storeKey);
+        this.guidQueue.Enqueue(storeKey);
         this.previewDict.Add(storeKey, this.previewImage);
       }
       else
@@ -912,7 +912,7 @@ namespace Agilent.B1500.Test.Operation
         if (this.display != null)
         {
           this.displayPool.RemovePreviewDisplay();
-          this.display = (DataDisplay) null;
+          this.display = null;
         }
         this.previewImage = this.previewDict[storeKey];
       }
@@ -969,7 +969,7 @@ namespace Agilent.B1500.Test.Operation
       // goes away with it.
       Bitmap image = this.CaptureControl(dataDisplay.Coordinator.UI.GraphCanvas);
       dataDisplay.Dispose();
-      dataDisplay = (DataDisplay) null;
+      dataDisplay = null;
       filename = this.fileNameReplace(filename);
       DirectoryInfo directoryInfo = new DirectoryInfo(directory);
       FileInfo[] sameNameFiles = directoryInfo.GetFiles(filename + extension, SearchOption.AllDirectories);
@@ -977,13 +977,13 @@ namespace Agilent.B1500.Test.Operation
       {
         FileInfo[] numberedFiles = directoryInfo.GetFiles(filename + "-*" + extension, SearchOption.AllDirectories);
         int suffix = 1;
-        string numberedName = filename + "-" + (object) suffix;
+        string numberedName = filename + "-" + suffix;
         for (int index = 0; index < numberedFiles.Length; ++index)
         {
           if (numberedFiles[index].Name.Equals(numberedName + extension))
           {
             ++suffix;
-            numberedName = filename + "-" + (object) suffix;
+            numberedName = filename + "-" + suffix;
             index = -1;
           }
         }
@@ -992,7 +992,7 @@ namespace Agilent.B1500.Test.Operation
       string path = Path.Combine(directory, filename + extension);
       this.saveImageToFile(image, path, extension);
       image.Dispose();
-      image = (Bitmap) null;
+      image = null;
     }
 
     public void ConfigureWindow() => this.displayPool.ConfigureWindow();
@@ -1020,7 +1020,7 @@ namespace Agilent.B1500.Test.Operation
           this.displayPool.DisplayLosing -= new AnalysisSuiteEventHandler(this.OnDisplayLosing);
           this.displayPool.RemoveRequested -= new AnalysisSuiteEventHandler(this.OnRemoveRequested);
           ((SingleAutoRefHolder) this.displayPool).Dispose();
-          this.displayPool = (DataDisplayPool) null;
+          this.displayPool = null;
         }
         if (this.previewForm != null)
         {
@@ -1028,17 +1028,17 @@ namespace Agilent.B1500.Test.Operation
           this.previewForm.RecallRequested -= new DisplayPreviewForm.DisplayPreviewEventHandler(this.previewForm_RecallRequested);
           this.previewForm.FormClosing -= new FormClosingEventHandler(this.previewForm_FormClosing);
           this.previewForm.Dispose();
-          this.previewForm = (DisplayPreviewForm) null;
+          this.previewForm = null;
         }
         if (this.display != null)
         {
           this.display.Dispose();
-          this.display = (DataDisplay) null;
+          this.display = null;
         }
         if (this.param != null)
         {
           this.param.Dispose();
-          this.param = (TestOutputCoordinator.DisplayParameterSet) null;
+          this.param = null;
         }
       }
       base.Dispose(disposing);
@@ -1103,7 +1103,7 @@ namespace Agilent.B1500.Test.Operation
                 this.previewImage = this.CaptureControl(dataDisplay.Coordinator.UI);
                 if (this.previewDict.Count >= TestOutputCoordinator.MaxCount)
                   this.previewDict.Remove((Guid) this.guidQueue.Dequeue());
-                this.guidQueue.Enqueue((object) this.updataID);
+                this.guidQueue.Enqueue(this.updataID);
                 this.previewDict.Add(this.updataID, this.previewImage);
                 this.previewForm.PreviewImage = this.previewImage;
                 this.previewForm.Text = dataDisplay.AnalysisSuite.Setup.Title + TestOutputCoordinator.PreviewWindowTitle;
@@ -1129,7 +1129,7 @@ namespace Agilent.B1500.Test.Operation
                   this.previewImage = this.CaptureControl(dataDisplay.Coordinator.UI);
                   if (this.previewDict.Count >= TestOutputCoordinator.MaxCount)
                     this.previewDict.Remove((Guid) this.guidQueue.Dequeue());
-                  this.guidQueue.Enqueue((object) this.updataID);
+                  this.guidQueue.Enqueue(this.updataID);
                   this.previewDict.Add(this.updataID, this.previewImage);
                   this.previewForm.PreviewImage = this.previewImage;
                   this.previewForm.Text = dataDisplay.AnalysisSuite.Setup.Title + TestOutputCoordinator.PreviewWindowTitle;
@@ -1164,7 +1164,7 @@ namespace Agilent.B1500.Test.Operation
       Guid guid = this.updataID;
       if (!guid.Equals(storeKey) && this.updataID != Guid.Empty)
         testRecord.Key = this.updataID;
-      this.onRecallRequested(sender, new DisplayPreviewForm.DisplayPreviewEventArgs((ITestRecord) testRecord));
+      this.onRecallRequested(sender, new DisplayPreviewForm.DisplayPreviewEventArgs(testRecord));
     }
 
     private void previewForm_DisplayRequested(
@@ -1180,7 +1180,7 @@ namespace Agilent.B1500.Test.Operation
       // pool as a regular window.
       if (this.display != null && this.updataID == Guid.Empty)
       {
-        DisplayPreviewForm.DisplayPreviewEventArgs findArgs = new DisplayPreviewForm.DisplayPreviewEventArgs((ITestRecord) testRecord);
+        DisplayPreviewForm.DisplayPreviewEventArgs findArgs = new DisplayPreviewForm.DisplayPreviewEventArgs(testRecord);
         this.onFindRecordRequested(sender, findArgs);
         if (!findArgs.MissingTestRecord)
         {
@@ -1198,7 +1198,7 @@ namespace Agilent.B1500.Test.Operation
               throw new TooManyResultsDataDisplayException(DataDisplayPool.MaxCount);
             this.display.Form.ShowInTaskbar = true;
             this.displayPool.AddPreviewDisplay();
-            this.display = (DataDisplay) null;
+            this.display = null;
           }
           // The result is shown here already; asking the host to display it again would open it
           // a second time.
@@ -1209,7 +1209,7 @@ namespace Agilent.B1500.Test.Operation
         Guid guid = this.updataID;
         if (!guid.Equals(storeKey) && this.updataID != Guid.Empty)
           testRecord.Key = this.updataID;
-        this.onDisplayRequested(sender, new DisplayPreviewForm.DisplayPreviewEventArgs((ITestRecord) testRecord));
+        this.onDisplayRequested(sender, new DisplayPreviewForm.DisplayPreviewEventArgs(testRecord));
       }
     }
 
@@ -1321,14 +1321,14 @@ namespace Agilent.B1500.Test.Operation
         using (new AutoRefBox((object[]) suites))
         {
           for (int index = 0; index < suites.Length; ++index)
-            this.parameters.Add((object) new TestOutputCoordinator.DisplayParameter(DataDisplayMode.Single, new IAnalysisSuite[1]
+            this.parameters.Add(new TestOutputCoordinator.DisplayParameter(DataDisplayMode.Single, new IAnalysisSuite[1]
             {
               suites[index]
             }));
         }
       }
 
-      public void AddAppendant(IAnalysisSuite[] suites) => this.parameters.Add((object) new TestOutputCoordinator.DisplayParameter(DataDisplayMode.Append, suites));
+      public void AddAppendant(IAnalysisSuite[] suites) => this.parameters.Add(new TestOutputCoordinator.DisplayParameter(DataDisplayMode.Append, suites));
 
       public IAnalysisSuite[] ToArray()
       {
@@ -1337,7 +1337,7 @@ namespace Agilent.B1500.Test.Operation
         foreach (TestOutputCoordinator.DisplayParameter parameter in this.parameters)
         {
           IAnalysisSuite[] sourceArray = parameter.ToArray();
-          sourceArray.CopyTo((Array) destinationArray, destinationIndex);
+          sourceArray.CopyTo(destinationArray, destinationIndex);
           destinationIndex += sourceArray.Length;
         }
         return destinationArray;
