@@ -372,8 +372,7 @@ namespace Agilent.B1500.Test.Operation
           {
             if (this.storedSuites[index] == x)
             {
-              ExcelExportManager.ExcelExportParameters exportParameters = method(this.storedRecords[index], x, p);
-              return exportParameters;
+              return method(this.storedRecords[index], x, p);
             }
           }
           return p;
@@ -590,9 +589,7 @@ namespace Agilent.B1500.Test.Operation
       ExcelExportManager.ExcelExportParameters parameters)
     {
       string fileName = this.fileNameReplace(string.Format("{0} ({1}) ; {2}", parameters.SetupName, parameters.Count, parameters.RecordTime));
-      string newValue1 = fileName.Replace('[', '{');
-      string newValue2 = newValue1.Replace(']', '}');
-      return newValue2;
+      return fileName.Replace('[', '{').Replace(']', '}');
     }
 
     /// <summary>
@@ -648,7 +645,6 @@ namespace Agilent.B1500.Test.Operation
         {
           try
           {
-            string str1 = tempName;
             string imageTitle = string.Empty;
             // The record is looked up here only when no other path has done it: spreadsheet output
             // and the Parameters column are both off, or spreadsheet output is immediate (not
@@ -669,17 +665,17 @@ namespace Agilent.B1500.Test.Operation
             string imgFileNamePath = Path.Combine(saveImagePath, imageTitle + fileExtension);
             try
             {
-              FileInfo fileInfo = new FileInfo(str1);
+              FileInfo fileInfo = new FileInfo(tempName);
               if (fileInfo != null && fileInfo.Length == 0L)
-                MessageBox.Show("File is empty:" + str1);
+                MessageBox.Show("File is empty:" + tempName);
               // An existing image with the same name is replaced.
               if (File.Exists(imgFileNamePath))
                 File.Delete(imgFileNamePath);
-              File.Move(str1, imgFileNamePath);
+              File.Move(tempName, imgFileNamePath);
             }
             catch
             {
-              MessageBox.Show(string.Format("Failed to save image as '{0}'.\nPlease check the settings of the export destination folder.", str1), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+              MessageBox.Show(string.Format("Failed to save image as '{0}'.\nPlease check the settings of the export destination folder.", tempName), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally
             {
