@@ -857,16 +857,16 @@ namespace Agilent.B1500.Test.Operation
     /// </summary>
     public Bitmap CaptureControl(Control ctrl)
     {
-      Bitmap control = new Bitmap(ctrl.Width, ctrl.Height);
-      Graphics graphics = Graphics.FromImage(control);
+      Bitmap bitmap = new Bitmap(ctrl.Width, ctrl.Height);
+      Graphics graphics = Graphics.FromImage(bitmap);
       IntPtr hdc = graphics.GetHdc();
       bool printed = TestOutputCoordinator.PrintWindow(ctrl.Handle, hdc, 0U);
       graphics.ReleaseHdc(hdc);
       graphics.Dispose();
       // Where the window cannot be printed, the control draws itself into the bitmap.
       if (!printed)
-        ctrl.DrawToBitmap(control, new Rectangle(0, 0, control.Width, control.Height));
-      return control;
+        ctrl.DrawToBitmap(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
+      return bitmap;
     }
 
     /// <summary>
