@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
-using A = Agilent.B1500.Analysis.Operation;
-using B = Agilent.B1500.Analysis.Methods.ServiceInterface;
+using AnalysisOperation = Agilent.B1500.Analysis.Operation;
+using AnalysisMethods = Agilent.B1500.Analysis.Methods.ServiceInterface;
 using Agilent.B1500.InterOpModels;
 
 namespace Agilent.B1500.Test.Operation
@@ -13,9 +13,9 @@ namespace Agilent.B1500.Test.Operation
     public class TestOutputRouter
     {
         private Hashtable map;
-        private A.DataDisplayPool displayPool;
+        private AnalysisOperation.DataDisplayPool displayPool;
 
-        public TestOutputRouter(A.DataDisplayPool displayPool)
+        public TestOutputRouter(AnalysisOperation.DataDisplayPool displayPool)
         {
             if (displayPool==null)
             {
@@ -25,43 +25,43 @@ namespace Agilent.B1500.Test.Operation
             // The pool asks this router whether a base display is in use, so a display held in the
             // map is one this router still owns.
             this.displayPool.SetIsBaseDisplayUsingQuery
-                (new A.DataDisplayPool.QueryUsing(IsUsing));
+                (new AnalysisOperation.DataDisplayPool.QueryUsing(IsUsing));
             map = new Hashtable();
         }
 
-        public void Route(B.IAnalysisSuite suite)
+        public void Route(AnalysisMethods.IAnalysisSuite suite)
         {
             if (suite == null)
             {
                 throw(new ArgumentNullException());
             }
-            A.DataDisplay display;
+            AnalysisOperation.DataDisplay display;
 
             // The suite is kept referenced only while its display is looked up and updated.
             using (new AutoRef(suite))
             {
                 display = GetDisplay(suite.OutputKey);
-                display.Update(new B.IAnalysisSuite[] { suite });
+                display.Update(new AnalysisMethods.IAnalysisSuite[] { suite });
             }
         }
 
-        public void Route(B.IAnalysisSuite suite, A.DataDisplayMode displayMode)
+        public void Route(AnalysisMethods.IAnalysisSuite suite, AnalysisOperation.DataDisplayMode displayMode)
         {
             if (suite == null)
             {
                 throw(new ArgumentNullException());
             }
-            A.DataDisplay display;
+            AnalysisOperation.DataDisplay display;
 
             using (new AutoRef(suite))
             {
                 display = GetDisplay(suite.OutputKey);
                 display.DisplayMode = displayMode;
-                display.Update(new B.IAnalysisSuite[] { suite });
+                display.Update(new AnalysisMethods.IAnalysisSuite[] { suite });
             }
         }
 
-        public A.DataDisplay Lookup(B.IAnalysisSuite suite)
+        public AnalysisOperation.DataDisplay Lookup(AnalysisMethods.IAnalysisSuite suite)
         {
             if (suite==null)
             {
@@ -72,7 +72,7 @@ namespace Agilent.B1500.Test.Operation
             {
                 // Scans by value because one display can hold suites under a key other than the
                 // one it was mapped with.
-                foreach(A.DataDisplay display in map.Values)
+                foreach(AnalysisOperation.DataDisplay display in map.Values)
                 {
                     if (display.Suites.Contains(suite))
                     {
@@ -83,13 +83,13 @@ namespace Agilent.B1500.Test.Operation
             return null;
         }
 
-        public A.DataDisplay Lookup(string outputKey)
+        public AnalysisOperation.DataDisplay Lookup(string outputKey)
         {
             if (!map.ContainsKey(outputKey))
             {
                 return null;
             }
-            return (A.DataDisplay)map[outputKey];
+            return (AnalysisOperation.DataDisplay)map[outputKey];
         }
 
         public void Clear()
@@ -100,9 +100,9 @@ namespace Agilent.B1500.Test.Operation
             displayPool.CleanupBaseDisplays();
         }
 
-        private bool IsUsing(A.DataDisplay target)
+        private bool IsUsing(AnalysisOperation.DataDisplay target)
         {
-            foreach(A.DataDisplay display in map.Values)
+            foreach(AnalysisOperation.DataDisplay display in map.Values)
             {
                 if (display.Equals(target))
                 {
@@ -116,9 +116,9 @@ namespace Agilent.B1500.Test.Operation
         /// Lookup order is the map, then a pool display already showing this key or a blank one,
         /// then a new pool display.
         /// </summary>
-        private A.DataDisplay GetDisplay(string outputKey)
+        private AnalysisOperation.DataDisplay GetDisplay(string outputKey)
         {
-            A.DataDisplay display = GetDisplayFromMap(outputKey);
+            AnalysisOperation.DataDisplay display = GetDisplayFromMap(outputKey);
 
             if (display == null)
             {
@@ -142,17 +142,17 @@ namespace Agilent.B1500.Test.Operation
             }
         }
 
-        private A.DataDisplay GetDisplayFromMap(string outputKey)
+        private AnalysisOperation.DataDisplay GetDisplayFromMap(string outputKey)
         {
             if (map.ContainsKey(outputKey))
             {
-                ((A.DataDisplay)map[outputKey]).RepeatFlag = true;
-                return (A.DataDisplay)map[outputKey];
+                ((AnalysisOperation.DataDisplay)map[outputKey]).RepeatFlag = true;
+                return (AnalysisOperation.DataDisplay)map[outputKey];
             }
 
             // With no entry for the key, any mapped display that has no suite is reused, but it
             // stays mapped under its old key.
-            foreach(A.DataDisplay display in map.Values)
+            foreach(AnalysisOperation.DataDisplay display in map.Values)
             {
                 if (display.AnalysisSuite == null)
                 {
@@ -163,14 +163,14 @@ namespace Agilent.B1500.Test.Operation
             return null;
         }
 
-        private A.DataDisplay GetExistenceDisplayFromPool(string outputKey)
+        private AnalysisOperation.DataDisplay GetExistenceDisplayFromPool(string outputKey)
         {
-            A.DataDisplay[] displays = displayPool.BaseDisplays;
-            A.DataDisplay blank = null;
+            AnalysisOperation.DataDisplay[] displays = displayPool.BaseDisplays;
+            AnalysisOperation.DataDisplay blank = null;
 
             for (int i = 0; i < displays.Length; i++)
             {
-                B.IAnalysisSuite suite = displays[i].AnalysisSuite;
+                AnalysisMethods.IAnalysisSuite suite = displays[i].AnalysisSuite;
 
                 if (suite != null)
                 {
@@ -196,9 +196,9 @@ namespace Agilent.B1500.Test.Operation
             return blank;
         }
 
-        private A.DataDisplay GetNewDisplayFromPool(string outputKey)
+        private AnalysisOperation.DataDisplay GetNewDisplayFromPool(string outputKey)
         {
-            A.DataDisplay display;
+            AnalysisOperation.DataDisplay display;
 
             // Map.Add throws if the key is already mapped, so this is only reached after the map
             // and the pool have both missed.
@@ -208,7 +208,7 @@ namespace Agilent.B1500.Test.Operation
                 map.Add(outputKey, display);
                 return display;
             }
-            catch(A.TooManyBaseDataDisplayException)
+            catch(AnalysisOperation.TooManyBaseDataDisplayException)
             {
                 // When the pool is full, displays are closed to make room and the request is
                 // retried once; a second overflow reaches the caller.
@@ -222,12 +222,12 @@ namespace Agilent.B1500.Test.Operation
 
         private void TryNeedlessDisplaysClosing()
         {
-            A.ClosingDisplaySelector selector;
+            AnalysisOperation.ClosingDisplaySelector selector;
 
-            selector = new A.ClosingDisplaySelector(displayPool.BaseDisplays);
+            selector = new AnalysisOperation.ClosingDisplaySelector(displayPool.BaseDisplays);
 
             selector.Invoke();
-            A.DataDisplay[] closingDisplays = selector.ClosingDisplays;
+            AnalysisOperation.DataDisplay[] closingDisplays = selector.ClosingDisplays;
 
             for (int i = 0; i < closingDisplays.Length; i++)
             {
