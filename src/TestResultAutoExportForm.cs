@@ -138,22 +138,22 @@ public class TestResultAutoExportForm : AutoForm {
         // checked, the settings UI must report complete, and image or Excel saving each needs a
         // non-empty folder. For example, image saving checked with an empty folder disables OK.
         // Passing true forces OK off regardless of the fields.
-        bool flag = true;
+        bool okEnabled = true;
         if (locked) {
-            flag = false;
+            okEnabled = false;
         } else {
             if (this.autoExportCheckBox.Checked) {
-                flag = settingsUI.IsComplete();
+                okEnabled = settingsUI.IsComplete();
             }
-            if (flag && this.autoSaveImageCheckBox.Checked) {
-                flag = (this.AutoSaveImagePath != String.Empty);
+            if (okEnabled && this.autoSaveImageCheckBox.Checked) {
+                okEnabled = (this.AutoSaveImagePath != String.Empty);
             }
-            if (flag && this.autoSaveToExcelCheckBox.Checked) {
-                flag = (this.AutoSaveExcelPath != String.Empty);
+            if (okEnabled && this.autoSaveToExcelCheckBox.Checked) {
+                okEnabled = (this.AutoSaveExcelPath != String.Empty);
             }
         }
 
-        buttonOK.Enabled = flag;
+        buttonOK.Enabled = okEnabled;
     }
 
     // Event Hanlders

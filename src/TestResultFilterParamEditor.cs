@@ -382,7 +382,7 @@ namespace Agilent.B1500.Test.Operation
 		private bool DateSize(string text)
 		{
 			DateTime date = DateTime.Parse(text);
-			bool flag = (date <= DateTime.MinValue.Date || date >= DateTime.MaxValue.Date);
+			bool outOfRange = (date <= DateTime.MinValue.Date || date >= DateTime.MaxValue.Date);
 			// An end date at the maximum day also forces the end time fields to 00:00:00, so the
 			// open-ended upper bound shows as midnight of the replacement day rather than a time
 			// left over from the proxy.
@@ -392,7 +392,7 @@ namespace Agilent.B1500.Test.Operation
 				this.comboBox_EndMinutes.Text = "00";
 				this.comboBox_EndSeconds.Text = "00";
 			}
-			return flag;
+			return outOfRange;
 		}
 
 		#region IItemizing メンバ
