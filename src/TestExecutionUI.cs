@@ -101,7 +101,7 @@ namespace Agilent.B1500.Test.Operation
 				if (InvokeRequired)
 				{
 					SetStatusMethod setSingleStatus = new SetStatusMethod(this.SetSingleButtonEnabled);
-					this.Invoke(setSingleStatus, new object[]{(bool)value});
+					this.Invoke(setSingleStatus, new object[]{value});
 				}
 				else
 				{
@@ -118,7 +118,7 @@ namespace Agilent.B1500.Test.Operation
 				if (InvokeRequired)
 				{
 					SetStatusMethod setAppendStatus = new SetStatusMethod(this.SetAppendButtonEnabled);
-					this.Invoke(setAppendStatus, new object[]{(bool)value});
+					this.Invoke(setAppendStatus, new object[]{value});
 				}
 				else
 				{
@@ -135,7 +135,7 @@ namespace Agilent.B1500.Test.Operation
 				if (InvokeRequired)
 				{
 					SetStatusMethod setAbortStatus = new SetStatusMethod(this.SetAbortButtonEnabled);
-					this.Invoke(setAbortStatus, new object[]{(bool)value});
+					this.Invoke(setAbortStatus, new object[]{value});
 				}
 				else
 				{
@@ -152,7 +152,7 @@ namespace Agilent.B1500.Test.Operation
 				if (InvokeRequired)
 				{
 					SetStatusMethod setCounterStatus = new SetStatusMethod(this.SetCounterEnabled);
-					this.Invoke(setCounterStatus, new object[]{(bool)value});
+					this.Invoke(setCounterStatus, new object[]{value});
 				}
 				else
 				{
@@ -169,7 +169,7 @@ namespace Agilent.B1500.Test.Operation
 				if (InvokeRequired)
 				{
 					SetStatusMethod setRepeatStatus = new SetStatusMethod(this.SetRepeatButtonEnabled);
-					this.Invoke(setRepeatStatus, new object[]{(bool)value});
+					this.Invoke(setRepeatStatus, new object[]{value});
 				}
 				else
 				{
@@ -186,7 +186,7 @@ namespace Agilent.B1500.Test.Operation
 				if (InvokeRequired)
 				{
 					SetStatusMethod setRunOptionStatus = new SetStatusMethod(this.SetRunOptionEnabled);
-					this.Invoke(setRunOptionStatus, new object[]{(bool)value});
+					this.Invoke(setRunOptionStatus, new object[]{value});
 				}
 				else
 				{
@@ -203,7 +203,7 @@ namespace Agilent.B1500.Test.Operation
 				if (InvokeRequired)
 				{
 					SetStatusMethod setCounterResetStatus = new SetStatusMethod(this.SetCounterResetButtonEnabled);
-					this.Invoke(setCounterResetStatus, new object[]{(bool)value});
+					this.Invoke(setCounterResetStatus, new object[]{value});
 				}
 				else
 				{
