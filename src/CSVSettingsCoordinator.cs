@@ -18,7 +18,7 @@ using Agilent.B1500.Transport.CSVExport.ServiceInterface;
 
 namespace Agilent.B1500.Test.Operation
 {
-	//WR_SECURITY Must disable warnings.
+	//Must disable warnings.
 	#pragma warning disable
 
 	/// <summary>
@@ -73,7 +73,6 @@ namespace Agilent.B1500.Test.Operation
 		/// <summary>
 		/// This method shows default CSV Save As options with default settings
 		/// </summary>
-		//WR_CSV_DMB Saving CSV data fails in version 3.03 Invalid cast exception has been rectified.
         public static void ShowCSVSettingsDialog()
         {
             // With no synchronized setup the dialog is not shown at all.
@@ -182,7 +181,6 @@ namespace Agilent.B1500.Test.Operation
 
         #region [CSVSettingsCoordinator- Private methods]
 
-        //WR_CSV_DMB Saving CSV data fails in version 3.03 Begins
         //This method Updates CSV settings as per CSVDataExportSettings
         private static void UpdateCSVSettings(CSVDataExportSettings source)
         {
@@ -235,7 +233,6 @@ namespace Agilent.B1500.Test.Operation
                 target.SetupDataSectionAnalysisSetup = source.SetupDataSectionAnalysisSetup;
                 target.SetupDataSectionRedirect = source.SetupDataSectionRedirect;
 
-                //WR_CSV_DMB_3.03 Few names are different between the GUI.  Fixed the typos and updated proper names not only in GUI but also in CSVDataExportSettings.
                 target.MeasurementDataSectionTagInformation = source.MeasurementDataSectionTagInformation;
                 target.MeasurementDataSectionDimensions = source.MeasurementDataSectionDimensions;
                 target.MeasurementDataSectionDatanames = source.MeasurementDataSectionDatanames;
@@ -279,7 +276,6 @@ namespace Agilent.B1500.Test.Operation
                 target.FileNameTime = source.FileNameTime;
             }
         }
-        //WR_CSV_DMB Saving CSV data fails in version 3.03 Ends
 
 		#endregion 
 
@@ -292,7 +288,7 @@ namespace Agilent.B1500.Test.Operation
 			string filter = string.Empty;
 
 			EDelimiter delimeter = EDelimiter.Comma;
-			//WR_CSV_DMB Saving CSV data fails in version 3.03 Display CSV file format as per selected delimiter.
+			//Display CSV file format as per selected delimiter.
 			CSVDataExportSettings settings = recordSettings.CSVSettings;
 			if (null != settings)
 			{
@@ -323,7 +319,6 @@ namespace Agilent.B1500.Test.Operation
 			string extension = string.Empty;
 
 			EDelimiter delimeter = EDelimiter.Comma;
-			//WR_CSV_DMB Saving CSV data fails in version 3.03 
 			CSVDataExportSettings settings = recordSettings.CSVSettings;
 			if (null != settings)
 			{
