@@ -744,7 +744,7 @@ namespace Agilent.B1500.Test.Operation
 		private void SavethermoTriggerSetupAsCvs(Stream stream)
 		{
 			// CSV output uses a comma as the field separator.
-			using (CsvThermoTriggerWriter writer = new CsvThermoTriggerWriter(stream, ',')) {
+			using (CsvThermoTriggerWriter writer = new CsvThermoTriggerWriter(stream, CsvThermoTriggerTraits.Comma)) {
 				writer.Write(thermoTriggerGrid.Coordinator.ThermoTriggers);
 			}
 		}
