@@ -976,10 +976,14 @@ namespace Agilent.B1500.Test.Operation
 						pool[i] = item;
 					} else {
 						// The selected row is kept, so it stays selected, but its cells are taken
-						// from the new result (an edited flag, remarks or device ID shows).
+						// from the new result (an edited flag, remarks or device ID shows), one for
+						// each column now visible. As in GetDisplayItem, the empty sub-item that
+						// Clear leaves is removed after the cells are added.
 						ListViewItem fresh = GetDisplayItem(tag);
-						for ( int k = 0; k < fresh.SubItems.Count && k < pair.Item.SubItems.Count; ++k )
-							pair.Item.SubItems[k].Text = fresh.SubItems[k].Text;
+						pair.Item.SubItems.Clear();
+						for ( int k = 0; k < fresh.SubItems.Count; ++k )
+							pair.Item.SubItems.Add(fresh.SubItems[k].Text);
+						pair.Item.SubItems.RemoveAt(0);
 						pair.Item.Tag = tag;
 						pool[i] = pair.Item;
 					}

@@ -686,16 +686,24 @@ namespace Agilent.B1500.Test.Operation.Tests
 		{
 			using (ProgramFixture program = new ProgramFixture())
 			{
-				ListView list = Run(program, 1);
+				ListView list = program.ResultList();
 				Assert.Contains(list.Columns.Cast<ColumnHeader>(), c => c.Text == "Remarks");
-				Dialogs.Answer(() => Menu(program, "menuColumns").PerformClick(), form =>
+				foreach (bool visible in new[] { false, true })
 				{
-					ProgramFixture.Descendants(form).OfType<CheckBox>().Single(box => box.Name == "checkBox_Remarks").Checked = false;
-					ProgramFixture.Descendants(form).OfType<Button>().Single(button => button.Name == "okButton").PerformClick();
-				});
-				Pump.Events();
-				Assert.DoesNotContain(list.Columns.Cast<ColumnHeader>(), c => c.Text == "Remarks");
-				Assert.Contains(list.Columns.Cast<ColumnHeader>(), c => c.Text == "Device ID");
+					Dialogs.Answer(() => Menu(program, "menuColumns").PerformClick(), form =>
+					{
+						ProgramFixture.Descendants(form).OfType<CheckBox>().Single(box => box.Name == "checkBox_Remarks").Checked = visible;
+						ProgramFixture.Descendants(form).OfType<Button>().Single(button => button.Name == "okButton").PerformClick();
+					});
+					Pump.Events();
+					Assert.Equal(visible, list.Columns.Cast<ColumnHeader>().Any(c => c.Text == "Remarks"));
+					Assert.Contains(list.Columns.Cast<ColumnHeader>(), c => c.Text == "Device ID");
+					if (!visible)
+						Select(Run(program, 1), 0);
+				}
+				// The selected row, made while Remarks was hidden, stays selected and gets a cell for each column.
+				Assert.True(list.Items[0].Selected);
+				Assert.Equal(list.Columns.Count, list.Items[0].SubItems.Count);
 			}
 		}
 	}
