@@ -249,7 +249,12 @@ namespace Agilent.B1500.Test.Operation
 			else {
 				SetThermTriggerButton();
 			}
-			form.BringToFront();
+			if (form.InvokeRequired) {
+				form.Invoke(new MethodInvoker(form.BringToFront));
+			}
+			else {
+				form.BringToFront();
+			}
 
 			if (thermoTriggerGrid.InvokeRequired) {
 				thermoTriggerGrid.Invoke(new MethodInvoker(SetThermTriggerFrom));

@@ -99,6 +99,8 @@ namespace Agilent.B1500.Test.Operation.Tests
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
 				form.Dispose();
 			Pump.Events();
+			// A test that turns the cross-thread check on has it off again after it.
+			Control.CheckForIllegalCrossThreadCalls = false;
 			try
 			{
 				Directory.Delete(DataFolder, true);

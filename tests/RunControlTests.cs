@@ -436,6 +436,8 @@ namespace Agilent.B1500.Test.Operation.Tests
 		{
 			using (ProgramFixture program = new ProgramFixture())
 			{
+				// The trigger is shown from the bench's thread, where a control touched directly now fails.
+				Control.CheckForIllegalCrossThreadCalls = true;
 				TestBench bench = program.Session.Bench;
 				RepeatMeasurementSetupForm form = OpenRepeat(program);
 				Field<CheckBox>(form.StopConditionSetupUI, "counterReachCheckBox").Checked = false;
@@ -451,6 +453,8 @@ namespace Agilent.B1500.Test.Operation.Tests
 				ThermoTriggerGrid grid = OpenForm<ThermoTriggerGrid>();
 				Field<Button>(form, "runButton").PerformClick();
 				Pump.Until(() => setup.Text.StartsWith("Reached T1: 40", StringComparison.Ordinal));
+				// The table selects the trigger being waited for.
+				Pump.Until(() => Field<DataGridView>(grid, "grid").Rows[1].Selected);
 				// The table is read only during the repeat and editable again after it.
 				Assert.True(Field<DataGridView>(grid, "grid").ReadOnly);
 				Assert.False(Field<Button>(grid, "ok").Enabled);
