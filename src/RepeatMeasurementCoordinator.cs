@@ -130,6 +130,7 @@ namespace Agilent.B1500.Test.Operation
 			}
 
 			RenewAutoRef(this.console = console);
+			UpdateFields();
 		}
 
 		public void SetItemizer(IItemizer itemizer)

@@ -308,6 +308,10 @@ namespace Agilent.B1500.Test.Operation.Tests
 				Assert.Equal(3, bench.Records.Count);
 				Assert.Equal(3, bench.Console.Iteration.Count);
 				Pump.Until(() => Field<Button>(Execution(program), "repeatButton").Enabled);
+				// Opened again, the window shows the console's settings as they are now.
+				bench.Console.Iteration.MaxCount = 5;
+				OpenRepeat(program);
+				Assert.Equal("5", Field<TextBox>(form.StopConditionSetupUI, "counterReachTextBox").Text);
 			}
 		}
 
