@@ -34,6 +34,7 @@ namespace Agilent.B1500.Test.Operation {
 			this.editorVisibleCheckBox.Size = new System.Drawing.Size(232, 18);
 			this.editorVisibleCheckBox.TabIndex = 10;
 			this.editorVisibleCheckBox.Text = "Show Test Result Editor";
+			this.editorVisibleCheckBox.CheckedChanged += new System.EventHandler(this.dataRecordCheckBox_CheckedChanged);
 			// 
 			// TestResultEditorVisibleControlUI
 			// 
